@@ -1,0 +1,26 @@
+namespace ObmeVex.Application.WCF.Entity {
+    /// <summary>
+    /// 产品类型
+    /// </summary>
+    public class Category{
+        public static Category GetEntity() {
+            return new Category();
+        }
+        /// <summary>
+        /// 类型号
+        /// </summary>
+        public string CategoryId { get; set; }
+        /// <summary>
+        /// 类型名
+        /// </summary>
+        public string CategoryName { get; set; }
+        /// <summary>
+        /// 父类型号
+        /// </summary>
+        public string ParentId { get; set; }
+        /// <summary>
+        /// 排序
+        /// </summary>
+        public int SortCode { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.Serialization;
+using ObmeVex.Application.WCF.Entity;
+namespace ObmeVex.Application.WCF.Entity.FactoryBase
+{
+    [DataContract]
+    public class ReqFactoryGetProductSpecListEntity : WcfBaseEntity
+    {
+        [DataMember]
+        public string ChannelId { get; set; }
+        [DataMember]
+        public string SearchString { get; set; }
+        [DataMember]
+        public pagination pagination { get; set; }
+    }
+}

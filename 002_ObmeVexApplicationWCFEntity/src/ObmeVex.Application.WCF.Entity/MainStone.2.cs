@@ -1,0 +1,25 @@
+namespace ObmeVex.Application.WCF.Entity
+{
+    /// <summary>
+    /// 主石
+    /// </summary>
+    public class MainStone
+    {
+        public static MainStone GetEntity()
+        {
+            return new MainStone();
+        }
+        /// <summary>
+        /// 主石id
+        /// </summary>
+        public string MainStoneId { set; get; }
+        /// <summary>
+        /// 主石名称
+        /// </summary>
+        public string MainStoneName { get; set; }
+        /// <summary>
+        /// 排序
+        /// </summary>
+        public int SortCode { set; get; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace ObmeVex.Application.WCF.Entity.Purchase
+{
+    /// <summary>
+    /// 获取采购选货分配列表信息
+    /// </summary>
+    [DataContract]
+    public class ReqAssignChooseEntity : WcfBaseEntity
+    {
+        [DataMember]
+        public List<string> OrderIds { get; set; }
+        [DataMember]
+        public string ChannelId { get; set; }
+        [DataMember]
+        public List<string> FactoryIds { get; set; }
+        [DataMember]
+        public string ChooseUserId { get; set; }
+        [DataMember]
+        public string ChooseUserName { get; set; }
+    }
+}

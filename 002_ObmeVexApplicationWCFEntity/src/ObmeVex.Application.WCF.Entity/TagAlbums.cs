@@ -1,0 +1,8 @@
+namespace ObmeVex.Application.WCF.Entity
+{
+    public class TagAlbums
+    {
+        public string TagId { get; set; }
+        public string TagItemId{ get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+namespace ObmeVex.Application.WCF.Entity {
+    /// <summary>
+    /// 金料类类型项
+    /// </summary>
+    public class goldTypeItem{
+        public static goldTypeItem GetEntity() {
+            return new goldTypeItem();
+        }
+        /// <summary>
+        /// 金料类类型
+        /// </summary>
+        public string goldTypeId { get; set; }
+        /// <summary>
+        /// 金料类类型项号
+        /// </summary>
+        public string goldTypeItemId { get; set; }
+        /// <summary>
+        /// 金料类类型项名
+        /// </summary>
+        public string goldTypeItemName { get; set; }
+        /// <summary>
+        /// 排序
+        /// </summary>
+        public int sortCode { get; set; }
+
+        /// <summary>
+        /// 是否自动执行金料价格
+        /// </summary>
+        public int autoExecGoldPriceMark { get; set; }
+
+        /// <summary>
+        /// 对应的价格
+        /// </summary>
+        public decimal? price { get; set; }
+
+    }
+}
