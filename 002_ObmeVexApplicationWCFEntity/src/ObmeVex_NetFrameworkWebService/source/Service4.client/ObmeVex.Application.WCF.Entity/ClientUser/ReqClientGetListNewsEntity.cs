@@ -15,7 +15,7 @@ namespace ObmeVex.Application.WCF.Entity.ClientUser
         /// 分页
         /// </summary>
         [DataMember]
-        public Application.Entity.pagination pagination { get; set; }
+        public pagination pagination { get; set; }
         /// <summary>
         /// 状态
         /// </summary>

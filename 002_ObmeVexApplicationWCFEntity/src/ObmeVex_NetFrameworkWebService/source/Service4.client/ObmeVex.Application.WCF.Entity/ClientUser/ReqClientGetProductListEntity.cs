@@ -56,7 +56,7 @@ namespace ObmeVex.Application.WCF.Entity.ClientUser
         /// 分页
         /// </summary>
         [DataMember]
-        public Application.Entity.pagination pagination { get; set; }
+        public pagination pagination { get; set; }
 
         //以下为新增2014-05-24------------------------
         /// <summary>
