@@ -1,4 +1,5 @@
 -- ObmeVex 数据库结构（MariaDB）：由 db/setup.sh 载入 ObmeVex 库；日志表在文件末尾切换到 ObmeVexLog 库
+SET SESSION innodb_strict_mode = 0;
 
 -- 标签类型
 CREATE TABLE `Product_Tag` (
@@ -291,4 +292,283 @@ CREATE TABLE `Tem_Product_Stock` (
   `ModifyUserId` varchar(50),
   `ModifyUserName` varchar(50),
   PRIMARY KEY (`TemProductStockId`)
+);
+
+-- 订单
+CREATE TABLE `Client_Order` (
+  `OrderId` varchar(50) NOT NULL,
+  `OrderCode` varchar(50),
+  `CustomerCId` varchar(50),
+  `CustomerCName` varchar(50),
+  `SellerId` varchar(50),
+  `SellerName` varchar(50),
+  `SellerTelphone` varchar(50),
+  `CustomerBId` varchar(50),
+  `CustomerBName` varchar(50),
+  `TraceUserBId` varchar(50),
+  `TraceUserBName` varchar(50),
+  `CustomerAId` varchar(50),
+  `CustomerAName` varchar(50),
+  `TraceUserAId` varchar(50),
+  `TraceUserAName` varchar(50),
+  `Lettering` varchar(50),
+  `Certificate` varchar(50),
+  `GoldTag` varchar(50),
+  `AcceptName` varchar(50),
+  `AcceptProvince` varchar(50),
+  `AcceptCity` varchar(50),
+  `AcceptCounty` varchar(50),
+  `AcceptStreet` varchar(50),
+  `AcceptAddress` varchar(50),
+  `AcceptPostCode` varchar(50),
+  `AcceptMobile` varchar(50),
+  `AcceptTelphone` varchar(50),
+  `Description` text,
+  `DiscountSum` decimal(18,4),
+  `Accounts` decimal(18,4),
+  `ReceivedAmount` decimal(18,4),
+  `SaleCost` decimal(18,4),
+  `OrderDate` datetime,
+  `PaymentDate` datetime,
+  `PaymentMode` varchar(50),
+  `PaymentState` int,
+  `AbstractInfo` text,
+  `ContractCode` varchar(50),
+  `ContractFile` varchar(50),
+  `SortCode` int,
+  `CheckCState` int,
+  `CheckBState` int,
+  `CheckAState` int,
+  `PurchaseState` int,
+  `BillState` int,
+  `ExpressState` int,
+  `CompleteState` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `TotalQuantity` int,
+  `BrandSendMark` int,
+  `AddOrderType` int,
+  `HotMark` int,
+  `ScmState` int,
+  `TotalGoldWeight` decimal(18,4),
+  `TotalGoldWeightB` decimal(18,4),
+  `OrderState` varchar(50),
+  `BrandName` varchar(50),
+  `BrandUserNo` varchar(50),
+  `ScmId` varchar(50),
+  `TraceUserScmId` varchar(50),
+  `TraceUserScmName` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderId`)
+);
+
+-- 订单明细
+CREATE TABLE `Client_OrderEntry` (
+  `OrderEntryId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `ProductId` varchar(50),
+  `ProductCode` varchar(50),
+  `ProductName` varchar(50),
+  `UnitId` varchar(50),
+  `Barcode` varchar(50),
+  `FactoryId` varchar(50),
+  `ChannelId` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `CategoryId` varchar(50),
+  `MarkNum` varchar(50),
+  `ImgUrl` text,
+  `MarkImgUrl` text,
+  `Parameter` text,
+  `GoodsData` text,
+  `StockData` text,
+  `UserData` text,
+  `Description` text,
+  `MarkCoordinate` text,
+  `GoldWeight` decimal(18,4),
+  `GoldWeightB` decimal(18,4),
+  `Size` decimal(18,4),
+  `SupplyPrice` decimal(18,4),
+  `AgentPrice` decimal(18,4),
+  `EnterprisePrice` decimal(18,4),
+  `Price` decimal(18,4),
+  `Amount` decimal(18,4),
+  `Taxprice` decimal(18,4),
+  `TaxRate` decimal(18,4),
+  `Tax` decimal(18,4),
+  `TaxAmount` decimal(18,4),
+  `Quantity` int,
+  `PurchaseState` int,
+  `SortCode` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderEntryId`)
+);
+
+-- 订单针单
+CREATE TABLE `Client_OrderBag` (
+  `OrderBagId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `FactoryId` varchar(50),
+  `CustomerAId` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `CounterName` varchar(50),
+  `BagQuantity` int,
+  `BagGoldWeight` decimal(18,4),
+  `PurchaseState` int,
+  `RetrieveUserId` varchar(50),
+  `RetrieveUserName` varchar(50),
+  `AssignUserId` varchar(50),
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderBagId`)
+);
+
+-- 订单记录
+CREATE TABLE `Client_OrderNote` (
+  `OrderNoteId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `NoteType` int,
+  `Note` text,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderNoteId`)
+);
+
+-- 订单物流
+CREATE TABLE `Client_OrderExpress` (
+  `OrderExpressId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `ExpressId` varchar(50),
+  `ExpressName` varchar(50),
+  `ExpressNo` varchar(50),
+  `ExpressFee` decimal(18,4),
+  `ExpressState` int,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderExpressId`)
+);
+
+-- 物流跟踪
+CREATE TABLE `Client_OrderExpressEntry` (
+  `OrderExpressEntryId` varchar(50) NOT NULL,
+  `OrderExpressId` varchar(50),
+  `ExpressTime` datetime,
+  `ExpressRemark` text,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderExpressEntryId`)
+);
+
+-- 订单状态记录
+CREATE TABLE `Client_OrderState` (
+  `OrderStateId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `ActionType` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderStateId`)
+);
+
+-- 订单排产
+CREATE TABLE `Client_OrderPurchase` (
+  `OrderPurchaseId` varchar(50) NOT NULL,
+  `OrderId` varchar(50),
+  `OrderEntryId` varchar(50),
+  `OrderBagId` varchar(50),
+  `FactoryId` varchar(50),
+  `CustomerAId` varchar(50),
+  `ChooseUserId` varchar(50),
+  `ChooseUserName` varchar(50),
+  `Quantity` int,
+  `RealQuantity` int,
+  `PurchaseState` int,
+  `ProduceMark` int,
+  `ProduceDate` datetime,
+  `EnabledMark` int,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`OrderPurchaseId`)
+);
+
+-- 活动码
+CREATE TABLE `Activity_Code` (
+  `CodeId` varchar(50) NOT NULL,
+  `CodeNo` varchar(50),
+  `CodeType` int,
+  `ValueId` varchar(50),
+  `FromUserId` varchar(50),
+  `ToUserId` varchar(50),
+  `LinkUrl` text,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`CodeId`)
+);
+
+-- 工厂（供应商）
+CREATE TABLE `Factory_Manufacturers` (
+  `FactoryId` varchar(50) NOT NULL,
+  `EnCode` varchar(50),
+  `FullName` varchar(50),
+  `ShortName` varchar(50),
+  `Contact` varchar(50),
+  `Mobile` varchar(50),
+  `TraceUserName` varchar(50),
+  `CustTypeId` varchar(50),
+  `CustIndustryId` varchar(50),
+  `CustLevelId` varchar(50),
+  `CustDegreeId` varchar(50),
+  `SortCode` int,
+  `OpenMark` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryId`)
 );

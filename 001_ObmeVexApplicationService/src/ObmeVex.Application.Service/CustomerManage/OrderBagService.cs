@@ -89,7 +89,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 string wherePurchaseIds = GetWhereParams(purchaseIdList, "OrderPurchaseId", parameter);
                 strSql.Append(@" where OrderPurchaseId in (" + wherePurchaseIds + ") ");
                 //更新订单表体=已生成针单
-                strSql.Append(@" update Client_OrderEntry set PurchaseState=3 ");
+                strSql.Append(@"; update Client_OrderEntry set PurchaseState=3 ");
                 strSql.Append(@" where OrderEntryId in (select OrderEntryId from Client_OrderPurchase where OrderPurchaseId in (" + wherePurchaseIds + ") ) ");
                 repos.ExecuteBySql(strSql.ToString(), parameter.ToArray());
 
@@ -165,7 +165,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 string whereOrderBagIds = GetWhereParams(data.OrderBagIds, "OrderBagId", parameter);
                 strSql.Append(@" where 1=1 and OrderBagId in (" + whereOrderBagIds + ") ");
                 //更新排产订单状态=针单已领料
-                strSql.Append(@" update Client_OrderEntry set PurchaseState=4 ");
+                strSql.Append(@"; update Client_OrderEntry set PurchaseState=4 ");
                 strSql.Append(@" where OrderEntryId in (select OrderEntryId from Client_OrderPurchase where OrderBagId in (" + whereOrderBagIds + ") ) ");
                 repos.ExecuteBySql(strSql.ToString(), parameter.ToArray());
                 repos.Commit();
@@ -198,7 +198,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 and PurchaseState<4 and OrderId=@OrderId
             ");
             parameter.Add(new SqlParameter("@OrderId", OrderId ?? ""));
-            int TotalCount = this.BaseRepository().ExecuteBySql(strSql.ToString(), parameter.ToArray());
+            int TotalCount = Convert.ToInt32(new RepositoryFactory().BaseRepository().FindObject(strSql.ToString(), parameter.ToArray()));
             if (TotalCount == 0)
             {
                 strSql = new StringBuilder();
@@ -206,6 +206,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 strSql.Append(@"
                     update Client_Order set PurchaseState=3 where 1=1 and OrderId=@OrderId
                 ");
+                this.BaseRepository().ExecuteBySql(strSql.ToString(), parameter.ToArray());
             }
         }
         private static string GetWhereParams(List<string> ids, string prefix, List<DbParameter> parameter)

@@ -21,7 +21,7 @@ namespace ObmeVex.Application.Service.CustomerManage
         public IEnumerable<OrderExpressEntity> GetList(string queryJson)
         {
             var expression = LinqExtensions.True<OrderExpressEntity>();
-            if (expression != null)
+            if (!string.IsNullOrEmpty(queryJson))
             {
                 expression = expression.And(t => t.OrderId == queryJson && t.DeleteMark != 1);
             }

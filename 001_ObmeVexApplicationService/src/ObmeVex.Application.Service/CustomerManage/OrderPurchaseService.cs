@@ -144,7 +144,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" select * from Client_OrderPurchase where 1=1 ");
-            strSql.Append(@" and EnabledMark=1and DeleteMark=0 ");
+            strSql.Append(@" and EnabledMark=1 and DeleteMark=0 ");
             if (PurchaseIds != null && PurchaseIds.Count > 0)
             {
                 strSql.Append(@" and OrderPurchaseId in (" + GetWhereParams(PurchaseIds, "OrderPurchaseId", parameter) + ") ");

@@ -80,7 +80,7 @@ namespace ObmeVex.Application.Service.ActivityManage
                 sb.Append(" and NewProductEntryId in (" + Str.GetWhereIds(data.NewProductEntryIds) + ") ");
             }
 
-            sb.AppendFormat(" delete from Activity_Code where 1=1 ");
+            sb.AppendFormat("; delete from Activity_Code where 1=1 ");
             if (data.NewProductEntryIds != null && data.NewProductEntryIds.Count > 0)
             {
                 sb.Append(" and ValueId in (" + Str.GetWhereIds(data.NewProductEntryIds) + ") ");

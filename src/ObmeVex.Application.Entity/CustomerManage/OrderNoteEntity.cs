@@ -1,0 +1,60 @@
+using ObmeVex.Application.Code;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ObmeVex.Application.Entity.CustomerManage
+{
+    /// <summary>
+    /// 订单记录
+    /// </summary>
+    [Table("Client_OrderNote")]
+    public class OrderNoteEntity : BaseEntity
+    {
+        /// <summary>
+        /// 记录主键
+        /// </summary>
+        [Key]
+        public string OrderNoteId { get; set; }
+        /// <summary>
+        /// 订单主键
+        /// </summary>
+        public string OrderId { get; set; }
+        /// <summary>
+        /// 记录类型
+        /// </summary>
+        public int? NoteType { get; set; }
+        /// <summary>
+        /// 记录内容
+        /// </summary>
+        public string Note { get; set; }
+        /// <summary>
+        /// 删除标记
+        /// </summary>
+        public int? DeleteMark { get; set; }
+        /// <summary>
+        /// 创建日期
+        /// </summary>
+        public DateTime? CreateDate { get; set; }
+        /// <summary>
+        /// 创建用户主键
+        /// </summary>
+        public string CreateUserId { get; set; }
+        /// <summary>
+        /// 创建用户
+        /// </summary>
+        public string CreateUserName { get; set; }
+        /// <summary>
+        /// 修改日期
+        /// </summary>
+        public DateTime? ModifyDate { get; set; }
+        /// <summary>
+        /// 修改用户主键
+        /// </summary>
+        public string ModifyUserId { get; set; }
+        /// <summary>
+        /// 修改用户
+        /// </summary>
+        public string ModifyUserName { get; set; }
+    }
+}
