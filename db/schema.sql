@@ -572,3 +572,205 @@ CREATE TABLE `Factory_Manufacturers` (
   `ModifyUserName` varchar(50),
   PRIMARY KEY (`FactoryId`)
 );
+
+-- 工厂登录用户
+CREATE TABLE `Factory_UserContact` (
+  `UserContactId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `UserName` varchar(50),
+  `UserPassword` varchar(50),
+  `Secretkey` varchar(50),
+  `Contact` varchar(50),
+  `Mobile` varchar(50),
+  `Gender` int,
+  `SysMark` int,
+  `SortCode` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`UserContactId`)
+);
+
+-- 快捷登录组（同组账号可切换）
+CREATE TABLE `Factory_UserFastLogin` (
+  `UserFastLoginId` varchar(50) NOT NULL,
+  `UserContactId` varchar(50),
+  `UserName` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`UserFastLoginId`)
+);
+
+-- 工厂标签类型
+CREATE TABLE `Factory_ProductTag` (
+  `ProductTagId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `TagId` varchar(50),
+  `TagName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductTagId`)
+);
+
+-- 工厂标签
+CREATE TABLE `Factory_ProductTagItem` (
+  `ProductTagItemId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `TagId` varchar(50),
+  `TagItemId` varchar(50),
+  `TagItemName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductTagItemId`)
+);
+
+-- 工厂渠道
+CREATE TABLE `Factory_ProductChannel` (
+  `ProductChannelId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `ChannelId` varchar(50),
+  `ChannelName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductChannelId`)
+);
+
+-- 工厂成色
+CREATE TABLE `Factory_ProductGoldTypeItem` (
+  `ProductGoldTypeItemId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `GoldTypeItemName` varchar(50),
+  `Price` decimal(18,4),
+  `AutoExecGoldPriceMark` int,
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductGoldTypeItemId`)
+);
+
+-- 工厂主石
+CREATE TABLE `Factory_ProductMainStone` (
+  `ProductMainStoneId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `MainStoneId` varchar(50),
+  `MainStoneName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductMainStoneId`)
+);
+
+-- 成色
+CREATE TABLE `Product_GoldTypeItem` (
+  `GoldTypeItemId` varchar(50) NOT NULL,
+  `GoldTypeId` varchar(50),
+  `GoldTypeItemName` varchar(50),
+  `SortCode` int,
+  `DeleteMark` int,
+  PRIMARY KEY (`GoldTypeItemId`)
+);
+
+-- 品类
+CREATE TABLE `Product_Category` (
+  `CategoryId` varchar(50) NOT NULL,
+  `ParentId` varchar(50),
+  `CategoryName` varchar(50),
+  `SortCode` int,
+  `DeleteMark` int,
+  PRIMARY KEY (`CategoryId`)
+);
+
+-- 商品
+CREATE TABLE `Product_ProductMain` (
+  `ProductId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `GoodsNo` varchar(50),
+  `ChannelId` varchar(50),
+  `CategoryId` varchar(50),
+  `CategoryItemId` varchar(50),
+  `ClassificationId` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `MainStoneId` varchar(50),
+  `Unit` varchar(50),
+  `Size` varchar(50),
+  `InternalNo` varchar(50),
+  `InternalGoodsNo` varchar(50),
+  `CounterId` varchar(50),
+  `FeeUnit` varchar(50),
+  `GoodsOption` varchar(50),
+  `Title` text,
+  `ImgUrl` text,
+  `ZhaiYao` text,
+  `Content` text,
+  `Tags` text,
+  `NewMark` int,
+  `FineMark` int,
+  `SpecialMark` int,
+  `WatermarkMark` int,
+  `StockQuantity` int,
+  `BookQuantity` int,
+  `WarningQuantity` int,
+  `CycleDay` int,
+  `MainMark` int,
+  `TopMark` int,
+  `SysMark` int,
+  `DownDay` int,
+  `SortCode` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `Price` decimal(18,4),
+  `GoldWeight` decimal(18,4),
+  `GoldWeightB` decimal(18,4),
+  `Fee` decimal(18,4),
+  `AddFee` decimal(18,4),
+  `DeleteDate` datetime,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ProductId`)
+);
+
+-- 单据编码流水号（CodeRuleService.SetBillCode），每个功能模块一行
+CREATE TABLE `Base_CodeRule` (
+  `ModuleId` varchar(50) NOT NULL,
+  `SeedValue` int NOT NULL,
+  `ModifyUserId` varchar(50),
+  `ModifyDate` datetime,
+  PRIMARY KEY (`ModuleId`)
+);

@@ -11,7 +11,7 @@ namespace ObmeVex.Application.Code
     public abstract class BaseEntity
     {
         /// <summary>
-        /// 新增调用：新主键、创建日期与创建人
+        /// 新增调用：新主键、创建日期与创建人；未给的删除标记记 0、有效标记记 1
         /// </summary>
         public virtual void Create()
         {
@@ -19,6 +19,8 @@ namespace ObmeVex.Application.Code
             if (key != null && key.PropertyType == typeof(string))
                 key.SetValue(this, Guid.NewGuid().ToString());
             Stamp("Create");
+            SetIfNull("DeleteMark", 0);
+            SetIfNull("EnabledMark", 1);
         }
         /// <summary>
         /// 编辑调用：主键、修改日期与修改人
@@ -43,6 +45,12 @@ namespace ObmeVex.Application.Code
                 SetIfExists(prefix + "UserId", user.UserId);
                 SetIfExists(prefix + "UserName", user.UserName);
             }
+        }
+        private void SetIfNull(string name, object value)
+        {
+            PropertyInfo property = GetType().GetProperty(name);
+            if (property != null && property.GetValue(this) == null)
+                property.SetValue(this, value);
         }
         private void SetIfExists(string name, object value)
         {

@@ -1,19 +1,15 @@
-using ObmeVex.Application.Code;
 using System;
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace ObmeVex.Application.Entity.CommonManage
 {
     /// <summary>
     /// 打印模板
     /// </summary>
-    public class PrintTemplateEntity : BaseEntity
+    public class PrintTemplateEntity
     {
         /// <summary>
         /// 模板主键
         /// </summary>
-        [Key]
         public string PrintTemplateId { get; set; }
         /// <summary>
         /// 模板名称

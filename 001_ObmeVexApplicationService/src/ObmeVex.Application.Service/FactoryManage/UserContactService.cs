@@ -26,7 +26,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             var queryParam = queryJson.ToJObject();
             if (!queryParam["fast"].IsEmpty())
             {//快捷方式过滤
-                sb.Append("AND UserContactId NOT IN (SELECT UserContactId FROM dbo.Factory_UserFastLogin)");
+                sb.Append("AND UserContactId NOT IN (SELECT UserContactId FROM Factory_UserFastLogin)");
             }
             if (!queryParam["factoryId"].IsEmpty())
             {
@@ -37,7 +37,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             if (!queryParam["keyword"].IsEmpty())
             {
                 string keyword = queryParam["keyword"].ToString();
-                sb.Append("AND( UserName LIKE @Keyword OR Mobile LIKE @Keyword OR Contact LIKE @Keyword OR FactoryId IN (SELECT FactoryId FROM dbo.Factory_Manufacturers WHERE FullName LIKE @Keyword ))");
+                sb.Append("AND( UserName LIKE @Keyword OR Mobile LIKE @Keyword OR Contact LIKE @Keyword OR FactoryId IN (SELECT FactoryId FROM Factory_Manufacturers WHERE FullName LIKE @Keyword ))");
                 parameter.Add(DbParameters.CreateDbParameter("@Keyword", "%" + keyword + "%"));
             }
             IEnumerable<UserContactEntity> resultBase = this.BaseRepository().FindList(sb.ToString(), parameter.ToArray(), pagination);
@@ -62,7 +62,7 @@ namespace ObmeVex.Application.Service.FactoryManage
                 expression = expression.And(t => t.FactoryId == entity.FactoryId);
                 if (!string.IsNullOrEmpty(entity.UserName))
                 {
-                    expression = expression.And(t => t.UserName.Contains(entity.UserName) || t.Contact.Contains(entity.Contact));
+                    expression = expression.And(t => t.UserName.Contains(entity.UserName) || t.Contact.Contains(entity.UserName));
                 }
             }
             return this.BaseRepository().FindList(expression, pagination);

@@ -243,11 +243,11 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" a.Title,");
             strSql.Append(" a.GoodsNo,");
             strSql.Append(" a.DownDay,");
-            strSql.Append(" 'https://img.example/' + a.ImgUrl as ImgUrl,");
+            strSql.Append(" CONCAT('https://img.example/', a.ImgUrl) as ImgUrl,");
             strSql.Append(" case when  f.UserName is null then '其他' else  f.UserName end as UserName,   ");
             strSql.Append(" a.CreateDate as CreateDate, ");
-            strSql.Append("CONVERT(varchar(100), a.CreateDate, 23) as CreateDay, ");
-            strSql.Append("DATEPART(hh, a.CreateDate) as CreateHour ");
+            strSql.Append("DATE_FORMAT(a.CreateDate, '%Y-%m-%d') as CreateDay, ");
+            strSql.Append("HOUR(a.CreateDate) as CreateHour ");
             strSql.Append("From Product_ProductMain a ");
             strSql.Append("Left join Factory_Manufacturers b on a.FactoryId = b.FactoryId ");
             strSql.Append("Left join Product_GoldTypeItem e on   a.GoldTypeItemId = e.GoldTypeItemId ");
@@ -362,7 +362,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" a.Title,");
             strSql.Append(" a.GoodsNo,");
             strSql.Append(" a.DownDay,");
-            strSql.Append(" 'https://img.example/' + a.ImgUrl as ImgUrl,");
+            strSql.Append(" CONCAT('https://img.example/', a.ImgUrl) as ImgUrl,");
             strSql.Append(" u.Contact as UserName,   ");
             strSql.Append(" a.CreateDate as CreateDate ");
             strSql.Append("From Product_ProductMain a ");
@@ -372,7 +372,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
             strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
-            strSql.Append(" AND A.FactoryId IN (select mf.FactoryId ");
+            strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
 
@@ -436,7 +436,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             // 返回数据
             string sortColumn = new string((pagination.sidx ?? "").Where(c => char.IsLetterOrDigit(c) || c == '_' || c == ',' || c == ' ').ToArray());
             string sortOrder = string.Equals(pagination.sord, "desc", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
-            strSql.AppendFormat(" select top {0} * from (select row_number()over(order by {1} {2}) Row, * from temProduct) a where Row > {3}",
+            strSql.AppendFormat(" select * from temProduct order by {1} {2} limit {0} offset {3}",
               pagination.rows, sortColumn, sortOrder, pagination.rows * (pagination.page - 1));
             var TempResult = new RepositoryFactory<ExamineGoods>().BaseRepository().FindList(strSql.ToString());
 
@@ -469,7 +469,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" a.Title,");
             strSql.Append(" a.GoodsNo,");
             strSql.Append(" a.DownDay,");
-            strSql.Append(" 'https://img.example/' + a.ImgUrl as ImgUrl,");
+            strSql.Append(" CONCAT('https://img.example/', a.ImgUrl) as ImgUrl,");
             strSql.Append(" u.Contact as UserName,   ");
             strSql.Append(" a.CreateDate as CreateDate ");
             strSql.Append("From Product_ProductMain a ");
@@ -479,7 +479,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
             strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
-            strSql.Append(" AND A.FactoryId IN (select mf.FactoryId ");
+            strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
             strSql.Append(")");
@@ -502,7 +502,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" a.Title,");
             strSql.Append(" a.GoodsNo,");
             strSql.Append(" a.DownDay,");
-            strSql.Append(" 'https://img.example/' + a.ImgUrl as ImgUrl,");
+            strSql.Append(" CONCAT('https://img.example/', a.ImgUrl) as ImgUrl,");
             strSql.Append(" u.Contact as UserName,   ");
             strSql.Append(" a.CreateDate as CreateDate ");
             strSql.Append("From Product_ProductMain a ");
@@ -512,7 +512,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
             strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
-            strSql.Append(" AND A.FactoryId IN (select mf.FactoryId ");
+            strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
 
@@ -536,7 +536,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" a.Title,");
             strSql.Append(" a.GoodsNo,");
             strSql.Append(" a.DownDay,");
-            strSql.Append(" 'https://img.example/' + a.ImgUrl as ImgUrl,");
+            strSql.Append(" CONCAT('https://img.example/', a.ImgUrl) as ImgUrl,");
             strSql.Append(" u.Contact as UserName,   ");
             strSql.Append(" a.CreateDate as CreateDate ");
             strSql.Append("From Product_ProductMain a ");
@@ -546,7 +546,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
             strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
-            strSql.Append(" AND A.FactoryId IN (select mf.FactoryId ");
+            strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId  WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
             strSql.Append(")");

@@ -113,7 +113,7 @@ namespace ObmeVex.Application.Service.FactoryManage
         {
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
-            strSql.Append("SELECT b.Gender,b.Contact,b.UserContactId,b.UserName,c.FullName FROM Factory_UserFastLogin AS a INNER JOIN dbo.Factory_UserContact AS b ON b.UserContactId = a.UserContactId LEFT JOIN Factory_Manufacturers AS c ON c.FactoryId = b.FactoryId WHERE 1=1 ");
+            strSql.Append("SELECT b.Gender,b.Contact,b.UserContactId,b.UserName,c.FullName FROM Factory_UserFastLogin AS a INNER JOIN Factory_UserContact AS b ON b.UserContactId = a.UserContactId LEFT JOIN Factory_Manufacturers AS c ON c.FactoryId = b.FactoryId WHERE 1=1 ");
             strSql.Append(" AND a.UserName= @UserName");
             parameter.Add(DbParameters.CreateDbParameter("@UserName", userName));
             return new RepositoryFactory<NewUserContact>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
