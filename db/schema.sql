@@ -529,6 +529,46 @@ CREATE TABLE `Client_OrderPurchase` (
   PRIMARY KEY (`OrderPurchaseId`)
 );
 
+-- 购物车
+CREATE TABLE `Client_Cart` (
+  `CartId` varchar(50) NOT NULL,
+  `CustomerContactId` varchar(50),
+  `ProductId` varchar(50),
+  `ChannelId` varchar(50),
+  `Quantity` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`CartId`)
+);
+
+-- 客户联系人（登录用户）
+CREATE TABLE `Client_CustomerContact` (
+  `CustomerContactId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `GroupId` varchar(50),
+  `UserName` varchar(50),
+  `UserPassword` varchar(50),
+  `Secretkey` varchar(50),
+  `Contact` varchar(50),
+  `Mobile` varchar(50),
+  `SmsMobile` varchar(50),
+  `IsSys` int,
+  `SortCode` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`CustomerContactId`)
+);
+
 -- 活动码
 CREATE TABLE `Activity_Code` (
   `CodeId` varchar(50) NOT NULL,
@@ -766,6 +806,89 @@ CREATE TABLE `Product_ProductMain` (
   PRIMARY KEY (`ProductId`)
 );
 
+-- 裸钻
+CREATE TABLE `Product_Diamond` (
+  `DiamondId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `No` varchar(50),
+  `Certificate` varchar(50),
+  `Location` varchar(50),
+  `Label` varchar(50),
+  `Color` varchar(50),
+  `Clarity` varchar(50),
+  `Cut` varchar(50),
+  `Polish` varchar(50),
+  `Symmetry` varchar(50),
+  `Fluorescence` varchar(50),
+  `Shape` varchar(50),
+  `Meas` varchar(50),
+  `Cream` varchar(50),
+  `Coffee` varchar(50),
+  `Green` varchar(50),
+  `BlackSpot` varchar(50),
+  `ImgUrl` varchar(50),
+  `Remarks` text,
+  `Status` int,
+  `Spot` int,
+  `SortShape` int,
+  `SortClarity` int,
+  `SortFluorescence` int,
+  `SortCode` int,
+  `Carat` decimal(18,4),
+  `Price` decimal(18,4),
+  `Wide` decimal(18,4),
+  `Depth` decimal(18,4),
+  `Rapaport` decimal(18,4),
+  `Discount` decimal(18,4),
+  `Cost` decimal(18,4),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`DiamondId`)
+);
+
+-- 现货（二次镶嵌、戒指）
+CREATE TABLE `Product_Stock` (
+  `StockId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `Barcode` varchar(50),
+  `GoodsNo` varchar(50),
+  `MainStoneName` varchar(50),
+  `GoldTypeName` varchar(50),
+  `CategoryName` varchar(50),
+  `SubtotalsA` varchar(50),
+  `SubtotalsB` varchar(50),
+  `SizeStr` varchar(50),
+  `InnerNumber` varchar(50),
+  `ImgUrl` text,
+  `Remarks` text,
+  `StockParameter` text,
+  `StockType` int,
+  `Status` int,
+  `SortCode` int,
+  `TotalGoldWeight` decimal(18,4),
+  `GoldWeight` decimal(18,4),
+  `GoldPrice` decimal(18,4),
+  `GoldLoss` decimal(18,4),
+  `Size` decimal(18,4),
+  `MainStoneWeight` decimal(18,4),
+  `Price` decimal(18,4),
+  `SupplyPrice` decimal(18,4),
+  `EnterprisePrice` decimal(18,4),
+  `AgentPrice` decimal(18,4),
+  `Cost` decimal(18,4),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`StockId`)
+);
+
 -- 单据编码流水号（CodeRuleService.SetBillCode），每个功能模块一行
 CREATE TABLE `Base_CodeRule` (
   `ModuleId` varchar(50) NOT NULL,
@@ -773,4 +896,20 @@ CREATE TABLE `Base_CodeRule` (
   `ModifyUserId` varchar(50),
   `ModifyDate` datetime,
   PRIMARY KEY (`ModuleId`)
+);
+
+-- 商品渠道（订货、镶嵌、二次镶嵌、裸钻、戒指）
+CREATE TABLE `Product_Channel` (
+  `ChannelId` varchar(50) NOT NULL,
+  `ChannelName` varchar(50),
+  `SortCode` int,
+  PRIMARY KEY (`ChannelId`)
+);
+
+-- 行政区域
+CREATE TABLE `Base_Area` (
+  `AreaId` varchar(50) NOT NULL,
+  `ParentId` varchar(50),
+  `AreaName` varchar(50),
+  PRIMARY KEY (`AreaId`)
 );

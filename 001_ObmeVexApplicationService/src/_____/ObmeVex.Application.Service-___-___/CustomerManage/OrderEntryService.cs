@@ -85,12 +85,12 @@ namespace ObmeVex.Application.Service.CustomerManage
             //创建日期段
             if (!string.IsNullOrWhiteSpace(data.CreateDateStart))
             {
-                strSql.Append(" AND CreateDate>=@CreateDateStart ");
+                strSql.Append(" AND co.CreateDate>=@CreateDateStart ");
                 parameter.Add(DbParameters.CreateDbParameter("@CreateDateStart", data.CreateDateStart));
             }
             if (!string.IsNullOrWhiteSpace(data.CreateDateEnd))
             {
-                strSql.Append(" AND CreateDate<=@CreateDateEnd ");
+                strSql.Append(" AND co.CreateDate<=@CreateDateEnd ");
                 parameter.Add(DbParameters.CreateDbParameter("@CreateDateEnd", data.CreateDateEnd));
             }
             //状态条件
@@ -289,7 +289,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 and OrderId in (select OrderId from Client_Order where DeleteMark=0 
                 and CreateDate>='{0}' and CreateDate<'{1}'
                 and CustomerAId=@CustomerAId)
-            ", DateTime.Now.ToShortDateString(), DateTime.Now.AddDays(1).ToShortDateString());
+            ", DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"));
             DbParameter[] parameter = { DbParameters.CreateDbParameter("@CustomerAId", (object)CustomerAId ?? DBNull.Value) };
             return this.BaseRepository().FindList(strSql.ToString(), parameter);
         }

@@ -578,26 +578,26 @@ namespace ObmeVex.Application.Service.CustomerManage
                     {
                         if (item.ChannelId == EnumChannel.BookId || item.ChannelId == EnumChannel.InlayId)
                         {
-                            strSql.AppendFormat(" update Product_ProductMain set BookQuantity=(BookQuantity+{0}) where ProductId=@ProductId{1} ", item.Quantity, index);
+                            strSql.AppendFormat(" update Product_ProductMain set BookQuantity=(BookQuantity+{0}) where ProductId=@ProductId{1}; ", item.Quantity, index);
                             parameter.Add(DbParameters.CreateDbParameter("@ProductId" + index, item.ProductId));
                         }
                         else if (item.ChannelId == EnumChannel.StoneId)
                         {
                             //修改裸钻锁定状态
-                            strSql.AppendFormat(" update Product_Diamond set Status=2 where DiamondId=@ProductId{0} ", index);
+                            strSql.AppendFormat(" update Product_Diamond set Status=2 where DiamondId=@ProductId{0}; ", index);
                             parameter.Add(DbParameters.CreateDbParameter("@ProductId" + index, item.ProductId));
                         }
                         else if(item.ChannelId == EnumChannel.Inlay2Id)
                         {
                             //修改二次镶嵌库存状态
-                            strSql.AppendFormat(" update Product_Stock set Status=2 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                            strSql.AppendFormat(" update Product_Stock set Status=2 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                             parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                             parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                         }
                         else if (item.ChannelId == EnumChannel.RingId)
                         {
                             //修改戒指库存状态
-                            strSql.AppendFormat(" update Product_Stock set Status=2 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                            strSql.AppendFormat(" update Product_Stock set Status=2 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                             parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                             parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                         }
@@ -665,26 +665,26 @@ namespace ObmeVex.Application.Service.CustomerManage
                             {
                                 if (item.ChannelId == EnumChannel.BookId || item.ChannelId == EnumChannel.InlayId)
                                 {
-                                    strSql.AppendFormat(" update Product_ProductMain set BookQuantity=(BookQuantity-{0}) where ProductId=@ProductId{1} ", item.Quantity, index);
+                                    strSql.AppendFormat(" update Product_ProductMain set BookQuantity=(BookQuantity-{0}) where ProductId=@ProductId{1}; ", item.Quantity, index);
                                     parameter.Add(DbParameters.CreateDbParameter("@ProductId" + index, item.ProductId));
                                 }
                                 else if (item.ChannelId == EnumChannel.StoneId)
                                 {
                                     //修改裸钻锁定状态
-                                    strSql.AppendFormat(" update Product_Diamond set Status=1 where DiamondId=@ProductId{0} ", index);
+                                    strSql.AppendFormat(" update Product_Diamond set Status=1 where DiamondId=@ProductId{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@ProductId" + index, item.ProductId));
                                 }
                                 else if (item.ChannelId == EnumChannel.Inlay2Id)
                                 {
                                     //修改二次镶嵌库存状态
-                                    strSql.AppendFormat(" update Product_Stock set Status=1 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                                    strSql.AppendFormat(" update Product_Stock set Status=1 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                                     parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                                 }
                                 else if (item.ChannelId == EnumChannel.RingId)
                                 {
                                     //修改戒指库存状态
-                                    strSql.AppendFormat(" update Product_Stock set Status=1 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                                    strSql.AppendFormat(" update Product_Stock set Status=1 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                                     parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                                 }
@@ -714,20 +714,20 @@ namespace ObmeVex.Application.Service.CustomerManage
                                 if (item.ChannelId == EnumChannel.StoneId)
                                 {
                                     //修改裸钻锁定状态
-                                    strSql.AppendFormat(" update Product_Diamond set Status=3 where DiamondId=@ProductId{0} ", index);
+                                    strSql.AppendFormat(" update Product_Diamond set Status=3 where DiamondId=@ProductId{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@ProductId" + index, item.ProductId));
                                 }
                                 else if (item.ChannelId == EnumChannel.Inlay2Id)
                                 {
                                     //修改二次镶嵌库存状态
-                                    strSql.AppendFormat(" update Product_Stock set Status=3 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                                    strSql.AppendFormat(" update Product_Stock set Status=3 where StockType=1 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                                     parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                                 }
                                 else if (item.ChannelId == EnumChannel.RingId)
                                 {
                                     //修改戒指库存状态
-                                    strSql.AppendFormat(" update Product_Stock set Status=3 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0} ", index);
+                                    strSql.AppendFormat(" update Product_Stock set Status=3 where StockType=2 and FactoryId=@FactoryId{0} and Barcode=@Barcode{0}; ", index);
                                     parameter.Add(DbParameters.CreateDbParameter("@FactoryId" + index, item.FactoryId));
                                     parameter.Add(DbParameters.CreateDbParameter("@Barcode" + index, item.Barcode));
                                 }
