@@ -249,51 +249,6 @@ CREATE TABLE `Activity_NewProductEntry` (
   PRIMARY KEY (`NewProductEntryId`)
 );
 
--- 供应商上传的钻石（暂存）
-CREATE TABLE `Tem_Product_Diamond` (
-  `TemDiamondId` varchar(50) NOT NULL,
-  `FactoryId` varchar(50),
-  `Status` int,
-  `Spot` int,
-  `CreateDate` datetime,
-  `CreateUserId` varchar(50),
-  `CreateUserName` varchar(50),
-  `ModifyDate` datetime,
-  `ModifyUserId` varchar(50),
-  `ModifyUserName` varchar(50),
-  PRIMARY KEY (`TemDiamondId`)
-);
-
--- 导入的商品库存数（暂存）
-CREATE TABLE `Tem_Product_ProductMain` (
-  `TemProductMainId` varchar(50) NOT NULL,
-  `FactoryId` varchar(50),
-  `GoodsNo` varchar(50),
-  `StockQuantity` int,
-  `CreateDate` datetime,
-  `CreateUserId` varchar(50),
-  `CreateUserName` varchar(50),
-  `ModifyDate` datetime,
-  `ModifyUserId` varchar(50),
-  `ModifyUserName` varchar(50),
-  PRIMARY KEY (`TemProductMainId`)
-);
-
--- 供应商上传的现货（暂存）
-CREATE TABLE `Tem_Product_Stock` (
-  `TemProductStockId` varchar(50) NOT NULL,
-  `FactoryId` varchar(50),
-  `Status` int,
-  `StockType` int,
-  `CreateDate` datetime,
-  `CreateUserId` varchar(50),
-  `CreateUserName` varchar(50),
-  `ModifyDate` datetime,
-  `ModifyUserId` varchar(50),
-  `ModifyUserName` varchar(50),
-  PRIMARY KEY (`TemProductStockId`)
-);
-
 -- 订单
 CREATE TABLE `Client_Order` (
   `OrderId` varchar(50) NOT NULL,
@@ -850,6 +805,50 @@ CREATE TABLE `Product_Diamond` (
   PRIMARY KEY (`DiamondId`)
 );
 
+-- 供应商上传的裸钻（暂存）
+CREATE TABLE `Tem_Product_Diamond` (
+  `TemDiamondId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `No` varchar(50),
+  `Certificate` varchar(50),
+  `Location` varchar(50),
+  `Label` varchar(50),
+  `Color` varchar(50),
+  `Clarity` varchar(50),
+  `Cut` varchar(50),
+  `Polish` varchar(50),
+  `Symmetry` varchar(50),
+  `Fluorescence` varchar(50),
+  `Shape` varchar(50),
+  `Meas` varchar(50),
+  `Cream` varchar(50),
+  `Coffee` varchar(50),
+  `Green` varchar(50),
+  `BlackSpot` varchar(50),
+  `ImgUrl` varchar(50),
+  `Remarks` text,
+  `Status` int,
+  `Spot` int,
+  `SortShape` int,
+  `SortClarity` int,
+  `SortFluorescence` int,
+  `SortCode` int,
+  `Carat` decimal(18,4),
+  `Price` decimal(18,4),
+  `Wide` decimal(18,4),
+  `Depth` decimal(18,4),
+  `Rapaport` decimal(18,4),
+  `Discount` decimal(18,4),
+  `Cost` decimal(18,4),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`TemDiamondId`)
+);
+
 -- 现货（二次镶嵌、戒指）
 CREATE TABLE `Product_Stock` (
   `StockId` varchar(50) NOT NULL,
@@ -889,6 +888,60 @@ CREATE TABLE `Product_Stock` (
   PRIMARY KEY (`StockId`)
 );
 
+-- 供应商上传的现货（暂存）
+CREATE TABLE `Tem_Product_Stock` (
+  `TemProductStockId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `Barcode` varchar(50),
+  `GoodsNo` varchar(50),
+  `MainStoneName` varchar(50),
+  `GoldTypeName` varchar(50),
+  `CategoryName` varchar(50),
+  `SubtotalsA` varchar(50),
+  `SubtotalsB` varchar(50),
+  `SizeStr` varchar(50),
+  `InnerNumber` varchar(50),
+  `ImgUrl` text,
+  `Remarks` text,
+  `StockParameter` text,
+  `StockType` int,
+  `Status` int,
+  `SortCode` int,
+  `TotalGoldWeight` decimal(18,4),
+  `GoldWeight` decimal(18,4),
+  `GoldPrice` decimal(18,4),
+  `GoldLoss` decimal(18,4),
+  `Size` decimal(18,4),
+  `MainStoneWeight` decimal(18,4),
+  `Price` decimal(18,4),
+  `SupplyPrice` decimal(18,4),
+  `EnterprisePrice` decimal(18,4),
+  `AgentPrice` decimal(18,4),
+  `Cost` decimal(18,4),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`TemProductStockId`)
+);
+
+-- 导入的商品库存数（暂存）
+CREATE TABLE `Tem_Product_ProductMain` (
+  `TemProductMainId` varchar(50) NOT NULL,
+  `FactoryId` varchar(50),
+  `GoodsNo` varchar(50),
+  `StockQuantity` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`TemProductMainId`)
+);
+
 -- 单据编码流水号（CodeRuleService.SetBillCode），每个功能模块一行
 CREATE TABLE `Base_CodeRule` (
   `ModuleId` varchar(50) NOT NULL,
@@ -912,4 +965,117 @@ CREATE TABLE `Base_Area` (
   `ParentId` varchar(50),
   `AreaName` varchar(50),
   PRIMARY KEY (`AreaId`)
+);
+
+DELIMITER //
+-- 供应商上传裸钻后，按证书号（无证书时按编号）把 Product_Diamond 对齐暂存表：新增、更新、删除；订单已锁定或已售（Status 2、3）的保持状态且不删除
+CREATE PROCEDURE Proc_Diamond_DifferenceUpdate(IN FactoryId varchar(50), IN UserId varchar(50), IN UserName varchar(50))
+BEGIN
+  UPDATE Product_Diamond t
+  JOIN Tem_Product_Diamond s ON s.FactoryId = t.FactoryId AND COALESCE(NULLIF(s.Certificate, ''), s.No) = COALESCE(NULLIF(t.Certificate, ''), t.No)
+  SET t.No = s.No,
+    t.Certificate = s.Certificate,
+    t.Location = s.Location,
+    t.Label = s.Label,
+    t.Color = s.Color,
+    t.Clarity = s.Clarity,
+    t.Cut = s.Cut,
+    t.Polish = s.Polish,
+    t.Symmetry = s.Symmetry,
+    t.Fluorescence = s.Fluorescence,
+    t.Shape = s.Shape,
+    t.Meas = s.Meas,
+    t.Cream = s.Cream,
+    t.Coffee = s.Coffee,
+    t.Green = s.Green,
+    t.BlackSpot = s.BlackSpot,
+    t.ImgUrl = s.ImgUrl,
+    t.Remarks = s.Remarks,
+    t.Status = CASE WHEN t.Status IN (2, 3) THEN t.Status ELSE s.Status END,
+    t.Spot = s.Spot,
+    t.SortShape = s.SortShape,
+    t.SortClarity = s.SortClarity,
+    t.SortFluorescence = s.SortFluorescence,
+    t.SortCode = s.SortCode,
+    t.Carat = s.Carat,
+    t.Price = s.Price,
+    t.Wide = s.Wide,
+    t.Depth = s.Depth,
+    t.Rapaport = s.Rapaport,
+    t.Discount = s.Discount,
+    t.Cost = s.Cost,
+    t.ModifyDate = NOW(), t.ModifyUserId = UserId, t.ModifyUserName = UserName
+  WHERE t.FactoryId = FactoryId;
+  DELETE t FROM Product_Diamond t
+  WHERE t.FactoryId = FactoryId AND (t.Status IS NULL OR t.Status NOT IN (2, 3))
+    AND NOT EXISTS (SELECT 1 FROM Tem_Product_Diamond s WHERE s.FactoryId = t.FactoryId AND COALESCE(NULLIF(s.Certificate, ''), s.No) = COALESCE(NULLIF(t.Certificate, ''), t.No));
+  INSERT INTO Product_Diamond (DiamondId, FactoryId, No, Certificate, Location, Label, Color, Clarity, Cut, Polish, Symmetry, Fluorescence, Shape, Meas, Cream, Coffee, Green, BlackSpot, ImgUrl, Remarks, Status, Spot, SortShape, SortClarity, SortFluorescence, SortCode, Carat, Price, Wide, Depth, Rapaport, Discount, Cost, CreateDate, CreateUserId, CreateUserName)
+  SELECT UUID(), s.FactoryId, s.No, s.Certificate, s.Location, s.Label, s.Color, s.Clarity, s.Cut, s.Polish, s.Symmetry, s.Fluorescence, s.Shape, s.Meas, s.Cream, s.Coffee, s.Green, s.BlackSpot, s.ImgUrl, s.Remarks, s.Status, s.Spot, s.SortShape, s.SortClarity, s.SortFluorescence, s.SortCode, s.Carat, s.Price, s.Wide, s.Depth, s.Rapaport, s.Discount, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Diamond s
+  WHERE s.FactoryId = FactoryId
+    AND NOT EXISTS (SELECT 1 FROM Product_Diamond t WHERE t.FactoryId = s.FactoryId AND COALESCE(NULLIF(t.Certificate, ''), t.No) = COALESCE(NULLIF(s.Certificate, ''), s.No));
+END //
+
+-- Excel 导入库存数后，按款号把暂存数量写入该工厂的 Product_ProductMain.StockQuantity
+CREATE PROCEDURE Proc_Product_StockNumsUpdate(IN FactoryId varchar(50), IN UserId varchar(50), IN UserName varchar(50))
+BEGIN
+  UPDATE Product_ProductMain t
+  JOIN (SELECT s.GoodsNo, SUM(s.StockQuantity) AS StockQuantity FROM Tem_Product_ProductMain s WHERE s.FactoryId = FactoryId GROUP BY s.GoodsNo) s ON s.GoodsNo = t.GoodsNo
+  SET t.StockQuantity = s.StockQuantity, t.ModifyDate = NOW(), t.ModifyUserId = UserId, t.ModifyUserName = UserName
+  WHERE t.FactoryId = FactoryId;
+END //
+
+-- 供应商上传现货后，按条码把该工厂该类型的 Product_Stock 对齐暂存表，再清掉已处理的暂存行；订单已锁定或已售（Status 2、3）的保持状态且不删除
+CREATE PROCEDURE Proc_Stock_DifferenceUpdate(IN StockType int, IN FactoryId varchar(50), IN UserId varchar(50), IN UserName varchar(50))
+BEGIN
+  UPDATE Product_Stock t
+  JOIN Tem_Product_Stock s ON s.FactoryId = t.FactoryId AND s.StockType = t.StockType AND s.Barcode = t.Barcode
+  SET t.Barcode = s.Barcode,
+    t.GoodsNo = s.GoodsNo,
+    t.MainStoneName = s.MainStoneName,
+    t.GoldTypeName = s.GoldTypeName,
+    t.CategoryName = s.CategoryName,
+    t.SubtotalsA = s.SubtotalsA,
+    t.SubtotalsB = s.SubtotalsB,
+    t.SizeStr = s.SizeStr,
+    t.InnerNumber = s.InnerNumber,
+    t.ImgUrl = s.ImgUrl,
+    t.Remarks = s.Remarks,
+    t.StockParameter = s.StockParameter,
+    t.Status = CASE WHEN t.Status IN (2, 3) THEN t.Status ELSE s.Status END,
+    t.SortCode = s.SortCode,
+    t.TotalGoldWeight = s.TotalGoldWeight,
+    t.GoldWeight = s.GoldWeight,
+    t.GoldPrice = s.GoldPrice,
+    t.GoldLoss = s.GoldLoss,
+    t.Size = s.Size,
+    t.MainStoneWeight = s.MainStoneWeight,
+    t.Price = s.Price,
+    t.SupplyPrice = s.SupplyPrice,
+    t.EnterprisePrice = s.EnterprisePrice,
+    t.AgentPrice = s.AgentPrice,
+    t.Cost = s.Cost,
+    t.ModifyDate = NOW(), t.ModifyUserId = UserId, t.ModifyUserName = UserName
+  WHERE t.FactoryId = FactoryId AND t.StockType = StockType;
+  DELETE t FROM Product_Stock t
+  WHERE t.FactoryId = FactoryId AND t.StockType = StockType AND (t.Status IS NULL OR t.Status NOT IN (2, 3))
+    AND NOT EXISTS (SELECT 1 FROM Tem_Product_Stock s WHERE s.FactoryId = t.FactoryId AND s.StockType = t.StockType AND s.Barcode = t.Barcode);
+  INSERT INTO Product_Stock (StockId, FactoryId, Barcode, GoodsNo, MainStoneName, GoldTypeName, CategoryName, SubtotalsA, SubtotalsB, SizeStr, InnerNumber, ImgUrl, Remarks, StockParameter, StockType, Status, SortCode, TotalGoldWeight, GoldWeight, GoldPrice, GoldLoss, Size, MainStoneWeight, Price, SupplyPrice, EnterprisePrice, AgentPrice, Cost, CreateDate, CreateUserId, CreateUserName)
+  SELECT UUID(), s.FactoryId, s.Barcode, s.GoodsNo, s.MainStoneName, s.GoldTypeName, s.CategoryName, s.SubtotalsA, s.SubtotalsB, s.SizeStr, s.InnerNumber, s.ImgUrl, s.Remarks, s.StockParameter, s.StockType, s.Status, s.SortCode, s.TotalGoldWeight, s.GoldWeight, s.GoldPrice, s.GoldLoss, s.Size, s.MainStoneWeight, s.Price, s.SupplyPrice, s.EnterprisePrice, s.AgentPrice, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Stock s
+  WHERE s.FactoryId = FactoryId AND s.StockType = StockType
+    AND NOT EXISTS (SELECT 1 FROM Product_Stock t WHERE t.FactoryId = s.FactoryId AND t.StockType = s.StockType AND t.Barcode = s.Barcode);
+  DELETE s FROM Tem_Product_Stock s WHERE s.FactoryId = FactoryId AND s.StockType = StockType;
+END //
+DELIMITER ;
+
+USE ObmeVexLog;
+
+-- 客户商品浏览次数
+CREATE TABLE `evrador_AccessProductCount` (
+  `AccessProductCountId` int NOT NULL AUTO_INCREMENT,
+  `CustomerAId` varchar(50),
+  `ProductId` varchar(50),
+  `ChannelId` varchar(50),
+  `Num` int,
+  `CreateDate` datetime,
+  PRIMARY KEY (`AccessProductCountId`)
 );

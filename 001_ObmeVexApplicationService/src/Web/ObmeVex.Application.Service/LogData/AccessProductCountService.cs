@@ -88,7 +88,7 @@ namespace ObmeVex.Application.Service.LogData
         {
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameters = new List<DbParameter>();
-            strSql.AppendFormat(@" select top {0} * from evrador_AccessProductCount where 1=1 ",data.Top);
+            strSql.Append(@" select * from evrador_AccessProductCount where 1=1 ");
             if (data.manageId != "0")
             {
                 strSql.Append(@" and CustomerAId=@CustomerAId ");
@@ -110,7 +110,7 @@ namespace ObmeVex.Application.Service.LogData
                 parameters.Add(DbParameters.CreateDbParameter("@DateStart", (object)data.DateStart ?? ""));
                 parameters.Add(DbParameters.CreateDbParameter("@DateEnd", (object)data.DateEnd ?? ""));
             }
-            strSql.Append(" order by Num desc ");
+            strSql.AppendFormat(" order by Num desc limit {0} ", data.Top);
             return new RepositoryFactory().BaseRepository("LogDb").FindList<AccessProductCountEntity>(strSql.ToString(), parameters.ToArray());
         }
 

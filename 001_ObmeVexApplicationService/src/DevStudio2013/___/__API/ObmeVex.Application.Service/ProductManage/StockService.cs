@@ -130,7 +130,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.Append(" SELECT price*" + (stockDiscount * stockRateA).ToString() + " as PriceA"
                 + ",price*" + (stockDiscount * stockRateA * stockRateB).ToString() + " as PriceB"
                 + ",price*" + (stockDiscount * stockRateA * stockRateB * stockRateC).ToString() + " as PriceC"
-                + ",* FROM Product_Stock where 1=1 and Status=1 ");
+                + ",Product_Stock.* FROM Product_Stock where 1=1 and Status=1 ");
             strSql.Append(" AND StockType=@StockType ");
             dp.Add(DbParameters.CreateDbParameter("@StockType", data.StockType));
             strSql.Append(" AND FactoryId=@FactoryId ");
@@ -194,7 +194,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.Append(" SELECT price*" + (stockDiscount * stockRateA).ToString() + " as PriceA"
                 + ",price*" + (stockDiscount * stockRateA * stockRateB).ToString() + " as PriceB"
                 + ",price*" + (stockDiscount * stockRateA * stockRateB * stockRateC).ToString() + " as PriceC"
-                + ",* FROM Product_Stock where 1=1 and Status=1 ");
+                + ",Product_Stock.* FROM Product_Stock where 1=1 and Status=1 ");
             strSql.Append(" AND StockType=@StockType ");
             dp.Add(DbParameters.CreateDbParameter("@StockType", data.StockType));
             strSql.Append(" AND FactoryId=@FactoryId ");
@@ -440,7 +440,7 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             var dp = new List<DbParameter>();
             var strSql = new StringBuilder();
-            strSql.Append(" SELECT MainStoneName,Count(MainStoneName) AS Nums FROM [Product_Stock] ");
+            strSql.Append(" SELECT MainStoneName,Count(MainStoneName) AS Nums FROM Product_Stock ");
             if (entity.FactoryId != null)
             {
                 strSql.Append(" where FactoryId=@FactoryId ");
@@ -459,7 +459,7 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             var dp = new List<DbParameter>();
             var strSql = new StringBuilder();
-            strSql.Append(" SELECT GoldTypeName,Count(GoldTypeName) AS Nums FROM [Product_Stock] ");
+            strSql.Append(" SELECT GoldTypeName,Count(GoldTypeName) AS Nums FROM Product_Stock ");
             if (entity.FactoryId != null)
             {
                 strSql.Append(" where FactoryId=@FactoryId ");
@@ -474,18 +474,18 @@ namespace ObmeVex.Application.Service.ProductManage
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public IEnumerable<SubtotalsSearch> GetGroupSubtotalsA(ReqClientGetStockSubtotals data)
+        public IEnumerable<ReqClientSubtotalsSearch> GetGroupSubtotalsA(ReqClientGetStockSubtotals data)
         {
             var dp = new List<DbParameter>();
             var strSql = new StringBuilder();
-            strSql.Append(" SELECT SubtotalsA,SizeStr as SubtotalsB FROM [Product_Stock] ");
+            strSql.Append(" SELECT SubtotalsA,SizeStr as SubtotalsB FROM Product_Stock ");
             strSql.Append(" where FactoryId=@FactoryId ");
             dp.Add(DbParameters.CreateDbParameter("@FactoryId", data.FactoryId));
             strSql.Append(" and GoodsNo=@GoodsNo ");
             dp.Add(DbParameters.CreateDbParameter("@GoodsNo", data.GoodsNo));
             strSql.Append(" and Status=1 ");
 
-            return new RepositoryFactory<SubtotalsSearch>().BaseRepository().FindList(strSql.ToString(), dp.ToArray());
+            return new RepositoryFactory<ReqClientSubtotalsSearch>().BaseRepository().FindList(strSql.ToString(), dp.ToArray());
         }
     }
 }

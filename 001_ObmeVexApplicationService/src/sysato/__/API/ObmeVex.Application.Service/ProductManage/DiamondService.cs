@@ -215,7 +215,7 @@ namespace ObmeVex.Application.Service.ProductManage
                     strSql.Append(" and DiamondId in (" + AddInParameters(data.DiamondIds, parameter) + ") ");
                 }
                 repository.ExecuteBySql(strSql.ToString(), parameter.ToArray());
-                repository.Commit(0);
+                repository.Commit();
             }
             catch (Exception ex)
             {
@@ -485,7 +485,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRate) + "*" + GetDiamondRate(5.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(5.0M, CustomerEvtetraRate) + " ");
             strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRate) + "*" + GetDiamondRate(10.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(10.0M, CustomerEvtetraRate) + " ");
             strSql.Append(" else price end as PriceC ");
-            strSql.Append(" ,* ");
+            strSql.Append(" ,Product_Diamond.* ");
             strSql.Append(" from Product_Diamond) ");
             var queryAppSql = new List<string>();
             queryAppSql.Add(strSql.ToString());
