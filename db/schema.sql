@@ -555,6 +555,7 @@ CREATE TABLE `Factory_Manufacturers` (
   `CustIndustryId` varchar(50),
   `CustLevelId` varchar(50),
   `CustDegreeId` varchar(50),
+  `OpenCustomers` text,
   `SortCode` int,
   `OpenMark` int,
   `DeleteMark` int,
@@ -942,6 +943,279 @@ CREATE TABLE `Tem_Product_ProductMain` (
   PRIMARY KEY (`TemProductMainId`)
 );
 
+-- 客户用户组
+CREATE TABLE `Client_CustomerGroup` (
+  `GroupId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `GroupName` varchar(50),
+  `SysGroupId` varchar(50),
+  `IsSys` int,
+  `Layer` int,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`GroupId`)
+);
+
+-- 客户品牌
+CREATE TABLE `Client_CustomerBrands` (
+  `CustomerBrandsId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `BrandId` varchar(50),
+  `BrandName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`CustomerBrandsId`)
+);
+
+-- 客户用户组权限
+CREATE TABLE `Client_CustomerAuthorize` (
+  `CustomerAuthorizeId` varchar(50) NOT NULL,
+  `GroupId` varchar(50),
+  `NavName` varchar(50),
+  `ActionType` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`CustomerAuthorizeId`)
+);
+
+-- 客户合作工厂
+CREATE TABLE `Client_FactoryContact` (
+  `FactoryContactId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `FullName` varchar(50),
+  `SortCode` int,
+  `HideMark` int,
+  `EditMark` int,
+  `DiamondDiscountType` int,
+  `DiamondDiscount` decimal(18,4),
+  `RingDiscount` decimal(18,4),
+  `StockDiscount` decimal(18,4),
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryContactId`)
+);
+
+-- 客户向工厂取的渠道
+CREATE TABLE `Client_FactoryProductChannel` (
+  `FactoryProductChannelId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `ChannelId` varchar(50),
+  `ChannelName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryProductChannelId`)
+);
+
+-- 客户向工厂取的成色
+CREATE TABLE `Client_FactoryProductGoldTypeItem` (
+  `FactoryProductGoldTypeItemId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `GoldTypeItemName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryProductGoldTypeItemId`)
+);
+
+-- 客户可见的工厂商品
+CREATE TABLE `Client_FactoryProductMain` (
+  `FactoryProductMainId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `ProductId` varchar(50),
+  `GoodsNo` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryProductMainId`)
+);
+
+-- 客户可见的工厂品类
+CREATE TABLE `Client_FactoryProductCategory` (
+  `FactoryProductCategoryId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `CategoryId` varchar(50),
+  `CategoryName` varchar(50),
+  `ParentId` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryProductCategoryId`)
+);
+
+-- 客户可见的工厂标签
+CREATE TABLE `Client_FactoryProductTag` (
+  `FactoryProductTagId` varchar(50) NOT NULL,
+  `CustomerId` varchar(50),
+  `FactoryId` varchar(50),
+  `TagId` varchar(50),
+  `TagItemId` varchar(50),
+  `TagItemName` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`FactoryProductTagId`)
+);
+
+-- 品牌合作工厂
+CREATE TABLE `Client_BrandFactoryContact` (
+  `BrandFactoryContactId` varchar(50) NOT NULL,
+  `BrandId` varchar(50),
+  `FactoryId` varchar(50),
+  `FullName` varchar(50),
+  `SortCode` int,
+  `EditMark` int,
+  `HideMark` int,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`BrandFactoryContactId`)
+);
+
+-- 品牌向工厂取的渠道
+CREATE TABLE `Client_BrandFactoryProductChannel` (
+  `BrandFactoryProductChannelId` varchar(50) NOT NULL,
+  `BrandId` varchar(50),
+  `FactoryId` varchar(50),
+  `ChannelId` varchar(50),
+  `ChannelName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`BrandFactoryProductChannelId`)
+);
+
+-- 品牌向工厂取的成色
+CREATE TABLE `Client_BrandFactoryProductGoldTypeItem` (
+  `BrandFactoryProductGoldTypeItemId` varchar(50) NOT NULL,
+  `BrandId` varchar(50),
+  `FactoryId` varchar(50),
+  `GoldTypeId` varchar(50),
+  `GoldTypeName` varchar(50),
+  `GoldTypeItemId` varchar(50),
+  `GoldTypeItemName` varchar(50),
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`BrandFactoryProductGoldTypeItemId`)
+);
+
+-- 品牌可取的工厂款号
+CREATE TABLE `Client_BrandFactoryProductId` (
+  `BrandFactoryProductIdId` varchar(50) NOT NULL,
+  `BrandId` varchar(50),
+  `FactoryId` varchar(50),
+  `GoodsNo` varchar(50),
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`BrandFactoryProductIdId`)
+);
+
+-- 跟进记录
+CREATE TABLE `Base_TrailRecord` (
+  `TrailId` varchar(50) NOT NULL,
+  `ObjectId` varchar(50),
+  `TrailContent` text,
+  `DeleteMark` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`TrailId`)
+);
+
+-- 系统用户组的默认权限
+CREATE TABLE `Base_GroupDefaultNavigation` (
+  `GroupDefaultNavigationId` varchar(50) NOT NULL,
+  `SysGroupId` varchar(50),
+  `NavigationId` varchar(50),
+  `ActionType` varchar(50),
+  PRIMARY KEY (`GroupDefaultNavigationId`)
+);
+
+-- 数据字典分类
+CREATE TABLE `Base_DataItem` (
+  `ItemId` varchar(50) NOT NULL,
+  `ItemCode` varchar(50),
+  `ItemName` varchar(50),
+  `SortCode` int,
+  `DeleteMark` int,
+  PRIMARY KEY (`ItemId`)
+);
+
+-- 数据字典明细
+CREATE TABLE `Base_DataItemDetail` (
+  `ItemDetailId` varchar(50) NOT NULL,
+  `ItemId` varchar(50),
+  `ItemName` varchar(50),
+  `ItemValue` varchar(50),
+  `SortCode` int,
+  `DeleteMark` int,
+  `EnabledMark` int,
+  PRIMARY KEY (`ItemDetailId`)
+);
+
 -- 单据编码流水号（CodeRuleService.SetBillCode），每个功能模块一行
 CREATE TABLE `Base_CodeRule` (
   `ModuleId` varchar(50) NOT NULL,
@@ -1064,6 +1338,35 @@ BEGIN
   WHERE s.FactoryId = FactoryId AND s.StockType = StockType
     AND NOT EXISTS (SELECT 1 FROM Product_Stock t WHERE t.FactoryId = s.FactoryId AND t.StockType = s.StockType AND t.Barcode = s.Barcode);
   DELETE s FROM Tem_Product_Stock s WHERE s.FactoryId = FactoryId AND s.StockType = StockType;
+END //
+DELIMITER ;
+
+DELIMITER //
+-- 客户与工厂的合作设置（渠道、成色）保存后，重建该客户可见的该工厂商品，以及这些商品的品类与标签
+CREATE PROCEDURE Proc_Product_DifferenceUpdate(IN CustomerId varchar(50), IN FactoryId varchar(50))
+BEGIN
+  DELETE t FROM Client_FactoryProductMain t
+  WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId
+    AND NOT EXISTS (SELECT 1 FROM Product_ProductMain p
+      WHERE p.ProductId = t.ProductId AND p.FactoryId = FactoryId AND (p.DeleteMark IS NULL OR p.DeleteMark = 0)
+        AND p.ChannelId IN (SELECT c.ChannelId FROM Client_FactoryProductChannel c WHERE c.CustomerId = CustomerId AND c.FactoryId = FactoryId)
+        AND p.GoldTypeItemId IN (SELECT g.GoldTypeItemId FROM Client_FactoryProductGoldTypeItem g WHERE g.CustomerId = CustomerId AND g.FactoryId = FactoryId));
+  INSERT INTO Client_FactoryProductMain (FactoryProductMainId, CustomerId, FactoryId, ProductId, GoodsNo, CreateDate)
+  SELECT UUID(), CustomerId, FactoryId, p.ProductId, p.GoodsNo, NOW() FROM Product_ProductMain p
+  WHERE p.FactoryId = FactoryId AND (p.DeleteMark IS NULL OR p.DeleteMark = 0)
+    AND p.ChannelId IN (SELECT c.ChannelId FROM Client_FactoryProductChannel c WHERE c.CustomerId = CustomerId AND c.FactoryId = FactoryId)
+    AND p.GoldTypeItemId IN (SELECT g.GoldTypeItemId FROM Client_FactoryProductGoldTypeItem g WHERE g.CustomerId = CustomerId AND g.FactoryId = FactoryId)
+    AND NOT EXISTS (SELECT 1 FROM Client_FactoryProductMain t WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId AND t.ProductId = p.ProductId);
+  DELETE t FROM Client_FactoryProductCategory t WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId;
+  INSERT INTO Client_FactoryProductCategory (FactoryProductCategoryId, CustomerId, FactoryId, CategoryId, CategoryName, ParentId, SortCode, CreateDate)
+  SELECT UUID(), CustomerId, FactoryId, pc.CategoryId, pc.CategoryName, pc.ParentId, pc.SortCode, NOW() FROM Product_Category pc
+  WHERE pc.CategoryId IN (SELECT p.CategoryId FROM Client_FactoryProductMain t JOIN Product_ProductMain p ON p.ProductId = t.ProductId
+    WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId);
+  DELETE t FROM Client_FactoryProductTag t WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId;
+  INSERT INTO Client_FactoryProductTag (FactoryProductTagId, CustomerId, FactoryId, TagId, TagItemId, TagItemName, CreateDate)
+  SELECT UUID(), CustomerId, FactoryId, a.TagId, a.TagItemId, MAX(a.TagItemName), NOW() FROM Product_TagAlbums a
+  WHERE a.ProductId IN (SELECT t.ProductId FROM Client_FactoryProductMain t WHERE t.CustomerId = CustomerId AND t.FactoryId = FactoryId)
+  GROUP BY a.TagId, a.TagItemId;
 END //
 DELIMITER ;
 

@@ -57,6 +57,10 @@ namespace ObmeVex.Application.Entity.FactoryManage
         /// </summary>
         public string CustDegreeId { get; set; }
         /// <summary>
+        /// 开放的客户主键（逗号分隔，空为全部）
+        /// </summary>
+        public string OpenCustomers { get; set; }
+        /// <summary>
         /// 排序码
         /// </summary>
         public int? SortCode { get; set; }

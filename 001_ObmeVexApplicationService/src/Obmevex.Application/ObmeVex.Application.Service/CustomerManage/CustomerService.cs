@@ -38,11 +38,11 @@ namespace ObmeVex.Application.Service.CustomerManage
             strSql.Append("SELECT * FROM Client_Customer WHERE 1=1 ");
             if (data.device == 11)
             {
-                strSql.Append(" AND ','+DiamondWebSite+',' like '%,'+@Domain+',%' ");
+                strSql.Append(" AND CONCAT(',',DiamondWebSite,',') like CONCAT('%,',@Domain,',%') ");
             }
             else
             {
-                strSql.Append(" AND ','+ShopWebSite+',' like '%,'+@Domain+',%' ");
+                strSql.Append(" AND CONCAT(',',ShopWebSite,',') like CONCAT('%,',@Domain,',%') ");
             }
             parameter.Add(DbParameters.CreateDbParameter("@Domain", (object)data.Domain ?? ""));
             return this.BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
@@ -127,7 +127,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append("SELECT * FROM Client_Customer WHERE 1=1 ");
-            strSql.Append(" AND (CustomerId <> @CustomerId AND ClassList like '%'+@CustomerId+'%') ");
+            strSql.Append(" AND (CustomerId <> @CustomerId AND ClassList like CONCAT('%',@CustomerId,'%')) ");
             parameter.Add(DbParameters.CreateDbParameter("@CustomerId", data.manageId));
             if (data != null)
             {
@@ -185,7 +185,7 @@ namespace ObmeVex.Application.Service.CustomerManage
         }
         public CustomerEntity GetTopEntity(string keyValue)
         {
-            string strSql = "select * from Client_Customer where (select ClassList from  Client_Customer where CustomerId = @CustomerId) like '%'+CustomerId+'%' and Layer = 1";
+            string strSql = "select * from Client_Customer where (select ClassList from  Client_Customer where CustomerId = @CustomerId) like CONCAT('%',CustomerId,'%') and Layer = 1";
             DbParameter[] parameter = new DbParameter[] { DbParameters.CreateDbParameter("@CustomerId", keyValue ?? "") };
             return this.BaseRepository().FindList(strSql.ToString(), parameter).FirstOrDefault();
         }
@@ -199,7 +199,7 @@ namespace ObmeVex.Application.Service.CustomerManage
         /// <returns></returns>
         public IEnumerable<CustomerEntity> GetManageList(string classList)
         {
-            string strSql = "select * from Client_Customer WHERE CHARINDEX(CustomerId,@ClassList)>0 and CheckMark =1 order by Layer desc";
+            string strSql = "select * from Client_Customer WHERE LOCATE(CustomerId,@ClassList)>0 and CheckMark =1 order by Layer desc";
             DbParameter[] parameter = new DbParameter[] { DbParameters.CreateDbParameter("@ClassList", classList ?? "") };
             return this.BaseRepository().FindList(strSql.ToString(), parameter);
         }
@@ -368,7 +368,7 @@ namespace ObmeVex.Application.Service.CustomerManage
 
                 try
                 {
-                    List<CustomerBrandsEntity> customerBrandsEntities;
+                    List<CustomerBrandsEntity> customerBrandsEntities = new List<CustomerBrandsEntity>();
                     if (entity.Layer == 1)
                     {
                         customerGroupEntitys = GetListGroup(entity);
@@ -415,7 +415,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                         catch (Exception)
                         {
                             IRepository _db = new RepositoryFactory().BaseRepository().BeginTrans();
-                            _db.Delete(CustomerBrandsEntitys);
+                            _db.Delete(customerBrandsEntities);
                             _db.Delete(customerGroupEntitys);
                             _db.Delete(CustomerRateEntitys);
                             _db.Delete(entity);

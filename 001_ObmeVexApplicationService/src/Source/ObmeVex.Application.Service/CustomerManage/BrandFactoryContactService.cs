@@ -43,7 +43,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             var parameter = new List<DbParameter>();
             cmdText.Append(@"WITH BrandAndFactory AS (SELECT B.FactoryId,B.FullName, A.CreateDate,A.BrandFactoryContactId,EnCode,CustIndustryId,CustLevelId,CustTypeId 
                             ,CustDegreeId,Contact,Mobile,TraceUserName,A.BrandId,(CASE WHEN A.SortCode IS NULL THEN 99 ELSE A.SortCode END) AS SortCode FROM 
-                            (SELECT * FROM dbo.Factory_Manufacturers WHERE DeleteMark != 1 AND EnabledMark != 0");
+                            (SELECT * FROM Factory_Manufacturers WHERE DeleteMark != 1 AND EnabledMark != 0");
             JObject json= queryJson.ToJObject();
             if (!json["keyword"].IsEmpty())
             {
@@ -52,14 +52,14 @@ namespace ObmeVex.Application.Service.CustomerManage
                 parameter.Add(DbParameters.CreateDbParameter("@keyword", "%" + keyword + "%"));
             }
 
-            cmdText.Append(@") AS B left JOIN (SELECT * FROM dbo.Client_BrandFactoryContact WHERE DeleteMark != 1 ");
+            cmdText.Append(@") AS B left JOIN (SELECT * FROM Client_BrandFactoryContact WHERE DeleteMark != 1 ");
             if (!json["BrandId"].IsEmpty())
             {
                 string BrandId = json["BrandId"].ToString();
                 cmdText.Append(" AND BrandId = @BrandId");
                 parameter.Add(DbParameters.CreateDbParameter("@BrandId", BrandId));
             }
-            cmdText.Append(@") AS A ON b.FactoryId = a.FactoryId )");
+            cmdText.Append(@") AS A ON B.FactoryId = A.FactoryId )");
             StringBuilder strSql = new StringBuilder();
             strSql.Append(cmdText.ToString()+"select * from BrandAndFactory");
             var List= new RepositoryFactory<BrandAndFactory>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray()).OrderBy(p=>p.SortCode).ToList();

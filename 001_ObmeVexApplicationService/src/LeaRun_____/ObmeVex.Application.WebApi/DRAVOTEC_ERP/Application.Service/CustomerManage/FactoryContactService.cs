@@ -61,7 +61,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             parameter.Add(DbParameters.CreateDbParameter("@CustomerId", data.manageId));
             //过滤没有选择互相开放的工厂
             strSql.Append(" AND FactoryId in ( select FactoryId from Factory_Manufacturers where OpenMark=1 ");
-            strSql.Append(" and (charindex(@OpenCustomers,OpenCustomers)>0 or OpenCustomers is null) ) ");
+            strSql.Append(" and ((@OpenCustomers<>'' and LOCATE(@OpenCustomers,OpenCustomers)>0) or OpenCustomers is null) ) ");
             parameter.Add(DbParameters.CreateDbParameter("@OpenCustomers", OpenCustomers));
             if (data != null)
             {
@@ -116,7 +116,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             var strSql = new StringBuilder();
             var parameter = new List<DbParameter>();
             strSql.Append(@" 
-                select (select ShortName from Factory_Manufacturers mf where Client_FactoryContact.FactoryId=mf.FactoryId) as FullName,* from Client_FactoryContact
+                select (select ShortName from Factory_Manufacturers mf where Client_FactoryContact.FactoryId=mf.FactoryId) as FullName,Client_FactoryContact.* from Client_FactoryContact
                 where 1=1 
             ");
             if (!String.IsNullOrWhiteSpace(CustomerId))
@@ -139,7 +139,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             var strSql = new StringBuilder();
             var parameter = new List<DbParameter>();
             strSql.Append(@" 
-                select (select ShortName from Factory_Manufacturers mf where Client_FactoryContact.FactoryId=mf.FactoryId) as FullName,* from Client_FactoryContact
+                select (select ShortName from Factory_Manufacturers mf where Client_FactoryContact.FactoryId=mf.FactoryId) as FullName,Client_FactoryContact.* from Client_FactoryContact
                 where 1=1 
             ");
             if (!String.IsNullOrWhiteSpace(CustomerId))

@@ -1,0 +1,72 @@
+using ObmeVex.Application.Code;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ObmeVex.Application.Entity.CustomerManage
+{
+    /// <summary>
+    /// 品牌合作工厂
+    /// </summary>
+    [Table("Client_BrandFactoryContact")]
+    public class BrandFactoryContactEntity : BaseEntity
+    {
+        /// <summary>
+        /// 主键
+        /// </summary>
+        [Key]
+        public string BrandFactoryContactId { get; set; }
+        /// <summary>
+        /// 品牌主键
+        /// </summary>
+        public string BrandId { get; set; }
+        /// <summary>
+        /// 工厂主键
+        /// </summary>
+        public string FactoryId { get; set; }
+        /// <summary>
+        /// 工厂名称
+        /// </summary>
+        public string FullName { get; set; }
+        /// <summary>
+        /// 排序码
+        /// </summary>
+        public int? SortCode { get; set; }
+        /// <summary>
+        /// 编辑标记
+        /// </summary>
+        public int? EditMark { get; set; }
+        /// <summary>
+        /// 隐藏标记
+        /// </summary>
+        public int? HideMark { get; set; }
+        /// <summary>
+        /// 删除标记
+        /// </summary>
+        public int? DeleteMark { get; set; }
+        /// <summary>
+        /// 创建日期
+        /// </summary>
+        public DateTime? CreateDate { get; set; }
+        /// <summary>
+        /// 创建用户主键
+        /// </summary>
+        public string CreateUserId { get; set; }
+        /// <summary>
+        /// 创建用户
+        /// </summary>
+        public string CreateUserName { get; set; }
+        /// <summary>
+        /// 修改日期
+        /// </summary>
+        public DateTime? ModifyDate { get; set; }
+        /// <summary>
+        /// 修改用户主键
+        /// </summary>
+        public string ModifyUserId { get; set; }
+        /// <summary>
+        /// 修改用户
+        /// </summary>
+        public string ModifyUserName { get; set; }
+    }
+}

@@ -1,0 +1,60 @@
+using ObmeVex.Application.Code;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ObmeVex.Application.Entity.CustomerManage
+{
+    /// <summary>
+    /// 客户可见的工厂商品
+    /// </summary>
+    [Table("Client_FactoryProductMain")]
+    public class FactoryProductMainEntity : BaseEntity
+    {
+        /// <summary>
+        /// 主键
+        /// </summary>
+        [Key]
+        public string FactoryProductMainId { get; set; }
+        /// <summary>
+        /// 客户主键
+        /// </summary>
+        public string CustomerId { get; set; }
+        /// <summary>
+        /// 工厂主键
+        /// </summary>
+        public string FactoryId { get; set; }
+        /// <summary>
+        /// 商品主键
+        /// </summary>
+        public string ProductId { get; set; }
+        /// <summary>
+        /// 款号
+        /// </summary>
+        public string GoodsNo { get; set; }
+        /// <summary>
+        /// 创建日期
+        /// </summary>
+        public DateTime? CreateDate { get; set; }
+        /// <summary>
+        /// 创建用户主键
+        /// </summary>
+        public string CreateUserId { get; set; }
+        /// <summary>
+        /// 创建用户
+        /// </summary>
+        public string CreateUserName { get; set; }
+        /// <summary>
+        /// 修改日期
+        /// </summary>
+        public DateTime? ModifyDate { get; set; }
+        /// <summary>
+        /// 修改用户主键
+        /// </summary>
+        public string ModifyUserId { get; set; }
+        /// <summary>
+        /// 修改用户
+        /// </summary>
+        public string ModifyUserName { get; set; }
+    }
+}
