@@ -762,6 +762,22 @@ CREATE TABLE `Product_ProductMain` (
   PRIMARY KEY (`ProductId`)
 );
 
+-- 商品图片
+CREATE TABLE `Product_ImageAlbums` (
+  `ImageAlbumsId` varchar(50) NOT NULL,
+  `ProductId` varchar(50),
+  `ThumbPath` text,
+  `OriginalPath` text,
+  `SortCode` int,
+  `CreateDate` datetime,
+  `CreateUserId` varchar(50),
+  `CreateUserName` varchar(50),
+  `ModifyDate` datetime,
+  `ModifyUserId` varchar(50),
+  `ModifyUserName` varchar(50),
+  PRIMARY KEY (`ImageAlbumsId`)
+);
+
 -- 裸钻
 CREATE TABLE `Product_Diamond` (
   `DiamondId` varchar(50) NOT NULL,
@@ -863,6 +879,11 @@ CREATE TABLE `Product_Stock` (
   `SubtotalsB` varchar(50),
   `SizeStr` varchar(50),
   `InnerNumber` varchar(50),
+  `MainStoneSize` varchar(50),
+  `MainStoneShape` varchar(50),
+  `MainStoneColor` varchar(50),
+  `MainStoneClea` varchar(50),
+  `MainStoneCut` varchar(50),
   `ImgUrl` text,
   `Remarks` text,
   `StockParameter` text,
@@ -902,6 +923,11 @@ CREATE TABLE `Tem_Product_Stock` (
   `SubtotalsB` varchar(50),
   `SizeStr` varchar(50),
   `InnerNumber` varchar(50),
+  `MainStoneSize` varchar(50),
+  `MainStoneShape` varchar(50),
+  `MainStoneColor` varchar(50),
+  `MainStoneClea` varchar(50),
+  `MainStoneCut` varchar(50),
   `ImgUrl` text,
   `Remarks` text,
   `StockParameter` text,
@@ -1312,6 +1338,11 @@ BEGIN
     t.SubtotalsB = s.SubtotalsB,
     t.SizeStr = s.SizeStr,
     t.InnerNumber = s.InnerNumber,
+    t.MainStoneSize = s.MainStoneSize,
+    t.MainStoneShape = s.MainStoneShape,
+    t.MainStoneColor = s.MainStoneColor,
+    t.MainStoneClea = s.MainStoneClea,
+    t.MainStoneCut = s.MainStoneCut,
     t.ImgUrl = s.ImgUrl,
     t.Remarks = s.Remarks,
     t.StockParameter = s.StockParameter,
@@ -1333,8 +1364,8 @@ BEGIN
   DELETE t FROM Product_Stock t
   WHERE t.FactoryId = FactoryId AND t.StockType = StockType AND (t.Status IS NULL OR t.Status NOT IN (2, 3))
     AND NOT EXISTS (SELECT 1 FROM Tem_Product_Stock s WHERE s.FactoryId = t.FactoryId AND s.StockType = t.StockType AND s.Barcode = t.Barcode);
-  INSERT INTO Product_Stock (StockId, FactoryId, Barcode, GoodsNo, MainStoneName, GoldTypeName, CategoryName, SubtotalsA, SubtotalsB, SizeStr, InnerNumber, ImgUrl, Remarks, StockParameter, StockType, Status, SortCode, TotalGoldWeight, GoldWeight, GoldPrice, GoldLoss, Size, MainStoneWeight, Price, SupplyPrice, EnterprisePrice, AgentPrice, Cost, CreateDate, CreateUserId, CreateUserName)
-  SELECT UUID(), s.FactoryId, s.Barcode, s.GoodsNo, s.MainStoneName, s.GoldTypeName, s.CategoryName, s.SubtotalsA, s.SubtotalsB, s.SizeStr, s.InnerNumber, s.ImgUrl, s.Remarks, s.StockParameter, s.StockType, s.Status, s.SortCode, s.TotalGoldWeight, s.GoldWeight, s.GoldPrice, s.GoldLoss, s.Size, s.MainStoneWeight, s.Price, s.SupplyPrice, s.EnterprisePrice, s.AgentPrice, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Stock s
+  INSERT INTO Product_Stock (StockId, FactoryId, Barcode, GoodsNo, MainStoneName, GoldTypeName, CategoryName, SubtotalsA, SubtotalsB, SizeStr, InnerNumber, MainStoneSize, MainStoneShape, MainStoneColor, MainStoneClea, MainStoneCut, ImgUrl, Remarks, StockParameter, StockType, Status, SortCode, TotalGoldWeight, GoldWeight, GoldPrice, GoldLoss, Size, MainStoneWeight, Price, SupplyPrice, EnterprisePrice, AgentPrice, Cost, CreateDate, CreateUserId, CreateUserName)
+  SELECT UUID(), s.FactoryId, s.Barcode, s.GoodsNo, s.MainStoneName, s.GoldTypeName, s.CategoryName, s.SubtotalsA, s.SubtotalsB, s.SizeStr, s.InnerNumber, s.MainStoneSize, s.MainStoneShape, s.MainStoneColor, s.MainStoneClea, s.MainStoneCut, s.ImgUrl, s.Remarks, s.StockParameter, s.StockType, s.Status, s.SortCode, s.TotalGoldWeight, s.GoldWeight, s.GoldPrice, s.GoldLoss, s.Size, s.MainStoneWeight, s.Price, s.SupplyPrice, s.EnterprisePrice, s.AgentPrice, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Stock s
   WHERE s.FactoryId = FactoryId AND s.StockType = StockType
     AND NOT EXISTS (SELECT 1 FROM Product_Stock t WHERE t.FactoryId = s.FactoryId AND t.StockType = s.StockType AND t.Barcode = s.Barcode);
   DELETE s FROM Tem_Product_Stock s WHERE s.FactoryId = FactoryId AND s.StockType = StockType;
@@ -1369,6 +1400,32 @@ BEGIN
   GROUP BY a.TagId, a.TagItemId;
 END //
 DELIMITER ;
+
+-- 商品系列
+CREATE TABLE `Product_Classification` (
+  `ClassificationId` varchar(50) NOT NULL,
+  `ClassificationName` varchar(50),
+  `SortCode` int,
+  PRIMARY KEY (`ClassificationId`)
+);
+
+-- 商品规格（有规格的商品在订货渠道只显示主规格）
+CREATE TABLE `Product_GoodsSpec` (
+  `GoodsSpecId` varchar(50) NOT NULL,
+  `ProductId` varchar(50),
+  `SpecName` varchar(50),
+  `SortCode` int,
+  PRIMARY KEY (`GoodsSpecId`)
+);
+
+-- 工厂进行中的采购明细（库存预警时排除）
+CREATE TABLE `Factory_OrderPurchaseEntry` (
+  `OrderPurchaseEntryId` varchar(50) NOT NULL,
+  `ProductId` varchar(50),
+  `DeleteMark` int,
+  `EnabledMark` int,
+  PRIMARY KEY (`OrderPurchaseEntryId`)
+);
 
 USE ObmeVexLog;
 

@@ -52,6 +52,26 @@ namespace ObmeVex.Application.Entity.ProductManage
         /// </summary>
         public string InnerNumber { get; set; }
         /// <summary>
+        /// 主石大小
+        /// </summary>
+        public string MainStoneSize { get; set; }
+        /// <summary>
+        /// 主石形状
+        /// </summary>
+        public string MainStoneShape { get; set; }
+        /// <summary>
+        /// 主石颜色
+        /// </summary>
+        public string MainStoneColor { get; set; }
+        /// <summary>
+        /// 主石净度
+        /// </summary>
+        public string MainStoneClea { get; set; }
+        /// <summary>
+        /// 主石切工
+        /// </summary>
+        public string MainStoneCut { get; set; }
+        /// <summary>
         /// 图片
         /// </summary>
         public string ImgUrl { get; set; }

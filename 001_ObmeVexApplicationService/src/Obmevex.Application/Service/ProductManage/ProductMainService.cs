@@ -162,12 +162,12 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
-            strSql.Append(@" select A.ProductId,A.Title,A.ZhaiYao,'" + Config.GetValue("aliossUrl") + @"/'+A.ImgUrl as ImgUrl,
+            strSql.Append(@" select A.ProductId,A.Title,A.ZhaiYao,CONCAT('" + Config.GetValue("aliossUrl") + @"/',A.ImgUrl) as ImgUrl,
                          A.InternalNo,COUNT(StockId) as StockQuantity,A.WarningQuantity,
                          (A.WarningQuantity-COUNT(StockId)) AS DifferQuantity,A.GoodsNo,C.CategoryName,D.GoldTypeItemName,A.CreateDate
-                         ,(convert(varchar(11),A.GoldWeight)+'-'+convert(varchar(11),A.GoldWeightB)) as GoldWeight
+                         ,CONCAT(A.GoldWeight,'-',A.GoldWeightB) as GoldWeight
                          ,InternalGoodsNo
-                         from Product_ProductMain as A left join Product_Stock as B  on A.FactoryId+A.GoodsNo = B.FactoryId+B.GoodsNo and B.Status=1 
+                         from Product_ProductMain as A left join Product_Stock as B  on CONCAT(A.FactoryId,A.GoodsNo) = CONCAT(B.FactoryId,B.GoodsNo) and B.Status=1 
                          INNER JOIN Product_Category AS C ON A.CategoryId = C.CategoryId INNER JOIN Product_GoldTypeItem AS D ON A.GoldTypeItemId = D.GoldTypeItemId ");
             strSql.Append(" where A.FactoryId = '" + EscapeSql(data.manageId) + "' and A.ChannelId= '" + EscapeSql(data.ChannelId) + "' " +
                 " and A.ProductId not in (select ProductId from Factory_OrderPurchaseEntry where DeleteMark = 0 and EnabledMark = 1) ");
@@ -204,7 +204,7 @@ namespace ObmeVex.Application.Service.ProductManage
 							select A.InternalNo as InternalNo, A.GoodsNo as GoodsNo,(A.WarningQuantity-COUNT(StockId)) 
                             AS DifferQuantity,A.GoldWeight*(A.WarningQuantity-COUNT(StockId)) as GoldWeight,
                             A.GoldWeightB*(A.WarningQuantity-COUNT(StockId)) as GoldWeightB,A.CycleDay 
-                            from Product_ProductMain as A left join Product_Stock as B on A.FactoryId+A.GoodsNo= B.FactoryId+B.GoodsNo
+                            from Product_ProductMain as A left join Product_Stock as B on CONCAT(A.FactoryId,A.GoodsNo)= CONCAT(B.FactoryId,B.GoodsNo)
                             and B.Status=1  
 							where A.FactoryId = '" + EscapeSql(data.manageId) + @"' and A.ChannelId= '" + EscapeSql(data.ChannelId) + @"' and 
                             A.ProductId not in (select ProductId from Factory_OrderPurchaseEntry where DeleteMark = 0 and EnabledMark = 1)
@@ -212,7 +212,7 @@ namespace ObmeVex.Application.Service.ProductManage
 							having(COUNT(B.StockId)) < A.WarningQuantity
 						)
 						select InternalNo,COUNT(GoodsNo) as GoodsNoNum,SUM(DifferQuantity) as DifferQuantity,
-                        (convert(varchar(11),sum(GoldWeight))+'-'+convert(varchar(11),sum(GoldWeightB))) as GoldWeight
+                        CONCAT(sum(GoldWeight),'-',sum(GoldWeightB)) as GoldWeight
                         from  tempCount group by InternalNo");
             return new RepositoryFactory<ResFactoryGetSumWarningStock>().BaseRepository().FindList(strSql.ToString());
         }
@@ -477,7 +477,7 @@ namespace ObmeVex.Application.Service.ProductManage
                     str4 = "''";
                 }
 
-                sbSql.AppendFormat(" and FactoryId+'|'+GoldTypeItemId in ({0}) ", str4);
+                sbSql.AppendFormat(" and CONCAT(FactoryId,'|',GoldTypeItemId) in ({0}) ", str4);
             }
             
 
@@ -494,11 +494,11 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat(@"
-		        --品牌引用频道
+		        -- 品牌引用频道
 			    select FactoryId from Client_BrandFactoryProductChannel 
 			    where BrandId='{0}' and ChannelId='{1}' 
                 and FactoryId in(
-				    --企业引用频道
+				    -- 企业引用频道
 				    select FactoryId from Client_FactoryProductChannel 
 				    where CustomerId='{2}' and ChannelId='{3}'
 			    )
@@ -515,10 +515,10 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat(@"
-		        select FactoryId+'|'+GoldTypeItemId from Client_BrandFactoryProductGoldTypeItem
+		        select CONCAT(FactoryId,'|',GoldTypeItemId) from Client_BrandFactoryProductGoldTypeItem
 		        where BrandId='{0}' 
-		        and FactoryId+GoldTypeItemId in(
-			        select FactoryId+GoldTypeItemId from Client_FactoryProductGoldTypeItem where CustomerId='{1}'
+		        and CONCAT(FactoryId,GoldTypeItemId) in(
+			        select CONCAT(FactoryId,GoldTypeItemId) from Client_FactoryProductGoldTypeItem where CustomerId='{1}'
 		        )
 		        and FactoryId in(
 			        select FactoryId from Client_BrandFactoryProductChannel 
@@ -548,7 +548,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.AppendFormat(" and ChannelId='{0}' ", EscapeSql(data.ChannelId));
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data));
+                strSql.Append(GetBrandFactoryProductIdSql(data, "Product_ProductMain."));
             }
 
 
@@ -663,7 +663,7 @@ namespace ObmeVex.Application.Service.ProductManage
 	                group by TagItemId
                 )
                 ,tempTag as(
-	                select top 10 TagId,SortCodeF from tempProductTagItem group by TagId,SortCodeF order by SortCodeF
+	                select TagId,SortCodeF from tempProductTagItem group by TagId,SortCodeF order by SortCodeF limit 10
                 )
                 select tpti.* from tempProductTagItem tpti inner join tempTag tpt on tpti.TagId=tpt.TagId
                 order by SortCodeF,SortCodeS
@@ -1034,7 +1034,7 @@ namespace ObmeVex.Application.Service.ProductManage
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" 
                 select pstock1.GoldTypeName,pstock1.MainStoneShape,pstock1.MainStoneColor,pstock1.MainStoneClea,pstock1.MainStoneCut from Product_ProductMain pmain1 
-                inner join  Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo 
+                inner join  Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) 
                 where 1=1 and pmain1.DeleteMark=0 
             ");
             //发布频道
@@ -1057,7 +1057,7 @@ namespace ObmeVex.Application.Service.ProductManage
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" 
                 select pstock1.GoldTypeName,pstock1.CategoryName,pstock1.Size,pstock1.MainStoneSize from Product_ProductMain pmain1 
-                inner join  Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo 
+                inner join  Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) 
                 where 1=1 and pmain1.DeleteMark=0 
             ");
             //发布频道
@@ -1082,7 +1082,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" 
-                select  ProductId,pmain1.FactoryId,pmain1.GoodsNo,pmain1.GoldWeightB,pmain1.GoldWeight,pmain1.Fee,pmain1.AddFee,Title,ImgUrl,ZhaiYao,pmain1.CreateDate,NewMark,FineMark,SpecialMark,Unit,count(1) as StockQuantity,pmain1.Price,C.SortCode from Product_ProductMain pmain1 inner join Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo inner join Product_Category as C on C.CategoryId = pmain1.CategoryId 
+                select  ProductId,pmain1.FactoryId,pmain1.GoodsNo,pmain1.GoldWeightB,pmain1.GoldWeight,pmain1.Fee,pmain1.AddFee,Title,ImgUrl,ZhaiYao,pmain1.CreateDate,NewMark,FineMark,SpecialMark,Unit,count(1) as StockQuantity,pmain1.Price,C.SortCode from Product_ProductMain pmain1 inner join Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) inner join Product_Category as C on C.CategoryId = pmain1.CategoryId 
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
@@ -1219,7 +1219,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@"with tem as( 
-                select  ProductId from Product_ProductMain pmain1 inner join Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo 
+                select  ProductId from Product_ProductMain pmain1 inner join Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) 
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
@@ -1404,13 +1404,13 @@ namespace ObmeVex.Application.Service.ProductManage
             try
             {
                 //执行删除商品标签
-                db.ExecuteBySql("delete Product_TagAlbums where ProductId in (" + ProductIds + ")");
+                db.ExecuteBySql("delete from Product_TagAlbums where ProductId in (" + ProductIds + ")");
 
                 //执行删除商品图片
-                db.ExecuteBySql("delete Product_ImageAlbums where ProductId in (" + ProductIds + ")");
+                db.ExecuteBySql("delete from Product_ImageAlbums where ProductId in (" + ProductIds + ")");
 
                 //执行删除商品
-                db.ExecuteBySql("delete Product_ProductMain where ProductId in (" + ProductIds + ")");
+                db.ExecuteBySql("delete from Product_ProductMain where ProductId in (" + ProductIds + ")");
 
                 db.Commit();
 
@@ -1467,7 +1467,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" 
-                select  C.CategoryId as CategoryItemId,C.CategoryName as CategoryItemName,C.SortCode,C.ParentId from Product_ProductMain pmain1 inner join Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo inner join Product_Category as C on C.CategoryId = pmain1.CategoryItemId 
+                select  C.CategoryId as CategoryItemId,C.CategoryName as CategoryItemName,C.SortCode,C.ParentId from Product_ProductMain pmain1 inner join Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) inner join Product_Category as C on C.CategoryId = pmain1.CategoryItemId 
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
@@ -1540,7 +1540,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@" 
-                select  C.ClassificationId,C.ClassificationName,C.SortCode from Product_ProductMain pmain1 inner join Product_Stock pstock1 on pmain1.FactoryId+pmain1.GoodsNo=pstock1.FactoryId+pstock1.GoodsNo inner join Product_Classification as C on C.ClassificationId = pmain1.ClassificationId 
+                select  C.ClassificationId,C.ClassificationName,C.SortCode from Product_ProductMain pmain1 inner join Product_Stock pstock1 on CONCAT(pmain1.FactoryId,pmain1.GoodsNo)=CONCAT(pstock1.FactoryId,pstock1.GoodsNo) inner join Product_Classification as C on C.ClassificationId = pmain1.ClassificationId 
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
