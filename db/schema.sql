@@ -884,7 +884,6 @@ CREATE TABLE `Product_Stock` (
   `MainStoneColor` varchar(50),
   `MainStoneClea` varchar(50),
   `MainStoneCut` varchar(50),
-  `ImgUrl` text,
   `Remarks` text,
   `StockParameter` text,
   `StockType` int,
@@ -928,7 +927,6 @@ CREATE TABLE `Tem_Product_Stock` (
   `MainStoneColor` varchar(50),
   `MainStoneClea` varchar(50),
   `MainStoneCut` varchar(50),
-  `ImgUrl` text,
   `Remarks` text,
   `StockParameter` text,
   `StockType` int,
@@ -1343,7 +1341,6 @@ BEGIN
     t.MainStoneColor = s.MainStoneColor,
     t.MainStoneClea = s.MainStoneClea,
     t.MainStoneCut = s.MainStoneCut,
-    t.ImgUrl = s.ImgUrl,
     t.Remarks = s.Remarks,
     t.StockParameter = s.StockParameter,
     t.Status = CASE WHEN t.Status IN (2, 3) THEN t.Status ELSE s.Status END,
@@ -1364,8 +1361,8 @@ BEGIN
   DELETE t FROM Product_Stock t
   WHERE t.FactoryId = FactoryId AND t.StockType = StockType AND (t.Status IS NULL OR t.Status NOT IN (2, 3))
     AND NOT EXISTS (SELECT 1 FROM Tem_Product_Stock s WHERE s.FactoryId = t.FactoryId AND s.StockType = t.StockType AND s.Barcode = t.Barcode);
-  INSERT INTO Product_Stock (StockId, FactoryId, Barcode, GoodsNo, MainStoneName, GoldTypeName, CategoryName, SubtotalsA, SubtotalsB, SizeStr, InnerNumber, MainStoneSize, MainStoneShape, MainStoneColor, MainStoneClea, MainStoneCut, ImgUrl, Remarks, StockParameter, StockType, Status, SortCode, TotalGoldWeight, GoldWeight, GoldPrice, GoldLoss, Size, MainStoneWeight, Price, SupplyPrice, EnterprisePrice, AgentPrice, Cost, CreateDate, CreateUserId, CreateUserName)
-  SELECT UUID(), s.FactoryId, s.Barcode, s.GoodsNo, s.MainStoneName, s.GoldTypeName, s.CategoryName, s.SubtotalsA, s.SubtotalsB, s.SizeStr, s.InnerNumber, s.MainStoneSize, s.MainStoneShape, s.MainStoneColor, s.MainStoneClea, s.MainStoneCut, s.ImgUrl, s.Remarks, s.StockParameter, s.StockType, s.Status, s.SortCode, s.TotalGoldWeight, s.GoldWeight, s.GoldPrice, s.GoldLoss, s.Size, s.MainStoneWeight, s.Price, s.SupplyPrice, s.EnterprisePrice, s.AgentPrice, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Stock s
+  INSERT INTO Product_Stock (StockId, FactoryId, Barcode, GoodsNo, MainStoneName, GoldTypeName, CategoryName, SubtotalsA, SubtotalsB, SizeStr, InnerNumber, MainStoneSize, MainStoneShape, MainStoneColor, MainStoneClea, MainStoneCut, Remarks, StockParameter, StockType, Status, SortCode, TotalGoldWeight, GoldWeight, GoldPrice, GoldLoss, Size, MainStoneWeight, Price, SupplyPrice, EnterprisePrice, AgentPrice, Cost, CreateDate, CreateUserId, CreateUserName)
+  SELECT UUID(), s.FactoryId, s.Barcode, s.GoodsNo, s.MainStoneName, s.GoldTypeName, s.CategoryName, s.SubtotalsA, s.SubtotalsB, s.SizeStr, s.InnerNumber, s.MainStoneSize, s.MainStoneShape, s.MainStoneColor, s.MainStoneClea, s.MainStoneCut, s.Remarks, s.StockParameter, s.StockType, s.Status, s.SortCode, s.TotalGoldWeight, s.GoldWeight, s.GoldPrice, s.GoldLoss, s.Size, s.MainStoneWeight, s.Price, s.SupplyPrice, s.EnterprisePrice, s.AgentPrice, s.Cost, NOW(), UserId, UserName FROM Tem_Product_Stock s
   WHERE s.FactoryId = FactoryId AND s.StockType = StockType
     AND NOT EXISTS (SELECT 1 FROM Product_Stock t WHERE t.FactoryId = s.FactoryId AND t.StockType = s.StockType AND t.Barcode = s.Barcode);
   DELETE s FROM Tem_Product_Stock s WHERE s.FactoryId = FactoryId AND s.StockType = StockType;

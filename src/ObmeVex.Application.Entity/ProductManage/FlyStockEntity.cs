@@ -72,10 +72,6 @@ namespace ObmeVex.Application.Entity.ProductManage
         /// </summary>
         public string MainStoneCut { get; set; }
         /// <summary>
-        /// 图片
-        /// </summary>
-        public string ImgUrl { get; set; }
-        /// <summary>
         /// 备注
         /// </summary>
         public string Remarks { get; set; }
