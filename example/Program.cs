@@ -13,7 +13,7 @@ namespace ObmeVex.Example
     {
         public static void Main()
         {
-            OperatorProvider.Provider.AddCurrent(new Operator { UserId = "admin", Account = "admin", UserName = "管理员" });
+            OperatorProvider.Provider.AddCurrent(new Operator { UserId = "admin", UserName = "管理员" });
 
             var tagService = new TagService();
             var tagItemService = new TagItemService();

@@ -10,10 +10,6 @@ namespace ObmeVex.Application.Code
         /// </summary>
         public string UserId { get; set; }
         /// <summary>
-        /// 登录账户
-        /// </summary>
-        public string Account { get; set; }
-        /// <summary>
         /// 用户姓名
         /// </summary>
         public string UserName { get; set; }

@@ -1,7 +1,7 @@
 namespace ObmeVex.Application.Code
 {
     /// <summary>
-    /// 当前操作用户的登入、读取与登出（进程内保存，由前端在登录后写入）
+    /// 当前操作用户的登入与读取（进程内保存，由前端在登录后写入）
     /// </summary>
     public class OperatorProvider
     {
@@ -25,13 +25,6 @@ namespace ObmeVex.Application.Code
         public void AddCurrent(Operator user)
         {
             current = user;
-        }
-        /// <summary>
-        /// 登出
-        /// </summary>
-        public void EmptyCurrent()
-        {
-            current = null;
         }
     }
 }

@@ -35,7 +35,7 @@ namespace ObmeVex.Util
         /// </summary>
         public static JObject ToJObject(this string Json)
         {
-            return string.IsNullOrWhiteSpace(Json) ? new JObject() : JObject.Parse(Json.Replace("&nbsp;", ""));
+            return string.IsNullOrWhiteSpace(Json) ? new JObject() : JObject.Parse(Json);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace ObmeVex.Tests
             IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
             db.Insert(tag);
             db.ExecuteBySql("update Product_Tag set SortCode=9 where TagId=@TagId", DbParameters.CreateDbParameter("@TagId", tag.TagId));
-            Assert.Equal(9, db.FindEntity<TagEntity>(tag.TagId).SortCode);
+            Assert.Equal(9, db.FindEntity<TagEntity>(t => t.TagId == tag.TagId).SortCode);
             db.Rollback();
             db.Rollback();
             Assert.Null(new RepositoryFactory<TagEntity>().BaseRepository().FindEntity(tag.TagId));

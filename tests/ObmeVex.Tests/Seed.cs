@@ -31,9 +31,9 @@ namespace ObmeVex.Tests
         {
             return Insert(new OrderEntryEntity { OrderEntryId = Id(), OrderId = order.OrderId, Quantity = quantity, GoldWeight = goldWeight, GoldWeightB = goldWeight, PurchaseState = purchaseState, DeleteMark = 0, EnabledMark = 1 });
         }
-        public static T Read<T>(string keyValue) where T : class
+        public static T Read<T>(string keyValue) where T : class, new()
         {
-            return new RepositoryFactory().BaseRepository().FindEntity<T>(keyValue);
+            return new RepositoryFactory<T>().BaseRepository().FindEntity(keyValue);
         }
     }
 }

@@ -1,7 +1,5 @@
-using ObmeVex.Util.WebControl;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
@@ -18,7 +16,6 @@ namespace ObmeVex.Data.Repository
         void Rollback();
         int ExecuteBySql(string strSql);
         int ExecuteBySql(string strSql, params DbParameter[] dbParameter);
-        int ExecuteByProc(string procName, params DbParameter[] dbParameter);
         int Insert<T>(T entity) where T : class;
         int Insert<T>(List<T> entity) where T : class;
         int Delete<T>(T entity) where T : class;
@@ -28,16 +25,11 @@ namespace ObmeVex.Data.Repository
         int Delete<T>(object[] keyValue) where T : class;
         int Update<T>(T entity) where T : class;
         int Update<T>(List<T> entity) where T : class;
-        T FindEntity<T>(object keyValue) where T : class;
         T FindEntity<T>(Expression<Func<T, bool>> condition) where T : class, new();
         IQueryable<T> IQueryable<T>() where T : class, new();
         IQueryable<T> IQueryable<T>(Expression<Func<T, bool>> condition) where T : class, new();
-        IEnumerable<T> FindList<T>(string strSql) where T : class, new();
         IEnumerable<T> FindList<T>(string strSql, DbParameter[] dbParameter) where T : class, new();
         IEnumerable<T> FindList<T>(Expression<Func<T, bool>> condition) where T : class, new();
-        IEnumerable<T> FindList<T>(string strSql, DbParameter[] dbParameter, Pagination pagination) where T : class, new();
-        IEnumerable<T> FindList<T>(Expression<Func<T, bool>> condition, Pagination pagination) where T : class, new();
-        DataTable FindTable(string strSql, params DbParameter[] dbParameter);
         object FindObject(string strSql, params DbParameter[] dbParameter);
     }
 }

@@ -13,21 +13,15 @@ namespace ObmeVex.Data.Repository
     /// </summary>
     public interface IRepository<T> where T : class, new()
     {
-        IRepository<T> BeginTrans();
-        int Commit();
-        void Rollback();
         int ExecuteBySql(string strSql);
         int ExecuteBySql(string strSql, params DbParameter[] dbParameter);
         int ExecuteByProc(string procName, params DbParameter[] dbParameter);
         int Insert(T entity);
         int Insert(List<T> entity);
-        int Delete(T entity);
         int Delete(List<T> entity);
         int Delete(Expression<Func<T, bool>> condition);
         int Delete(object keyValue);
-        int Delete(object[] keyValue);
         int Update(T entity);
-        int Update(List<T> entity);
         T FindEntity(object keyValue);
         T FindEntity(Expression<Func<T, bool>> condition);
         IQueryable<T> IQueryable();

@@ -85,10 +85,6 @@ namespace ObmeVex.Data.Repository
                 return table;
             });
         }
-        public IEnumerable<T> FindList<T>(string strSql) where T : class, new()
-        {
-            return FindList<T>(strSql, new DbParameter[0]);
-        }
         public IEnumerable<T> FindList<T>(string strSql, DbParameter[] dbParameter) where T : class, new()
         {
             return Run(strSql, dbParameter, CommandType.Text, cmd =>

@@ -20,26 +20,20 @@ namespace ObmeVex.Data.Repository
             db = new Repository(connName);
         }
 
-        public IRepository<T> BeginTrans() { db.BeginTrans(); return this; }
-        public int Commit() { return db.Commit(); }
-        public void Rollback() { db.Rollback(); }
         public int ExecuteBySql(string strSql) { return db.ExecuteBySql(strSql); }
         public int ExecuteBySql(string strSql, params DbParameter[] dbParameter) { return db.ExecuteBySql(strSql, dbParameter); }
         public int ExecuteByProc(string procName, params DbParameter[] dbParameter) { return db.ExecuteByProc(procName, dbParameter); }
         public int Insert(T entity) { return db.Insert(entity); }
         public int Insert(List<T> entity) { return db.Insert(entity); }
-        public int Delete(T entity) { return db.Delete(entity); }
         public int Delete(List<T> entity) { return db.Delete(entity); }
         public int Delete(Expression<Func<T, bool>> condition) { return db.Delete(condition); }
         public int Delete(object keyValue) { return db.Delete<T>(keyValue); }
-        public int Delete(object[] keyValue) { return db.Delete<T>(keyValue); }
         public int Update(T entity) { return db.Update(entity); }
-        public int Update(List<T> entity) { return db.Update(entity); }
         public T FindEntity(object keyValue) { return db.FindEntity<T>(keyValue); }
         public T FindEntity(Expression<Func<T, bool>> condition) { return db.FindEntity(condition); }
         public IQueryable<T> IQueryable() { return db.IQueryable<T>(); }
         public IQueryable<T> IQueryable(Expression<Func<T, bool>> condition) { return db.IQueryable(condition); }
-        public IEnumerable<T> FindList(string strSql) { return db.FindList<T>(strSql); }
+        public IEnumerable<T> FindList(string strSql) { return db.FindList<T>(strSql, new DbParameter[0]); }
         public IEnumerable<T> FindList(string strSql, DbParameter[] dbParameter) { return db.FindList<T>(strSql, dbParameter); }
         public IEnumerable<T> FindList(Pagination pagination) { return db.FindList<T>(t => true, pagination); }
         public IEnumerable<T> FindList(Expression<Func<T, bool>> condition, Pagination pagination) { return db.FindList(condition, pagination); }

@@ -62,10 +62,6 @@ namespace ObmeVex.Data.Repository
                 }
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
-            if (type == typeof(Guid))
-                return Guid.Parse(value.ToString());
-            if (type.IsEnum)
-                return Enum.ToObject(type, value);
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
     }
