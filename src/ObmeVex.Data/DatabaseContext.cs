@@ -22,7 +22,7 @@ namespace ObmeVex.Data
         }
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
-            optionsBuilder.UseMySql(connString, serverVersion)
+            optionsBuilder.UseMySql(connString, serverVersion, o => o.DisableBackslashEscaping())
                 .UseQueryTrackingBehavior(QueryTrackingBehavior.NoTracking);
         }
         protected override void OnModelCreating(ModelBuilder modelBuilder)

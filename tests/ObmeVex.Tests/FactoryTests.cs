@@ -23,13 +23,14 @@ namespace ObmeVex.Tests
         public void FactoriesAreListedAndRead()
         {
             string name = "周大" + Seed.Id().Substring(0, 6);
-            ManufacturersEntity a = Seed.Insert(new ManufacturersEntity { FactoryId = Seed.Id(), FullName = name, CustTypeId = "t1", DeleteMark = 0, EnabledMark = 1 });
+            ManufacturersEntity a = Seed.Insert(new ManufacturersEntity { FactoryId = Seed.Id(), FullName = name, TraceUserName = name + "_min", CustTypeId = "t1", DeleteMark = 0, EnabledMark = 1 });
             Seed.Insert(new ManufacturersEntity { FactoryId = Seed.Id(), FullName = name, CustTypeId = "t2", DeleteMark = 0, EnabledMark = 0 });
             Seed.Insert(new ManufacturersEntity { FactoryId = Seed.Id(), FullName = name, DeleteMark = 1 });
 
             var pagination = new Pagination { page = 1, rows = 10, sidx = "FullName", sord = "asc" };
             Assert.Equal(2, service.GetPageList(pagination, "{\"keyword\":\"" + name + "\"}").Count());
             Assert.Equal(a.FactoryId, service.GetPageList(pagination, "{\"keyword\":\"" + name + "\",\"CustTypeId\":\"t1\"}").Single().FactoryId);
+            Assert.Equal(a.FactoryId, service.GetPageList(pagination, "{\"keyword\":\"" + name + "_\"}").Single().FactoryId);
             Assert.Equal(1, service.GetList(null).Count(f => f.FullName == name));
             Assert.Equal(name, service.GetEntity(a.FactoryId).FullName);
         }

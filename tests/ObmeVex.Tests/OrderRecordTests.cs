@@ -3,6 +3,7 @@ using ObmeVex.Application.Service.CustomerManage;
 using ObmeVex.Util.WebControl;
 using System;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace ObmeVex.Tests
@@ -25,6 +26,14 @@ namespace ObmeVex.Tests
             Assert.Single(service.GetPageList(pagination, null));
             service.RemoveForm(older.OrderNoteId);
             Assert.Single(service.GetList(orderId));
+
+            string burst = Seed.Id();
+            foreach (string note in new[] { "第1条", "第2条", "第3条" })
+            {
+                service.SaveForm("", new OrderNoteEntity { OrderId = burst, Note = note });
+                Thread.Sleep(10);
+            }
+            Assert.Equal(new[] { "第3条", "第2条", "第1条" }, service.GetList(burst).Select(n => n.Note));
         }
 
         [Fact]

@@ -273,8 +273,12 @@ namespace ObmeVex.Tests
             OrderEntity order = Order(o => { o.CustomerCId = store; o.CustomerCName = "一店"; });
             OrderEntryEntity stone = Line(order, l => { l.ChannelId = EnumChannel.StoneId; l.Barcode = "D" + store.Substring(0, 8); });
             Line(order, l => l.ChannelId = EnumChannel.BookId);
+            OrderEntryEntity cancelled = Line(Order(o => { o.CustomerCId = store; o.EnabledMark = 0; }), l => l.ChannelId = EnumChannel.StoneId);
+            OrderEntryEntity deleted = Line(Order(o => { o.CustomerCId = store; o.DeleteMark = 1; }), l => l.ChannelId = EnumChannel.StoneId);
 
             var pagination = new Pagination { page = 1, rows = 10, sidx = "CreateDate", sord = "desc" };
+            Assert.Equal(cancelled.OrderEntryId, entryService.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, OrderState = "CancelledState" }).Single().OrderEntryId);
+            Assert.Equal(deleted.OrderEntryId, entryService.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, OrderState = "DeletedState" }).Single().OrderEntryId);
             FlyOrderEntryEntity row = entryService.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, CreateDateStart = DateTime.Today.ToString("yyyy-MM-dd") }).Single();
             Assert.Equal(stone.OrderEntryId, row.OrderEntryId);
             Assert.Equal("一店", row.CustomerCName);

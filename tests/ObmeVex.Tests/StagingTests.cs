@@ -74,6 +74,11 @@ namespace ObmeVex.Tests
             Assert.Equal(150m, live[0].Price);
             Assert.Equal(keptId, live[0].DiamondId);
             Assert.Equal(2, live[1].Status);
+
+            string other = Seed.Id();
+            new DiamondService().Save(new List<DiamondEntity> { new DiamondEntity { DiamondId = Seed.Id(), FactoryId = other, Status = 1 }, new DiamondEntity { DiamondId = Seed.Id(), FactoryId = other, Status = 1 } });
+            Assert.ThrowsAny<Exception>(() => service.Save(new ReqFactoryDiamondEntity { manageId = other, userId = "u1", Diamond = new List<TemDiamondEntity> { new TemDiamondEntity { Certificate = new string('x', 80) } } }));
+            Assert.Equal(2, Diamonds(other).Count);
         }
 
         [Fact]
@@ -108,6 +113,9 @@ namespace ObmeVex.Tests
             Assert.Equal(new[] { "R1", "S1", "S2", "S3" }, live.Select(s => s.Barcode));
             Assert.Equal(11m, live[1].Price);
             Assert.Equal(2, live[2].Status);
+
+            Assert.ThrowsAny<Exception>(() => service.Save(new ReqFactoryStockEntity { manageId = factory, userId = "u3", StockType = 1, Stock = new List<TemProductStockEntity> { new TemProductStockEntity { Barcode = "S4" }, new TemProductStockEntity { Barcode = new string('x', 80) } } }));
+            Assert.Equal(4, Stocks(factory).Count);
         }
 
         [Fact]

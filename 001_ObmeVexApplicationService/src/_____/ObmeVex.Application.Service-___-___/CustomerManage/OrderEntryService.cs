@@ -38,7 +38,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 ,coe.OrderEntryId,coe.ProductName,coe.ImgUrl,coe.FactoryId,coe.AgentPrice,coe.StockData FROM Client_OrderEntry coe
                 left join Client_Order co on coe.OrderId=co.OrderId 
             ");
-            strSql.AppendFormat(" where coe.ChannelId='{0}' and co.EnabledMark=1 and co.DeleteMark=0 and coe.DeleteMark=0 "
+            strSql.AppendFormat(" where coe.ChannelId='{0}' and coe.DeleteMark=0 "
                 , EnumChannel.StoneId);
 
             #region 搜索条件
