@@ -1,12 +1,14 @@
+using System.Threading;
+
 namespace ObmeVex.Application.Code
 {
     /// <summary>
-    /// 当前操作用户的登入与读取（进程内保存，由前端在登录后写入）
+    /// 当前操作用户的登入与读取（按调用流保存，由前端在登录后写入；并发的请求各有各的操作员）
     /// </summary>
     public class OperatorProvider
     {
         private static readonly OperatorProvider provider = new OperatorProvider();
-        private Operator current;
+        private readonly AsyncLocal<Operator> current = new AsyncLocal<Operator>();
 
         public static OperatorProvider Provider
         {
@@ -17,14 +19,14 @@ namespace ObmeVex.Application.Code
         /// </summary>
         public Operator Current()
         {
-            return current;
+            return current.Value;
         }
         /// <summary>
         /// 登入
         /// </summary>
         public void AddCurrent(Operator user)
         {
-            current = user;
+            current.Value = user;
         }
     }
 }

@@ -46,6 +46,7 @@ namespace ObmeVex.Tests
             Assert.Contains(service.GetList(null), x => x.NewProductId == c.NewProductId);
 
             service.BatchUpdate(new ReqClientActivityNewProductEntity { NewProductIds = new List<string> { a.NewProductId, b.NewProductId }, EnabledMark = 0 });
+            service.BatchUpdate(new ReqClientActivityNewProductEntity { EnabledMark = 0 });
             Assert.Equal(0, service.GetEntity(b.NewProductId).EnabledMark);
             Assert.Equal(1, service.GetEntity(c.NewProductId).EnabledMark);
             Assert.DoesNotContain(service.GetList(null), x => x.NewProductId == a.NewProductId);
@@ -75,6 +76,7 @@ namespace ObmeVex.Tests
             Assert.Equal("B款", entryService.GetList(new ReqClientGetListActivityNewProductEntryEntity { NewProductId = campaignId, SearchString = "CB" }).Single().Title);
 
             entryService.BatchUpdate(new ReqClientActivityNewProductEntryEntity { NewProductEntryIds = entries.Select(e => e.NewProductEntryId).ToList() });
+            entryService.BatchUpdate(new ReqClientActivityNewProductEntryEntity { NewProductEntryIds = new List<string>() });
             Assert.Equal("丙款", entryService.GetList(new ReqClientGetListActivityNewProductEntryEntity { NewProductId = campaignId }).Single().Title);
             var codes = new RepositoryFactory().BaseRepository().IQueryable<ActivityCodeEntity>(x => x.ValueId == keep.NewProductEntryId || x.ValueId == entries[0].NewProductEntryId).ToList();
             Assert.Equal(keep.NewProductEntryId, codes.Single().ValueId);

@@ -80,6 +80,7 @@ namespace ObmeVex.Tests
             FactoryContactEntity readA = service.GetEntity(a.FactoryContactId);
             Assert.Equal(0.95m, readA.StockDiscount);
             Assert.Equal(0.8m, readA.RingDiscount);
+            service.SaveQuote(new ReqFactoryCustomerQuoteDiscountEntity { FactoryContactIds = new List<string>(), StockDiscount = 0.5m });
             Assert.Equal(0.7m, service.GetEntity(b.FactoryContactId).StockDiscount);
         }
 

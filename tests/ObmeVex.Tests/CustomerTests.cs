@@ -69,6 +69,10 @@ namespace ObmeVex.Tests
             CustomerContactEntity admin = db.FindEntity<CustomerContactEntity>(c => c.CustomerId == brand.CustomerId);
             Assert.Equal("sys" + read.EnCode, admin.UserName);
             Assert.Equal("0000", DESEncrypt.Decrypt(admin.UserPassword, admin.Secretkey));
+            Environment.SetEnvironmentVariable("DefaultPassword", "kh2026");
+            CustomerContactEntity another = service.CreateUser(read, null);
+            Environment.SetEnvironmentVariable("DefaultPassword", null);
+            Assert.Equal("kh2026", DESEncrypt.Decrypt(another.UserPassword, another.Secretkey));
             string adminGroup = db.FindEntity<CustomerGroupEntity>(g => g.CustomerId == brand.CustomerId && g.GroupName == "企业管理组").GroupId;
             Assert.Equal(adminGroup, admin.GroupId);
             Assert.Equal("order", db.FindEntity<CustomerAuthorizeEntity>(a => a.GroupId == adminGroup).NavName);

@@ -89,6 +89,14 @@ namespace ObmeVex.Tests
             Assert.Equal(1100m, row.PriceA);
             Assert.Equal(1320m, row.PriceB);
             Assert.Equal(1980m, row.PriceC);
+            BrandFactoryProductDiamondEntity brand = data.brandFactoryProductDiamondList.Single();
+            FactoryProductDiamondEntity own = data.factoryProductDiamondList.Single();
+            own.Color = "[\"F\"]";
+            Assert.Empty(service.GetPageList(pagination, data));
+            brand.Color = "[\"D\",\"E\"]"; own.Color = "[]";
+            Assert.Equal(d.DiamondId, service.GetPageList(pagination, data).Single().DiamondId);
+            brand.Color = "[]"; own.Color = "[\"D\"]";
+            Assert.Equal(d.DiamondId, service.GetPageList(pagination, data).Single().DiamondId);
             data.PriceEnd = 1500m;
             Assert.Empty(service.GetPageList(pagination, data));
             data.brandFactoryProductDiamondList = new BrandFactoryProductDiamondEntity[0];

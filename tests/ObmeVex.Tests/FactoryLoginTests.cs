@@ -21,7 +21,7 @@ namespace ObmeVex.Tests
         }
 
         [Fact]
-        public void LoginsAreListedWithPlainPasswordsAndSearched()
+        public void LoginsAreListedWithoutPasswordsAndSearched()
         {
             ManufacturersEntity factory = Seed.Factory("搜索厂" + Seed.Id().Substring(0, 6));
             UserContactEntity a = Login(factory.FactoryId, "王五", "secret"), b = Login(factory.FactoryId, "赵六");
@@ -30,7 +30,7 @@ namespace ObmeVex.Tests
             var pagination = new Pagination { page = 1, rows = 10, sidx = "UserName", sord = "asc" };
             var all = contactService.GetPageList(pagination, "{\"keyword\":\"" + factory.FullName + "\"}").ToList();
             Assert.Equal(2, pagination.records);
-            Assert.Equal("secret", all.Single(u => u.UserContactId == a.UserContactId).UserPassword);
+            Assert.Null(all.Single(u => u.UserContactId == a.UserContactId).UserPassword);
             Assert.Equal(a.UserContactId, contactService.GetPageList(pagination, "{\"factoryId\":\"" + factory.FactoryId + "\",\"fast\":\"1\"}").Single().UserContactId);
             Assert.Equal(b.UserContactId, contactService.GetPageList(pagination, new UserContactEntity { FactoryId = factory.FactoryId, UserName = "赵" }).Single().UserContactId);
             NewUserContact fast = contactService.GetListFast(new[] { a.UserContactId }).Single();

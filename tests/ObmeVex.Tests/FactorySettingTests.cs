@@ -2,6 +2,7 @@ using ObmeVex.Application.Code;
 using ObmeVex.Application.Entity.FactoryManage;
 using ObmeVex.Application.Service.FactoryManage;
 using ObmeVex.Util.WebControl;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -38,6 +39,9 @@ namespace ObmeVex.Tests
             service.SaveLines(Lines("", "", "{\"ProductTagItemId\":\"" + item.ProductTagItemId + "\",\"TagItemName\":\"极简\"}"));
             Assert.Equal(factoryId, itemService.GetEntity(item.ProductTagItemId).FactoryId);
             Assert.Equal("极简", itemService.GetEntity(item.ProductTagItemId).TagItemName);
+            var other = Seed.Insert(new ProductTagItemEntity { ProductTagItemId = Seed.Id(), FactoryId = Seed.Id(), TagItemName = "复古" });
+            Assert.ThrowsAny<Exception>(() => service.SaveLines(Lines("", "{\"ProductTagItemId\":\"" + item.ProductTagItemId + "\"}", "{\"ProductTagItemId\":\"" + other.ProductTagItemId + "\",\"TagItemName\":\"" + new string('长', 60) + "\"}")));
+            Seed.RunWithoutWaiting("delete from Factory_ProductTagItem where ProductTagItemId='" + item.ProductTagItemId + "'");
             service.SaveLines(Lines("", "{\"ProductTagItemId\":\"" + item.ProductTagItemId + "\"}", ""));
             Assert.Empty(itemService.GetList(factoryId));
 
@@ -80,6 +84,9 @@ namespace ObmeVex.Tests
             Assert.Equal(420m, edited.Price);
             Assert.Equal("18K", edited.GoldTypeItemName);
             Assert.Equal("op9", edited.ModifyUserId);
+            var other = Seed.Insert(new ProductGoldTypeItemEntity { ProductGoldTypeItemId = Seed.Id(), FactoryId = Seed.Id(), GoldTypeItemName = "足金" });
+            Assert.ThrowsAny<Exception>(() => service.SaveLines(Lines("", "{\"ProductGoldTypeItemId\":\"" + item.ProductGoldTypeItemId + "\"}", "{\"ProductGoldTypeItemId\":\"" + other.ProductGoldTypeItemId + "\",\"GoldTypeItemName\":\"" + new string('长', 60) + "\"}")));
+            Seed.RunWithoutWaiting("delete from Factory_ProductGoldTypeItem where ProductGoldTypeItemId='" + item.ProductGoldTypeItemId + "'");
 
             service.SaveForm(item.ProductGoldTypeItemId, new ProductGoldTypeItemEntity { SortCode = 1 });
             service.Save(new Dictionary<OperationType, List<ProductGoldTypeItemEntity>> { { OperationType.Add, new List<ProductGoldTypeItemEntity> { new ProductGoldTypeItemEntity { ProductGoldTypeItemId = Seed.Id(), FactoryId = factoryId } } } });

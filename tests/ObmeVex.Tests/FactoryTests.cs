@@ -51,6 +51,13 @@ namespace ObmeVex.Tests
             Assert.Equal("sys" + read.EnCode, login.UserName);
             Assert.Equal("0000", DESEncrypt.Decrypt(login.UserPassword, login.Secretkey));
 
+            Environment.SetEnvironmentVariable("DefaultPassword", "kc2026");
+            var third = new ManufacturersEntity { FullName = "新厂三" };
+            service.SaveForm("", third);
+            Environment.SetEnvironmentVariable("DefaultPassword", null);
+            UserContactEntity thirdLogin = new UserContactService().GetList(null).Single(u => u.FactoryId == third.FactoryId);
+            Assert.Equal("kc2026", DESEncrypt.Decrypt(thirdLogin.UserPassword, thirdLogin.Secretkey));
+
             service.SaveForm(factory.FactoryId, new ManufacturersEntity { ShortName = "新" });
             Assert.Equal("新厂", service.GetEntity(factory.FactoryId).FullName);
             Assert.Equal("新", service.GetEntity(factory.FactoryId).ShortName);
@@ -100,6 +107,8 @@ namespace ObmeVex.Tests
             Assert.Equal(2, row.ProductCount);
             Assert.Equal(1, row.ProductHasCount);
             Assert.Single(service.GetStaGoods(null, "{\"FullName\":\"" + name + "\",\"StartTime\":\"" + at.AddDays(-31).ToString("yyyy-MM-dd") + "\"}"), r => r.CreateDay == at.AddDays(-30).ToString("yyyy-MM-dd"));
+            Product(factory.FactoryId, Seed.Id(), null, null, at);
+            Assert.Equal(1, service.GetStaGoods(null, "{\"FullName\":\"" + name + "\",\"UserName\":\"其他\"}").Single().ProductCount);
         }
 
         [Fact]

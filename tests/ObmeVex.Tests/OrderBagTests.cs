@@ -3,6 +3,7 @@ using ObmeVex.Application.Service.CustomerManage;
 using ObmeVex.Application.WCF.Entity;
 using ObmeVex.Application.WCF.Entity.Purchase;
 using ObmeVex.Util.WebControl;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -107,6 +108,12 @@ namespace ObmeVex.Tests
             Assert.Equal(3, service.GetEntity(b1.OrderBagId).PurchaseState);
             Assert.Equal(4, Seed.Read<OrderEntryEntity>(e1.OrderEntryId).PurchaseState);
             Assert.Equal(2, Seed.Read<OrderEntity>(order.OrderId).PurchaseState);
+
+            OrderEntity done = Seed.Order(Seed.Id(), 2);
+            Seed.Entry(done, purchaseState: 4);
+            Bag(done, "f");
+            Assert.ThrowsAny<Exception>(() => service.Update(new ReqRetrieveEntity { OrderBagIds = new List<string>() }));
+            Assert.Equal(2, Seed.Read<OrderEntity>(done.OrderId).PurchaseState);
 
             service.Update(new ReqRetrieveEntity { OrderBagIds = new List<string> { b2.OrderBagId } });
             Assert.Equal(3, Seed.Read<OrderEntity>(order.OrderId).PurchaseState);

@@ -9,7 +9,9 @@ using ObmeVex.Data.Repository;
 using ObmeVex.Util.WebControl;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using Xunit;
 
 namespace ObmeVex.Tests
@@ -71,6 +73,8 @@ namespace ObmeVex.Tests
             Assert.Single(service.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, OrderState = "CancelledState" }));
             Assert.Equal(mine.OrderId, service.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, CreateDateStart = DateTime.Today.ToString("yyyy-MM-dd") }).Single().OrderId);
             Assert.Equal(other.OrderId, service.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 1, SysMark = 1, manageId = other.CustomerAId }).Single().OrderId);
+            Assert.Equal(other.OrderId, service.GetPageList(pagination, new ReqClientGetListOrderEntity { Layer = 2, SysMark = 1, manageId = other.CustomerBId, CustomerBId = other.CustomerBId }).Single().OrderId);
+            Assert.Single(service.GetList(new ReqClientGetListOrderEntity { Layer = 2, SysMark = 1, manageId = other.CustomerBId, CustomerBId = other.CustomerBId }));
 
             var list = service.GetList(new ReqClientGetListOrderEntity { Layer = 3, SysMark = 1, manageId = store, OrderState = "Generated" }).ToList();
             Assert.Equal("广东省", list.Single().AcceptProvince);
@@ -86,6 +90,7 @@ namespace ObmeVex.Tests
             OrderEntity a = Order(o => { o.CustomerCId = store; o.CustomerAId = region; o.OrderState = "Generated"; });
             OrderEntity b = Order(o => { o.CustomerCId = store; o.CustomerAId = region; o.OrderState = "Generated"; });
             Order(o => { o.CustomerCId = store; o.CustomerAId = region; o.OrderState = "CancelledState"; o.EnabledMark = 0; o.ModifyDate = DateTime.Now; });
+            Order(o => { o.CustomerCId = store; o.OrderState = "CancelledState"; o.EnabledMark = 0; o.CreateDate = DateTime.Today.AddDays(-10); o.ModifyDate = DateTime.Now; });
             string productId = Seed.Id();
             Line(a, l => { l.GoldTypeItemId = gold.GoldTypeItemId; l.Quantity = 2; l.ChannelId = channel; l.CategoryId = category.CategoryId; l.ProductId = productId; });
             Line(b, l => { l.GoldTypeItemId = gold.GoldTypeItemId; l.Quantity = 1; l.ChannelId = channel; l.CategoryId = category.CategoryId; l.ProductId = productId; });
@@ -96,7 +101,7 @@ namespace ObmeVex.Tests
             ResClientCountEntity day = service.GetCountOrder(new ReqClientCountEntity { manageId = store, DateStart = start, DateEnd = end }, 3).Single();
             Assert.Equal(start, day.Date);
             Assert.Equal(2, day.AddOrderNum);
-            Assert.Equal(1, day.CancelOrderNum);
+            Assert.Equal(2, day.CancelOrderNum);
             ResClientCountOrderGoldTypeItemEntity weight = service.GetCountOrderGoldTypeItem(new ReqClientCountEntity { manageId = store, DateStart = start, DateEnd = end }).Single();
             Assert.Equal("足金", weight.GoldTypeItemName);
             Assert.Equal(3, weight.Num);
@@ -239,6 +244,11 @@ namespace ObmeVex.Tests
             Assert.Equal("PT950", bag.GoldTypeItemName);
             Assert.Equal(2, bag.SumQuantity);
             Assert.Empty(service.GetListGoldTypeItem(new ReqGetListAssignChooseEntity { manageId = region, userId = "r2" }, 0));
+            var wire = new DataContractSerializer(typeof(ReqGetListAssignChooseEntity));
+            var message = new MemoryStream();
+            wire.WriteObject(message, new ReqGetListAssignChooseEntity { manageId = region, userId = "r2", PurchaseState = 2 });
+            message.Position = 0;
+            Assert.Single(service.GetListGoldTypeItem((ReqGetListAssignChooseEntity)wire.ReadObject(message), 0));
             Assert.Single(service.GetListPurchase(new ReqGetPurchaseEntity { manageId = region, FactoryId = "f1", userId = "c1" }, 0));
             Assert.Empty(service.GetListPurchase(new ReqGetPurchaseEntity { manageId = region, userId = "c2" }, 0));
             Assert.Single(service.GetListRetrieveChoose(new ReqGetListAssignChooseEntity { manageId = region, FactoryIds = new List<string> { "f1" } }, 1));

@@ -250,6 +250,7 @@ namespace ObmeVex.Tests
             var pagination = new Pagination { page = 1, rows = 10, sidx = "GoodsNo", sord = "asc" };
             Assert.Equal(main.ProductId, service.GetPageListByClient(pagination, book).Single().ProductId);
             Assert.Equal(1, pagination.records);
+            Assert.Equal(1, service.GetCountByClient(book));
 
             ReqClientGetProductListEntity inlay = Client(factory, EnumChannel.InlayId, gold);
             ProductMainEntity free = Product(factory, "N1", p => { p.ChannelId = EnumChannel.InlayId; p.GoldTypeItemId = gold; p.StockQuantity = 3; p.BookQuantity = 1; });

@@ -31,6 +31,22 @@ namespace ObmeVex.Tests
         {
             return Insert(new OrderEntryEntity { OrderEntryId = Id(), OrderId = order.OrderId, Quantity = quantity, GoldWeight = goldWeight, GoldWeightB = goldWeight, PurchaseState = purchaseState, DeleteMark = 0, EnabledMark = 1 });
         }
+        /// <summary>
+        /// 另开连接、锁等待 1 秒执行语句后回滚：行仍被未结束的事务锁住时抛错
+        /// </summary>
+        public static void RunWithoutWaiting(string sql)
+        {
+            IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
+            try
+            {
+                db.ExecuteBySql("set session innodb_lock_wait_timeout=1");
+                db.ExecuteBySql(sql);
+            }
+            finally
+            {
+                db.Rollback();
+            }
+        }
         public static T Read<T>(string keyValue) where T : class, new()
         {
             return new RepositoryFactory<T>().BaseRepository().FindEntity(keyValue);

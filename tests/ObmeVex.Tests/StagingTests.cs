@@ -136,6 +136,9 @@ namespace ObmeVex.Tests
             service.SaveAccessProductCount(region, "c1", new ReqClientGetProductListEntity { ProductId = product });
             service.SaveAccessProductCount(region, "c1", new ReqClientGetProductListEntity { ProductId = product });
             service.SaveAccessProductCount(region, "c1", new ReqClientGetProductListEntity { ProductId = other });
+            string lone = Seed.Id();
+            service.SaveAccessProductCount("", "c1", new ReqClientGetProductListEntity { ProductId = lone });
+            Assert.Equal(1, new RepositoryFactory<AccessProductCountEntity>().BaseRepository("LogDb").FindEntity(c => c.ProductId == lone).Num);
             AccessProductCountEntity counter = service.GetPageList(new Pagination { page = 1, rows = 10, sidx = "Num", sord = "desc" }, "{\"CustomerAId\":\"" + region + "\"}").First();
             Assert.Equal(product, counter.ProductId);
             Assert.Equal(2, counter.Num);

@@ -5,6 +5,8 @@ using ObmeVex.Util.WebControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace ObmeVex.Tests
@@ -55,6 +57,16 @@ namespace ObmeVex.Tests
 
             Assert.Equal(new[] { common.TagId, own.TagId }.OrderBy(x => x), tagService.GetList(new List<string> { own.TagId, common.TagId }).Select(t => t.TagId).OrderBy(x => x));
             Assert.Empty(tagService.GetList(new List<string>()));
+
+            var ready = new Barrier(2);
+            Func<string, Task<TagEntity>> saveAs = user => Task.Run(() =>
+            {
+                OperatorProvider.Provider.AddCurrent(new Operator { UserId = user });
+                ready.SignalAndWait();
+                return NewTag(factoryId, user + name);
+            });
+            Task<TagEntity>[] saved = { saveAs("甲"), saveAs("乙") };
+            Assert.All(saved, t => Assert.Equal(t.Result.TagName.Substring(0, 1), tagService.GetEntity(t.Result.TagId).CreateUserId));
         }
 
         [Fact]
@@ -110,6 +122,7 @@ namespace ObmeVex.Tests
             tagAlbumsService.SaveForm("", link2);
 
             Assert.Equal("i1", tagAlbumsService.GetList(p1).Single().TagItemId);
+            Assert.Equal("i2", tagAlbumsService.GetPageList(new Pagination { page = 1, rows = 10 }, p2).Single().TagItemId);
             Assert.Equal(new[] { "i1", "i2" }, tagAlbumsService.GetListByIds("'" + p1 + "','" + p2 + "'").Select(t => t.TagItemId).OrderBy(x => x));
             Assert.Empty(tagAlbumsService.GetListByIds(""));
 

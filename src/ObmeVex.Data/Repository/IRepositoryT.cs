@@ -36,5 +36,6 @@ namespace ObmeVex.Data.Repository
         DataTable FindTable(string strSql);
         DataTable FindTable(string strSql, DbParameter[] dbParameter);
         object FindObject(string strSql);
+        object FindObject(string strSql, DbParameter[] dbParameter);
     }
 }

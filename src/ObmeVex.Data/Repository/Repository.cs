@@ -99,7 +99,7 @@ namespace ObmeVex.Data.Repository
         public IEnumerable<T> FindList<T>(string strSql, DbParameter[] dbParameter, Pagination pagination) where T : class, new()
         {
             pagination.records = Convert.ToInt32(FindObject("select count(1) from (" + strSql + ") pagetable", dbParameter));
-            string orderBy = OrderText(pagination);
+            string orderBy = ColumnOrderText(pagination);
             string pageSql = "select * from (" + strSql + ") pagetable" + (orderBy == "" ? "" : " order by " + orderBy)
                 + " limit " + Math.Max(pagination.rows, 0) + " offset " + Math.Max(pagination.page - 1, 0) * Math.Max(pagination.rows, 0);
             return FindList<T>(pageSql, dbParameter);
@@ -258,6 +258,16 @@ namespace ObmeVex.Data.Repository
                 return "";
             string lower = " " + sidx.ToLowerInvariant().Replace(",", " ") + " ";
             return lower.Contains(" asc ") || lower.Contains(" desc ") ? sidx : sidx + " " + (pagination.sord ?? "");
+        }
+        /// <summary>
+        /// 原生 SQL 的排序文本：每项的列名加反引号，方向只取 asc/desc
+        /// </summary>
+        private static string ColumnOrderText(Pagination pagination)
+        {
+            return string.Join(",", OrderText(pagination).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(part => part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(words => words.Length > 0)
+                .Select(words => "`" + words[0].Replace("`", "``") + "`" + (words.Length > 1 && words[1].Equals("desc", StringComparison.OrdinalIgnoreCase) ? " desc" : "")));
         }
         private IProperty KeyOf<T>()
         {

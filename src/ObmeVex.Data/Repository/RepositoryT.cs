@@ -46,5 +46,6 @@ namespace ObmeVex.Data.Repository
         public DataTable FindTable(string strSql) { return db.FindTable(strSql); }
         public DataTable FindTable(string strSql, DbParameter[] dbParameter) { return db.FindTable(strSql, dbParameter); }
         public object FindObject(string strSql) { return db.FindObject(strSql); }
+        public object FindObject(string strSql, DbParameter[] dbParameter) { return db.FindObject(strSql, dbParameter); }
     }
 }

@@ -62,6 +62,10 @@ namespace ObmeVex.Data.Repository
                 }
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
+            if (type.IsEnum)
+                return value is string ? Enum.Parse(type, (string)value, true) : Enum.ToObject(type, value);
+            if (type == typeof(Guid))
+                return Guid.Parse(Convert.ToString(value, CultureInfo.InvariantCulture));
             return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         }
     }

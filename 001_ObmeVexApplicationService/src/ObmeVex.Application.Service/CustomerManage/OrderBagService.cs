@@ -169,14 +169,6 @@ namespace ObmeVex.Application.Service.CustomerManage
                 strSql.Append(@" where OrderEntryId in (select OrderEntryId from Client_OrderPurchase where OrderBagId in (" + whereOrderBagIds + ") ) ");
                 repos.ExecuteBySql(strSql.ToString(), parameter.ToArray());
                 repos.Commit();
-            }
-            catch (Exception)
-            {
-                repos.Rollback();
-                throw;
-            }
-            finally
-            {
                 //订单状态：更新已领料
                 IEnumerable<OrderBagEntity> iOrderBagList = GetListByIds(data.OrderBagIds);
                 if (iOrderBagList.Count() > 0)
@@ -186,6 +178,11 @@ namespace ObmeVex.Application.Service.CustomerManage
                         UpdateOrderState(iorderbag.OrderId);
                     }
                 }
+            }
+            catch (Exception)
+            {
+                repos.Rollback();
+                throw;
             }
         }
         private void UpdateOrderState(string OrderId)

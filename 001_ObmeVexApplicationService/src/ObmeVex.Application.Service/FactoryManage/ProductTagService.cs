@@ -62,11 +62,10 @@ namespace ObmeVex.Application.Service.FactoryManage
         /// <param name="jsondata"></param>
         public void SaveLines(string jsondata)
         {
+            //打开事务
+            IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
             try
             {
-
-                //打开事务
-                IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
                 FactoryProductParam TagParam = new ObmeVex.Application.Code.FactoryProductParam();
                 ListJsonData lParam = TagParam.ToParamDataList(jsondata);
                 //单个新增
@@ -112,6 +111,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             }
             catch (Exception ex)
             {
+                db.Rollback();
                 throw;
             }
         }

@@ -46,7 +46,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             {
                 UserContactEntity entity = new UserContactEntity();
                 entity = item;
-                entity.UserPassword = DESEncrypt.Decrypt(entity.UserPassword, entity.Secretkey);
+                entity.UserPassword = null;
                 list.Add(entity);
 
             }
@@ -92,7 +92,7 @@ namespace ObmeVex.Application.Service.FactoryManage
                 userIds.Remove(userIds.Length - 1, 1);
             }
 
-            sb.Append(" AND b.UserContactId in (" + userIds.ToString() + ")");
+            sb.Append(" AND b.UserContactId in (" + (userIds.Length > 0 ? userIds.ToString() : "NULL") + ")");
             IEnumerable<NewUserContact> resultBase = new RepositoryFactory<NewUserContact>().BaseRepository().FindList(sb.ToString(), parameter.ToArray());
             return resultBase;
         }

@@ -13,6 +13,7 @@ namespace ObmeVex.Application.WCF.Entity.Purchase
         public string ChannelId { get; set; }
         [DataMember]
         public List<string> FactoryIds { get; set; }
+        [DataMember]
         public int PurchaseState { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using ObmeVex.Application.Code;
+using ObmeVex.Data;
 using ObmeVex.Data.Repository;
 using ObmeVex.Util;
 using ObmeVex.Util.WebControl;
@@ -154,7 +155,7 @@ namespace ObmeVex.Application.Service.FactoryManage
                     TempEntity.SysMark = 1;
                     TempEntity.Contact = "系统管理员";
                     TempEntity.Mobile = entity.Mobile;
-                    TempEntity.UserPassword = "0000";
+                    TempEntity.UserPassword = Config.GetValue("DefaultPassword");
                     //加密后的密码
                     TempEntity.UserPassword = DESEncrypt.Encrypt(TempEntity.UserPassword, TempEntity.Secretkey);
                     db.Insert(TempEntity);
@@ -199,14 +200,6 @@ namespace ObmeVex.Application.Service.FactoryManage
         #endregion
 
         /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 转换为SQL数值，无法识别时为NULL
         /// </summary>
         private static string SqlNumber(string value)
@@ -235,6 +228,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             }
 
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append("With temProduct as");
             strSql.Append("(Select a.ProductId,a.DeleteMark,");
             strSql.Append(" b.FullName,");
@@ -255,29 +249,34 @@ namespace ObmeVex.Application.Service.FactoryManage
             // 加上类型
             strSql.Append(" Left JOIN Product_Category h on   a.CategoryId = h.CategoryId ");
             strSql.Append("Where ");
-            strSql.Append("f.UserName != '测试员工' " +
-               "and a.CreateDate between  '" + SqlText(StartTime) + " 00:00:00.000' and '" + SqlText(EndTime) + " 23:59:59.999')");
+            strSql.Append("(f.UserName is null or f.UserName != '测试员工') " +
+               "and a.CreateDate between @StartTime and @EndTime)");
+            parameter.Add(DbParameters.CreateDbParameter("@StartTime", StartTime + " 00:00:00.000"));
+            parameter.Add(DbParameters.CreateDbParameter("@EndTime", EndTime + " 23:59:59.999"));
             strSql.Append(" Select FullName,GoldTypeItemName,CategoryName,UserName,CreateDay,CreateHour,count(ProductId) as ProductCount,COUNT(CASE WHEN DeleteMark IS NULL OR DeleteMark = 0 THEN ProductId END) AS ProductHasCount From temProduct where 1=1 ");
 
             // 如果查询条件:厂商名称
             if (!TempValue["FullName"].IsEmpty())
             {
-                strSql.Append(" And FullName LIKE '%" + SqlText(TempValue["FullName"].ToString()) + "%'");
+                strSql.Append(" And FullName LIKE @FullName");
+                parameter.Add(DbParameters.CreateDbParameter("@FullName", "%" + TempValue["FullName"].ToString() + "%"));
             }
             // 如果查询条件:材质
             if (!TempValue["GoldTypeItemName"].IsEmpty())
             {
-                strSql.Append(" And GoldTypeItemName LIKE '%" + SqlText(TempValue["GoldTypeItemName"].ToString()) + "%'");
+                strSql.Append(" And GoldTypeItemName LIKE @GoldTypeItemName");
+                parameter.Add(DbParameters.CreateDbParameter("@GoldTypeItemName", "%" + TempValue["GoldTypeItemName"].ToString() + "%"));
             }
             // 如果查询条件：员工账号
             if (!TempValue["UserName"].IsEmpty())
             {
-                strSql.Append(" And UserName LIKE '%" + SqlText(TempValue["UserName"].ToString()) + "%'");
+                strSql.Append(" And UserName LIKE @UserName");
+                parameter.Add(DbParameters.CreateDbParameter("@UserName", "%" + TempValue["UserName"].ToString() + "%"));
             }
 
             strSql.Append("   Group by  FullName,GoldTypeItemName,CategoryName,UserName,CreateDay,CreateHour Order by FullName,GoldTypeItemName,CategoryName,UserName,CreateDay,CreateHour");
 
-            var TempResult = new RepositoryFactory<StaGoods>().BaseRepository().FindList(strSql.ToString());
+            var TempResult = new RepositoryFactory<StaGoods>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
 
             if (pagination != null)
             {
@@ -353,6 +352,7 @@ namespace ObmeVex.Application.Service.FactoryManage
         {
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSqlCount = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append("With temProduct as");
 
             strSql.Append("(Select a.FactoryId,a.CategoryId,a.GoldTypeItemId,a.ProductId,a.DeleteMark,a.FineMark,a.NewMark,");
@@ -382,27 +382,32 @@ namespace ObmeVex.Application.Service.FactoryManage
                 var TempValue = queryJson.ToJObject();
                 if (!TempValue["FactoryId"].IsEmpty())
                 {
-                    strSql.Append(" And a.FactoryId ='" + SqlText(TempValue["FactoryId"].ToString()) + "'");
+                    strSql.Append(" And a.FactoryId =@FactoryId");
+                    parameter.Add(DbParameters.CreateDbParameter("@FactoryId", TempValue["FactoryId"].ToString()));
                 }
                 // 如果查询条件:类型
                 if (!TempValue["CategoryId"].IsEmpty())
                 {
-                    strSql.Append(" And a.CategoryId ='" + SqlText(TempValue["CategoryId"].ToString()) + "'");
+                    strSql.Append(" And a.CategoryId =@CategoryId");
+                    parameter.Add(DbParameters.CreateDbParameter("@CategoryId", TempValue["CategoryId"].ToString()));
                 }
                 // 如果查询条件:材质
                 if (!TempValue["GoldTypeItemId"].IsEmpty())
                 {
-                    strSql.Append(" And a.GoldTypeItemId ='" + SqlText(TempValue["GoldTypeItemId"].ToString()) + "'");
+                    strSql.Append(" And a.GoldTypeItemId =@GoldTypeItemId");
+                    parameter.Add(DbParameters.CreateDbParameter("@GoldTypeItemId", TempValue["GoldTypeItemId"].ToString()));
                 }
                 // 如果查询条件开始时间
                 if (!TempValue["StartTime"].IsEmpty())
                 {
-                    strSql.Append(" And a.CreateDate >'" + SqlText(TempValue["StartTime"].ToString()) + " 00:00:00'");
+                    strSql.Append(" And a.CreateDate >@StartTime");
+                    parameter.Add(DbParameters.CreateDbParameter("@StartTime", TempValue["StartTime"].ToString() + " 00:00:00"));
                 }
                 // 如果查询条件结束时间
                 if (!TempValue["EndTime"].IsEmpty())
                 {
-                    strSql.Append(" And a.CreateDate <'" + SqlText(TempValue["EndTime"].ToString()) + " 23:59:59'");
+                    strSql.Append(" And a.CreateDate <@EndTime");
+                    parameter.Add(DbParameters.CreateDbParameter("@EndTime", TempValue["EndTime"].ToString() + " 23:59:59"));
                 }
                 // 如果查询条件开始新品打样
                 if (!TempValue["StartDate"].IsEmpty())
@@ -430,7 +435,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             // 查询分页数据
             strSqlCount.Append(strSql.ToString() + " SELECT COUNT(ProductId) as Total " +
                 "FROM temProduct");
-            var recordObj = new RepositoryFactory().BaseRepository().FindObject(strSqlCount.ToString());
+            var recordObj = new RepositoryFactory().BaseRepository().FindObject(strSqlCount.ToString(), parameter.ToArray());
             pagination.records = int.Parse(recordObj.ToString());
 
             // 返回数据
@@ -438,7 +443,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             string sortOrder = string.Equals(pagination.sord, "desc", StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
             strSql.AppendFormat(" select * from temProduct order by {1} {2} limit {0} offset {3}",
               pagination.rows, sortColumn, sortOrder, pagination.rows * (pagination.page - 1));
-            var TempResult = new RepositoryFactory<ExamineGoods>().BaseRepository().FindList(strSql.ToString());
+            var TempResult = new RepositoryFactory<ExamineGoods>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
 
             List<ExamineGoods> TempList = new List<ExamineGoods>();
             foreach (var item in TempResult)

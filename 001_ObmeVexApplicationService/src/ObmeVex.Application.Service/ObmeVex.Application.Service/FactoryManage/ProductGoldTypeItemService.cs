@@ -74,10 +74,9 @@ namespace ObmeVex.Application.Service.FactoryManage
         /// <param name="jsondata">提交数据</param>
         public void SaveLines(string jsondata)
         {
-
+            IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
             try
             {
-                IRepository db = new RepositoryFactory().BaseRepository().BeginTrans();
                 ListJsonData list = new FactoryProductParam().ToParamDataList(jsondata);
                 List<ProductGoldTypeItemEntity> addList = new List<ProductGoldTypeItemEntity>();
 
@@ -121,6 +120,7 @@ namespace ObmeVex.Application.Service.FactoryManage
            
             catch (Exception)
             {
+                db.Rollback();
                 throw;
             }
         }

@@ -2,12 +2,14 @@ using ObmeVex.Application.Code;
 using ObmeVex.Application.Entity.ActivityManage;
 using ObmeVex.Application.IService.ActivityManage;
 using ObmeVex.Application.WCF.Entity.ClientUser;
+using ObmeVex.Data;
 using ObmeVex.Data.Repository;
 using ObmeVex.Util;
 using ObmeVex.Util.Extension;
 using ObmeVex.Util.WebControl;
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 
@@ -73,19 +75,22 @@ namespace ObmeVex.Application.Service.ActivityManage
 
         public void BatchUpdate(ReqClientActivityNewProductEntryEntity data)
         {
+            if (data.NewProductEntryIds == null || data.NewProductEntryIds.Count == 0)
+                return;
             var sb = new System.Text.StringBuilder();           
+            var parameter = new List<DbParameter>();
             sb.AppendFormat(" delete from Activity_NewProductEntry where 1=1 ");           
             if (data.NewProductEntryIds != null && data.NewProductEntryIds.Count > 0)
             {
-                sb.Append(" and NewProductEntryId in (" + Str.GetWhereIds(data.NewProductEntryIds) + ") ");
+                sb.Append(" and NewProductEntryId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
             }
 
             sb.AppendFormat("; delete from Activity_Code where 1=1 ");
             if (data.NewProductEntryIds != null && data.NewProductEntryIds.Count > 0)
             {
-                sb.Append(" and ValueId in (" + Str.GetWhereIds(data.NewProductEntryIds) + ") ");
+                sb.Append(" and ValueId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
             }
-            this.BaseRepository().ExecuteBySql(sb.ToString());
+            this.BaseRepository().ExecuteBySql(sb.ToString(), parameter.ToArray());
         }
     }
 }

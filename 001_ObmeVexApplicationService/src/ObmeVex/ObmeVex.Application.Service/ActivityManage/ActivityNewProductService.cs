@@ -1,12 +1,14 @@
 using ObmeVex.Application.Entity.ActivityManage;
 using ObmeVex.Application.IService.ActivityManage;
 using ObmeVex.Application.WCF.Entity.ClientUser;
+using ObmeVex.Data;
 using ObmeVex.Data.Repository;
 using ObmeVex.Util;
 using ObmeVex.Util.Extension;
 using ObmeVex.Util.WebControl;
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 
@@ -73,18 +75,21 @@ namespace ObmeVex.Application.Service.ActivityManage
 
         public void BatchUpdate(ReqClientActivityNewProductEntity data)
         {
+            if (data.NewProductIds == null || data.NewProductIds.Count == 0)
+                return;
             if (data.EnabledMark == null)
             {
                 data.EnabledMark = 1;
             }
             var sb = new System.Text.StringBuilder();
+            var parameter = new List<DbParameter>();
             sb.AppendFormat(" update Activity_NewProduct set EnabledMark={0},DeleteMark={1} where 1=1 ", data.EnabledMark, data.DeleteMark);
             if (data.NewProductIds != null && data.NewProductIds.Count > 0)
             {
-                sb.Append(" and NewProductId in (" + Str.GetWhereIds(data.NewProductIds) + ") ");
+                sb.Append(" and NewProductId in (" + DbParameters.AddIn(parameter, data.NewProductIds) + ") ");
             }
 
-            this.BaseRepository().ExecuteBySql(sb.ToString());
+            this.BaseRepository().ExecuteBySql(sb.ToString(), parameter.ToArray());
         }
     }
 }

@@ -383,9 +383,9 @@ namespace ObmeVex.Application.Service.CustomerManage
                         }
                         db.Commit();
                         #region 创建默认组权限
+                        IRepository dbgroup = new RepositoryFactory().BaseRepository().BeginTrans();
                         try
                         {
-                            IRepository dbgroup = new RepositoryFactory().BaseRepository().BeginTrans();
                             var IQueryableGroupDefault = dbgroup.IQueryable<GroupDefaultNavigationEntity>();
                             foreach (CustomerGroupEntity item in customerGroupEntitys)
                             {
@@ -414,6 +414,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                         }
                         catch (Exception)
                         {
+                            dbgroup.Rollback();
                             IRepository _db = new RepositoryFactory().BaseRepository().BeginTrans();
                             _db.Delete(customerBrandsEntities);
                             _db.Delete(customerGroupEntitys);
@@ -458,7 +459,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             customerContactEntity.SmsMobile = entity.Mobile;
             customerContactEntity.CreateUserId = entity.CreateUserId;
             customerContactEntity.CreateUserName = entity.CreateUserName;
-            customerContactEntity.UserPassword = UserPassword == null ? "0000" : UserPassword;
+            customerContactEntity.UserPassword = UserPassword == null ? Config.GetValue("DefaultPassword") : UserPassword;
             customerContactEntity.UserPassword = DESEncrypt.Encrypt(customerContactEntity.UserPassword, customerContactEntity.Secretkey);
             return customerContactEntity;
         }

@@ -29,16 +29,6 @@ namespace ObmeVex.Application.Service.ProductManage
     public class ProductMainService : RepositoryFactory<ProductMainEntity>, IProductMainService
     {
         /// <summary>
-        /// 转义SQL文本中的单引号
-        /// </summary>
-        /// <param name="value">值</param>
-        /// <returns>转义后的文本</returns>
-        private static string EscapeSql(object value)
-        {
-            return value == null ? null : value.ToString().Replace("'", "''");
-        }
-
-        /// <summary>
         /// 工厂端获取产品列表（分页）
         /// </summary>
         /// <param name="pagination">分页</param>
@@ -77,18 +67,18 @@ namespace ObmeVex.Application.Service.ProductManage
             }
             if (data.categoryId != null && data.categoryId.Count > 0)
             {
-                strSql.Append(" AND CategoryId in (" + Str.GetWhereIds(data.categoryId) + ")");
+                strSql.Append(" AND CategoryId in (" + DbParameters.AddIn(parameter, data.categoryId) + ")");
             }
             if (data.goldTypeItemId != null && data.goldTypeItemId.Count > 0)
             {
-                strSql.Append(" AND GoldTypeItemId in (" + Str.GetWhereIds(data.goldTypeItemId) + ")");
+                strSql.Append(" AND GoldTypeItemId in (" + DbParameters.AddIn(parameter, data.goldTypeItemId) + ")");
             }
             if (data.tagAlbums != null && data.tagAlbums.Count > 0)
             {
                 string strTagItemIds = null;
                 foreach (var tagItemId in data.tagAlbums)
                 {
-                    strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.tagItemId) + "',";
+                    strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.tagItemId) + ",";
                 }
                 strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -124,7 +114,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append("SELECT * FROM Product_ProductMain WHERE 1=1 ");
-            strSql.Append(" AND FactoryId='" + EscapeSql(FactoryId) + "' ");
+            strSql.Append(" AND FactoryId=" + DbParameters.Add(parameter, FactoryId) + " ");
             if (!string.IsNullOrEmpty(ChannelId))
             {
                 strSql.Append(" AND ChannelId in (" + ChannelId + ") ");
@@ -133,7 +123,7 @@ namespace ObmeVex.Application.Service.ProductManage
             {
                 strSql.Append(" AND GoldTypeItemId in (" + GoldTypeItemId + ") ");
             }
-            return this.BaseRepository().FindList(strSql.ToString());
+            return this.BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -146,11 +136,11 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(" select CAST(CreateDate as DATE) as Date,count(*) as AddNum,0 as DownNum from Product_ProductMain ");
-            strSql.Append(" where '" + EscapeSql(data.DateStart) + "'<=CreateDate and CreateDate<='" + EscapeSql(data.DateEnd) + "' ");
-            strSql.Append(" and FactoryId='" + EscapeSql(data.manageId) + "' ");
+            strSql.Append(" where " + DbParameters.Add(parameter, data.DateStart) + "<=CreateDate and CreateDate<=" + DbParameters.Add(parameter, data.DateEnd) + " ");
+            strSql.Append(" and FactoryId=" + DbParameters.Add(parameter, data.manageId) + " ");
             strSql.Append(" group by CAST(CreateDate as DATE) ");
 
-            return new RepositoryFactory<ResFactoryCountEntity>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<ResFactoryCountEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -169,11 +159,11 @@ namespace ObmeVex.Application.Service.ProductManage
                          ,InternalGoodsNo
                          from Product_ProductMain as A left join Product_Stock as B  on CONCAT(A.FactoryId,A.GoodsNo) = CONCAT(B.FactoryId,B.GoodsNo) and B.Status=1 
                          INNER JOIN Product_Category AS C ON A.CategoryId = C.CategoryId INNER JOIN Product_GoldTypeItem AS D ON A.GoldTypeItemId = D.GoldTypeItemId ");
-            strSql.Append(" where A.FactoryId = '" + EscapeSql(data.manageId) + "' and A.ChannelId= '" + EscapeSql(data.ChannelId) + "' " +
+            strSql.Append(" where A.FactoryId = " + DbParameters.Add(parameter, data.manageId) + " and A.ChannelId= " + DbParameters.Add(parameter, data.ChannelId) + " " +
                 " and A.ProductId not in (select ProductId from Factory_OrderPurchaseEntry where DeleteMark = 0 and EnabledMark = 1) ");
             if (data.CategoryId != null && data.CategoryId.Count() > 0)
             {
-                strSql.Append(" and A.CategoryId in (" + Str.GetWhereIds(data.CategoryId.ToList()) + ") ");
+                strSql.Append(" and A.CategoryId in (" + DbParameters.AddIn(parameter, data.CategoryId.ToList()) + ") ");
             }
             strSql.Append(@"  GROUP BY ProductId,A.Title,A.ZhaiYao,WarningQuantity,A.GoodsNo,A.InternalGoodsNo,A.ImgUrl,C.CategoryName,D.GoldTypeItemName,A.InternalNo,A.CreateDate,A.GoldWeight,A.GoldWeightB 
                             having(COUNT(B.StockId)) < A.WarningQuantity ");
@@ -182,7 +172,7 @@ namespace ObmeVex.Application.Service.ProductManage
             if (pagination == null)
             {
                 strSql.Append(@"  order by A.InternalNo");
-                return new RepositoryFactory<ResFactoryGetListWarningStock>().BaseRepository().FindList(strSql.ToString());
+                return new RepositoryFactory<ResFactoryGetListWarningStock>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
             }
             else
             {
@@ -206,7 +196,7 @@ namespace ObmeVex.Application.Service.ProductManage
                             A.GoldWeightB*(A.WarningQuantity-COUNT(StockId)) as GoldWeightB,A.CycleDay 
                             from Product_ProductMain as A left join Product_Stock as B on CONCAT(A.FactoryId,A.GoodsNo)= CONCAT(B.FactoryId,B.GoodsNo)
                             and B.Status=1  
-							where A.FactoryId = '" + EscapeSql(data.manageId) + @"' and A.ChannelId= '" + EscapeSql(data.ChannelId) + @"' and 
+							where A.FactoryId = " + DbParameters.Add(parameter, data.manageId) + @" and A.ChannelId= " + DbParameters.Add(parameter, data.ChannelId) + @" and 
                             A.ProductId not in (select ProductId from Factory_OrderPurchaseEntry where DeleteMark = 0 and EnabledMark = 1)
 							GROUP BY WarningQuantity,A.InternalNo,A.GoldWeight,A.GoldWeightB,A.GoodsNo  
 							having(COUNT(B.StockId)) < A.WarningQuantity
@@ -214,7 +204,7 @@ namespace ObmeVex.Application.Service.ProductManage
 						select InternalNo,COUNT(GoodsNo) as GoodsNoNum,SUM(DifferQuantity) as DifferQuantity,
                         CONCAT(sum(GoldWeight),'-',sum(GoldWeightB)) as GoldWeight
                         from  tempCount group by InternalNo");
-            return new RepositoryFactory<ResFactoryGetSumWarningStock>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<ResFactoryGetSumWarningStock>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -397,11 +387,11 @@ namespace ObmeVex.Application.Service.ProductManage
         /// 客端获取条件共享
         /// </summary>
         /// <returns>返回SQL</returns>
-        private string GetBrandFactoryProductIdSql(ReqClientGetProductListEntity data, string tableAsName = "")
+        private string GetBrandFactoryProductIdSql(ReqClientGetProductListEntity data, List<DbParameter> parameter, string tableAsName = "")
         {
             StringBuilder strSql = new StringBuilder();
-            string findSql = "select FactoryId from Client_BrandFactoryProductChannel where BrandId='" + EscapeSql(data.BrandId) + "' group by FactoryId";
-            System.Data.DataTable bpiTable = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().FindTable(findSql.ToString());
+            string findSql = "select FactoryId from Client_BrandFactoryProductChannel where BrandId=" + DbParameters.Add(parameter, data.BrandId) + " group by FactoryId";
+            System.Data.DataTable bpiTable = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().FindTable(findSql.ToString(), parameter.ToArray());
             var temp = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().IQueryable(p => p.BrandId == data.BrandId);
             StringBuilder sbWhere = new StringBuilder();
             if (bpiTable.Rows.Count > 0)
@@ -415,11 +405,11 @@ namespace ObmeVex.Application.Service.ProductManage
                     {
                         if (i == 0)
                         {
-                            sbWhere.Append(" (exists (select * from Client_BrandFactoryProductId where BrandId='" + EscapeSql(data.BrandId) + "' and FactoryId='" + factoryId + "' and " + tableAsName + "GoodsNo=GoodsNo ))");
+                            sbWhere.Append(" (exists (select * from Client_BrandFactoryProductId where BrandId=" + DbParameters.Add(parameter, data.BrandId) + " and FactoryId='" + factoryId + "' and " + tableAsName + "GoodsNo=GoodsNo ))");
                         }
                         else
                         {
-                            sbWhere.Append(" or (exists (select * from Client_BrandFactoryProductId where BrandId='" + EscapeSql(data.BrandId) + "' and FactoryId='" + factoryId + "'  and " + tableAsName + "GoodsNo=GoodsNo ))");
+                            sbWhere.Append(" or (exists (select * from Client_BrandFactoryProductId where BrandId=" + DbParameters.Add(parameter, data.BrandId) + " and FactoryId='" + factoryId + "'  and " + tableAsName + "GoodsNo=GoodsNo ))");
                         }
 
                         i++;
@@ -493,17 +483,18 @@ namespace ObmeVex.Application.Service.ProductManage
         private DataTable GetCommonSonSelectStock(ReqClientGetProductListEntity data)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             strSql.AppendFormat(@"
 		        -- 品牌引用频道
 			    select FactoryId from Client_BrandFactoryProductChannel 
-			    where BrandId='{0}' and ChannelId='{1}' 
+			    where BrandId={0} and ChannelId={1} 
                 and FactoryId in(
 				    -- 企业引用频道
 				    select FactoryId from Client_FactoryProductChannel 
-				    where CustomerId='{2}' and ChannelId='{3}'
+				    where CustomerId={2} and ChannelId={3}
 			    )
-            ", EscapeSql(data.BrandId), EscapeSql(data.ChannelId), EscapeSql(data.ManageIdA), EscapeSql(data.ChannelId));
-            return this.BaseRepository().FindTable(strSql.ToString());
+            ", DbParameters.Add(parameter, data.BrandId), DbParameters.Add(parameter, data.ChannelId), DbParameters.Add(parameter, data.ManageIdA), DbParameters.Add(parameter, data.ChannelId));
+            return this.BaseRepository().FindTable(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -514,28 +505,29 @@ namespace ObmeVex.Application.Service.ProductManage
         private DataTable GetCommonSonSelect(ReqClientGetProductListEntity data)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             strSql.AppendFormat(@"
 		        select CONCAT(FactoryId,'|',GoldTypeItemId) from Client_BrandFactoryProductGoldTypeItem
-		        where BrandId='{0}' 
+		        where BrandId={0} 
 		        and CONCAT(FactoryId,GoldTypeItemId) in(
-			        select CONCAT(FactoryId,GoldTypeItemId) from Client_FactoryProductGoldTypeItem where CustomerId='{1}'
+			        select CONCAT(FactoryId,GoldTypeItemId) from Client_FactoryProductGoldTypeItem where CustomerId={1}
 		        )
 		        and FactoryId in(
 			        select FactoryId from Client_BrandFactoryProductChannel 
-			        where BrandId='{2}' and ChannelId='{3}' and FactoryId in(
+			        where BrandId={2} and ChannelId={3} and FactoryId in(
 				        select FactoryId from Client_FactoryProductChannel 
-				        where CustomerId='{4}' and ChannelId='{5}'
+				        where CustomerId={4} and ChannelId={5}
 			        )
 		        )
-            ", EscapeSql(data.BrandId), EscapeSql(data.ManageIdA), EscapeSql(data.BrandId), EscapeSql(data.ChannelId), EscapeSql(data.ManageIdA), EscapeSql(data.ChannelId));
-            return this.BaseRepository().FindTable(strSql.ToString());
+            ", DbParameters.Add(parameter, data.BrandId), DbParameters.Add(parameter, data.ManageIdA), DbParameters.Add(parameter, data.BrandId), DbParameters.Add(parameter, data.ChannelId), DbParameters.Add(parameter, data.ManageIdA), DbParameters.Add(parameter, data.ChannelId));
+            return this.BaseRepository().FindTable(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
         /// 客端获取产品通用SQL
         /// </summary>
         /// <param name="data">参数实体</param>
-        private StringBuilder GetCommonSqlString(ReqClientGetProductListEntity data)
+        private StringBuilder GetCommonSqlString(ReqClientGetProductListEntity data, List<DbParameter> parameter)
         {
             StringBuilder strSql = new StringBuilder();
             #region 第一步其他条件
@@ -545,10 +537,10 @@ namespace ObmeVex.Application.Service.ProductManage
 	                    where 1=1 and DeleteMark=0
                 ");
             //发布频道
-            strSql.AppendFormat(" and ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data, "Product_ProductMain."));
+                strSql.Append(GetBrandFactoryProductIdSql(data, parameter, "Product_ProductMain."));
             }
 
 
@@ -573,38 +565,38 @@ namespace ObmeVex.Application.Service.ProductManage
             //产品尺寸
             if (!string.IsNullOrEmpty(data.Size))
             {
-                strSql.AppendFormat(" AND  Size='{0}' ", EscapeSql(data.Size));
+                strSql.AppendFormat(" AND  Size={0} ", DbParameters.Add(parameter, data.Size));
             }
 
             //搜索
             if (!string.IsNullOrEmpty(data.SearchString))
             {
-                strSql.AppendFormat(" and (GoodsNo like '%{0}%' or Title like '%{0}%' or Content like '%{0}%' or ZhaiYao like '%{0}%' or Tags like '%{0}%') ", EscapeSql(data.SearchString));
+                strSql.AppendFormat(" and (GoodsNo like {0} or Title like {0} or Content like {0} or ZhaiYao like {0} or Tags like {0}) ", DbParameters.Add(parameter, "%" + data.SearchString + "%"));
             }
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" and FactoryId in ({0})", Str.GetWhereIds(data.FactoryId));
+                strSql.AppendFormat(" and FactoryId in ({0})", DbParameters.AddIn(parameter, data.FactoryId));
             }
             // 分类
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" and CategoryId in ({0})", Str.GetWhereIds(data.CategoryId));
+                strSql.AppendFormat(" and CategoryId in ({0})", DbParameters.AddIn(parameter, data.CategoryId));
             }
             // 金形
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
-                strSql.AppendFormat(" AND GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                strSql.AppendFormat(" AND GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
             }
             // 款式
             if (data.CategoryItemId != null && data.CategoryItemId.Count > 0)
             {
-                strSql.AppendFormat(" and CategoryItemId in ({0}) ", Str.GetWhereIds(data.CategoryItemId));
+                strSql.AppendFormat(" and CategoryItemId in ({0}) ", DbParameters.AddIn(parameter, data.CategoryItemId));
             }
             // 款式分类
             if (data.ClassificationId != null && data.ClassificationId.Count > 0)
             {
-                strSql.AppendFormat(" AND ClassificationId in ({0}) ", Str.GetWhereIds(data.ClassificationId));
+                strSql.AppendFormat(" AND ClassificationId in ({0}) ", DbParameters.AddIn(parameter, data.ClassificationId));
             }
             // 标签
             if (data.Tag != null && data.Tag.Count > 0)
@@ -612,7 +604,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 string strTagItemIds = null;
                 foreach (ClientTag tagItemId in data.Tag)
                 {
-                    strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.TagItemId) + "',";
+                    strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.TagItemId) + ",";
                 }
                 strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -678,12 +670,13 @@ namespace ObmeVex.Application.Service.ProductManage
         public IEnumerable<TempProduct> GetCommonData(ReqClientGetProductListEntity data)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             //公共的查询条件
-            strSql = GetCommonSqlString(data);
+            strSql = GetCommonSqlString(data, parameter);
 
             strSql.AppendFormat(@"select * from tempProduct ");
 
-            return new RepositoryFactory<TempProduct>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<TempProduct>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
         #endregion
         #region 加载条件
@@ -696,16 +689,17 @@ namespace ObmeVex.Application.Service.ProductManage
         public IEnumerable<FactoryContactEntity> GetConditionFactoryByClient(ReqClientGetProductListEntity data, IEnumerable<TempProduct> commonList)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
 
             strSql.AppendFormat(@"select FactoryId,ShortName as FullName,
-                (select SortCode from Client_FactoryContact where FactoryId=Factory_Manufacturers.FactoryId and CustomerId='{0}') as SortCode
-                from Factory_Manufacturers where 1=1 ", EscapeSql(data.ManageIdA));
+                (select SortCode from Client_FactoryContact where FactoryId=Factory_Manufacturers.FactoryId and CustomerId={0}) as SortCode
+                from Factory_Manufacturers where 1=1 ", DbParameters.Add(parameter, data.ManageIdA));
 
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" and FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" and FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
                 strSql.Append(" Order by SortCode ");
-                return new RepositoryFactory<FactoryContactEntity>().BaseRepository().FindList(strSql.ToString());
+                return new RepositoryFactory<FactoryContactEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
             }
             var listFactoryId = commonList.GroupBy(x => new { x.FactoryId }).Select(p => new TempProduct()
             {
@@ -726,7 +720,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 strSql.Append(" and 1=2 ");
             }
             strSql.Append(" Order by SortCode ");
-            return new RepositoryFactory<FactoryContactEntity>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<FactoryContactEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -737,13 +731,14 @@ namespace ObmeVex.Application.Service.ProductManage
         public IEnumerable<FactoryProductGoldTypeItemEntity> GetConditionGoldTypeItemByClient(ReqClientGetProductListEntity data, IEnumerable<TempProduct> commonList)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
 
             strSql.Append(@"select GoldTypeItemId,GoldTypeItemName,SortCode from Product_GoldTypeItem where 1=1 ");
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
-                strSql.AppendFormat(" and GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                strSql.AppendFormat(" and GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
                 strSql.Append(" Order by SortCode ");
-                return new RepositoryFactory<FactoryProductGoldTypeItemEntity>().BaseRepository().FindList(strSql.ToString());
+                return new RepositoryFactory<FactoryProductGoldTypeItemEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
             }
 
             var listGoldTypeItemId = commonList.GroupBy(x => new { x.GoldTypeItemId }).Select(p => new TempProduct()
@@ -765,7 +760,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 strSql.Append(" and 1=2 ");
             }
             strSql.Append(" Order by SortCode ");
-            return new RepositoryFactory<FactoryProductGoldTypeItemEntity>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<FactoryProductGoldTypeItemEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -776,13 +771,14 @@ namespace ObmeVex.Application.Service.ProductManage
         public IEnumerable<FactoryProductCategoryEntity> GetConditionCategoryByClient(ReqClientGetProductListEntity data, IEnumerable<TempProduct> commonList)
         {
             StringBuilder strSql = new StringBuilder();
+            List<DbParameter> parameter = new List<DbParameter>();
             strSql.Append(@"select CategoryId,CategoryName,ParentId,SortCode from Product_Category where 1=1 ");
 
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" and CategoryId='{0}' ", EscapeSql(data.CategoryId[0]));
+                strSql.AppendFormat(" and CategoryId={0} ", DbParameters.Add(parameter, data.CategoryId[0]));
                 strSql.Append(" Order by SortCode ");
-                return new RepositoryFactory<FactoryProductCategoryEntity>().BaseRepository().FindList(strSql.ToString());
+                return new RepositoryFactory<FactoryProductCategoryEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
             }
 
             var listCategoryId = commonList.GroupBy(x => new { x.CategoryId }).Select(p => new TempProduct()
@@ -804,7 +800,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 strSql.Append(" and 1=2 ");
             }
             strSql.Append(" Order by SortCode ");
-            return new RepositoryFactory<FactoryProductCategoryEntity>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<FactoryProductCategoryEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
 
         /// <summary>
@@ -815,12 +811,12 @@ namespace ObmeVex.Application.Service.ProductManage
         public IEnumerable<FlyFactoryProductTagEntity> GetConditionTagItemByClient(ReqClientGetProductListEntity data, IEnumerable<TempProduct> commonList)
         {
             StringBuilder strSql = new StringBuilder();
-
+            List<DbParameter> parameter = new List<DbParameter>();
             //公共的查询条件
-            strSql = GetCommonSqlString(data);
+            strSql = GetCommonSqlString(data, parameter);
             //标签条件SQL
             strSql = GetTagSqlString(strSql);
-            return new RepositoryFactory<FlyFactoryProductTagEntity>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<FlyFactoryProductTagEntity>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
         #endregion
         #region 常规频道
@@ -837,7 +833,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.Append(" select ProductId,FactoryId,GoodsNo,Title,ImgUrl,ZhaiYao,CreateDate,NewMark,FineMark,SpecialMark,WatermarkMark,Unit,StockQuantity,BookQuantity,Price,CycleDay from Product_ProductMain where 1=1  ");
             strSql.Append(" AND DeleteMark=0 ");
             //发布频道
-            strSql.AppendFormat(" and ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
             //常规有库存才能显示
             bool isTag = true;//区分是否用金形来排序翻页
             if (data.ChannelId == EnumChannel.InlayId)
@@ -866,33 +862,33 @@ namespace ObmeVex.Application.Service.ProductManage
             //产品尺寸
             if (!string.IsNullOrEmpty(data.Size))
             {
-                strSql.AppendFormat(" AND  Size='{0}' ", EscapeSql(data.Size));
+                strSql.AppendFormat(" AND  Size={0} ", DbParameters.Add(parameter, data.Size));
             }
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
             // 分类
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND CategoryId='{0}' ", EscapeSql(data.CategoryId[0]));
+                strSql.AppendFormat(" AND CategoryId={0} ", DbParameters.Add(parameter, data.CategoryId[0]));
             }
             // 金形
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
                 isTag = false;
-                strSql.AppendFormat(" AND GoldTypeItemId='{0}' ", EscapeSql(data.GoldTypeItemId[0]));
+                strSql.AppendFormat(" AND GoldTypeItemId={0} ", DbParameters.Add(parameter, data.GoldTypeItemId[0]));
             }
             // 款式
             if (data.CategoryItemId != null && data.CategoryItemId.Count > 0)
             {
-                strSql.AppendFormat(" and CategoryItemId='{0}'", EscapeSql(data.CategoryItemId[0]));
+                strSql.AppendFormat(" and CategoryItemId={0}", DbParameters.Add(parameter, data.CategoryItemId[0]));
             }
             // 款式分类
             if (data.ClassificationId != null && data.ClassificationId.Count > 0)
             {
-                strSql.AppendFormat(" AND ClassificationId in ({0}) ", Str.GetWhereIds(data.ClassificationId));
+                strSql.AppendFormat(" AND ClassificationId in ({0}) ", DbParameters.AddIn(parameter, data.ClassificationId));
             }
             //搜索
             if (!string.IsNullOrEmpty(data.SearchString))
@@ -911,7 +907,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 string strTagItemIds = null;
                 foreach (ClientTag tagItemId in data.Tag)
                 {
-                    strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.TagItemId) + "',";
+                    strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.TagItemId) + ",";
                 }
                 strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -936,7 +932,7 @@ namespace ObmeVex.Application.Service.ProductManage
             strSql.Append(" select count(1) as total from Product_ProductMain where 1=1  ");
             strSql.Append(" AND DeleteMark=0 ");
             //发布频道
-            strSql.AppendFormat(" and ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
             //常规有库存才能显示
             bool isTag = true;//区分是否用金形来排序翻页
             if (data.ChannelId == EnumChannel.InlayId)
@@ -965,40 +961,40 @@ namespace ObmeVex.Application.Service.ProductManage
             //产品尺寸
             if (!string.IsNullOrEmpty(data.Size))
             {
-                strSql.AppendFormat(" AND  Size='{0}' ", EscapeSql(data.Size));
+                strSql.AppendFormat(" AND  Size={0} ", DbParameters.Add(parameter, data.Size));
             }
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
             // 分类
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND CategoryId='{0}' ", EscapeSql(data.CategoryId[0]));
+                strSql.AppendFormat(" AND CategoryId={0} ", DbParameters.Add(parameter, data.CategoryId[0]));
             }
             // 金形
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
                 isTag = false;
-                strSql.AppendFormat(" AND GoldTypeItemId='{0}' ", EscapeSql(data.GoldTypeItemId[0]));
+                strSql.AppendFormat(" AND GoldTypeItemId={0} ", DbParameters.Add(parameter, data.GoldTypeItemId[0]));
             }
             // 款式
             if (data.CategoryItemId != null && data.CategoryItemId.Count > 0)
             {
-                strSql.AppendFormat(" and CategoryItemId='{0}'", EscapeSql(data.CategoryItemId[0]));
+                strSql.AppendFormat(" and CategoryItemId={0}", DbParameters.Add(parameter, data.CategoryItemId[0]));
             }
             // 款式分类
             if (data.ClassificationId != null && data.ClassificationId.Count > 0)
             {
-                strSql.AppendFormat(" AND ClassificationId in ({0}) ", Str.GetWhereIds(data.ClassificationId));
+                strSql.AppendFormat(" AND ClassificationId in ({0}) ", DbParameters.AddIn(parameter, data.ClassificationId));
             }
             //搜索
             if (!string.IsNullOrEmpty(data.SearchString))
             {
                 //款号，标签 标题 详情 摘要
-                string searchString = EscapeSql(data.SearchString);
-                strSql.Append(" AND (Tags like  '%" + searchString + "%' or GoodsNo like  '%" + searchString + "%' or Title like  '%" + searchString + "%' or Content like  '%" + searchString + "%' or ZhaiYao like  '%" + searchString + "%') ");
+                string searchString = DbParameters.Add(parameter, "%" + data.SearchString + "%");
+                strSql.Append(" AND (Tags like  " + searchString + " or GoodsNo like  " + searchString + " or Title like  " + searchString + " or Content like  " + searchString + " or ZhaiYao like  " + searchString + ") ");
             }
             if (data.ChannelId == EnumChannel.BookId && isTag)
             {
@@ -1010,7 +1006,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 string strTagItemIds = null;
                 foreach (ClientTag tagItemId in data.Tag)
                 {
-                    strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.TagItemId) + "',";
+                    strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.TagItemId) + ",";
                 }
                 strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -1019,7 +1015,8 @@ namespace ObmeVex.Application.Service.ProductManage
                 strSql.Append(" 	        AND TagItemId in (" + strTagItemIds + ")");
                 strSql.Append(" 	) ");
             }
-            return this.BaseRepository().FindObject(strSql.ToString()).ToInt();
+            strSql = GetCommonCondition(strSql, data, false);
+            return this.BaseRepository().FindObject(strSql.ToString(), parameter.ToArray()).ToInt();
         }
         #endregion
 
@@ -1038,12 +1035,12 @@ namespace ObmeVex.Application.Service.ProductManage
                 where 1=1 and pmain1.DeleteMark=0 
             ");
             //发布频道
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
 
             //物料条件
             strSql.Append(" and pstock1.StockType=1 and pstock1.Status=1 ");
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");
-            return new RepositoryFactory<TempStockInlay2>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<TempStockInlay2>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
         #endregion
         #region 戒指频道
@@ -1061,12 +1058,12 @@ namespace ObmeVex.Application.Service.ProductManage
                 where 1=1 and pmain1.DeleteMark=0 
             ");
             //发布频道
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
 
             //物料条件
             strSql.Append(" and pstock1.StockType=2 and pstock1.Status=1 ");
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");
-            return new RepositoryFactory<TempStockRing>().BaseRepository().FindList(strSql.ToString());
+            return new RepositoryFactory<TempStockRing>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
         #endregion
 
@@ -1086,34 +1083,34 @@ namespace ObmeVex.Application.Service.ProductManage
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
 
             // 客端获取条件共享
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data, "pmain1."));
+                strSql.Append(GetBrandFactoryProductIdSql(data, parameter, "pmain1."));
 
                 strSql.Append(" and pstock1.StockType=1 and pstock1.Status=1 ");
 
                 // 分类
                 if (data.CategoryId != null && data.CategoryId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", Str.GetWhereIds(data.CategoryId));
+                    strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", DbParameters.AddIn(parameter, data.CategoryId));
                 }
                 // 金形
                 if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                    strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
                 }
                 // 款式
                 if (data.CategoryItemId != null && data.CategoryItemId.Count > 0)
                 {
-                    strSql.AppendFormat(" and pmain1.CategoryItemId in ({0})", Str.GetWhereIds(data.CategoryItemId));
+                    strSql.AppendFormat(" and pmain1.CategoryItemId in ({0})", DbParameters.AddIn(parameter, data.CategoryItemId));
                 }
                 // 款式分类
                 if (data.ClassificationId != null && data.ClassificationId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.ClassificationId in ({0}) ", Str.GetWhereIds(data.ClassificationId));
+                    strSql.AppendFormat(" AND pmain1.ClassificationId in ({0}) ", DbParameters.AddIn(parameter, data.ClassificationId));
                 }
                 // 标签
                 if (data.Tag != null && data.Tag.Count > 0)
@@ -1121,7 +1118,7 @@ namespace ObmeVex.Application.Service.ProductManage
                     string strTagItemIds = null;
                     foreach (ClientTag tagItemId in data.Tag)
                     {
-                        strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.TagItemId) + "',";
+                        strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.TagItemId) + ",";
                     }
                     strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -1147,19 +1144,19 @@ namespace ObmeVex.Application.Service.ProductManage
                 {
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockGoldTypeItem))
                     {
-                        strSql.AppendFormat(" and pstock1.GoldTypeName='{0}' ", EscapeSql(data.StockRing.StockGoldTypeItem));
+                        strSql.AppendFormat(" and pstock1.GoldTypeName={0} ", DbParameters.Add(parameter, data.StockRing.StockGoldTypeItem));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockCategory))
                     {
-                        strSql.AppendFormat(" and pstock1.CategoryName='{0}' ", EscapeSql(data.StockRing.StockCategory));
+                        strSql.AppendFormat(" and pstock1.CategoryName={0} ", DbParameters.Add(parameter, data.StockRing.StockCategory));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockSize))
                     {
-                        strSql.AppendFormat(" and pstock1.Size='{0}' ", EscapeSql(data.StockRing.StockSize));
+                        strSql.AppendFormat(" and pstock1.Size={0} ", DbParameters.Add(parameter, data.StockRing.StockSize));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockMainStoneSize))
                     {
-                        strSql.AppendFormat(" and pstock1.MainStoneSize='{0}' ", EscapeSql(data.StockRing.StockMainStoneSize));
+                        strSql.AppendFormat(" and pstock1.MainStoneSize={0} ", DbParameters.Add(parameter, data.StockRing.StockMainStoneSize));
                     }
                 }
             }
@@ -1193,7 +1190,7 @@ namespace ObmeVex.Application.Service.ProductManage
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND pmain1.FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
 
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");
@@ -1223,34 +1220,34 @@ namespace ObmeVex.Application.Service.ProductManage
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
 
             // 客端获取条件共享
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data, "pmain1."));
+                strSql.Append(GetBrandFactoryProductIdSql(data, parameter, "pmain1."));
 
                 strSql.Append(" and pstock1.StockType=1 and pstock1.Status=1 ");
 
                 // 分类
                 if (data.CategoryId != null && data.CategoryId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", Str.GetWhereIds(data.CategoryId));
+                    strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", DbParameters.AddIn(parameter, data.CategoryId));
                 }
                 // 金形
                 if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                    strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
                 }
                 // 款式
                 if (data.CategoryItemId != null && data.CategoryItemId.Count > 0)
                 {
-                    strSql.AppendFormat(" and pmain1.CategoryItemId in ({0})", Str.GetWhereIds(data.CategoryItemId));
+                    strSql.AppendFormat(" and pmain1.CategoryItemId in ({0})", DbParameters.AddIn(parameter, data.CategoryItemId));
                 }
                 // 款式分类
                 if (data.ClassificationId != null && data.ClassificationId.Count > 0)
                 {
-                    strSql.AppendFormat(" AND pmain1.ClassificationId in ({0}) ", Str.GetWhereIds(data.ClassificationId));
+                    strSql.AppendFormat(" AND pmain1.ClassificationId in ({0}) ", DbParameters.AddIn(parameter, data.ClassificationId));
                 }
                 // 标签
                 if (data.Tag != null && data.Tag.Count > 0)
@@ -1258,7 +1255,7 @@ namespace ObmeVex.Application.Service.ProductManage
                     string strTagItemIds = null;
                     foreach (ClientTag tagItemId in data.Tag)
                     {
-                        strTagItemIds = strTagItemIds + "'" + EscapeSql(tagItemId.TagItemId) + "',";
+                        strTagItemIds = strTagItemIds + DbParameters.Add(parameter, tagItemId.TagItemId) + ",";
                     }
                     strTagItemIds = strTagItemIds.Substring(0, strTagItemIds.Length - 1);
 
@@ -1284,19 +1281,19 @@ namespace ObmeVex.Application.Service.ProductManage
                 {
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockGoldTypeItem))
                     {
-                        strSql.AppendFormat(" and pstock1.GoldTypeName='{0}' ", EscapeSql(data.StockRing.StockGoldTypeItem));
+                        strSql.AppendFormat(" and pstock1.GoldTypeName={0} ", DbParameters.Add(parameter, data.StockRing.StockGoldTypeItem));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockCategory))
                     {
-                        strSql.AppendFormat(" and pstock1.CategoryName='{0}' ", EscapeSql(data.StockRing.StockCategory));
+                        strSql.AppendFormat(" and pstock1.CategoryName={0} ", DbParameters.Add(parameter, data.StockRing.StockCategory));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockSize))
                     {
-                        strSql.AppendFormat(" and pstock1.Size='{0}' ", EscapeSql(data.StockRing.StockSize));
+                        strSql.AppendFormat(" and pstock1.Size={0} ", DbParameters.Add(parameter, data.StockRing.StockSize));
                     }
                     if (!string.IsNullOrWhiteSpace(data.StockRing.StockMainStoneSize))
                     {
-                        strSql.AppendFormat(" and pstock1.MainStoneSize='{0}' ", EscapeSql(data.StockRing.StockMainStoneSize));
+                        strSql.AppendFormat(" and pstock1.MainStoneSize={0} ", DbParameters.Add(parameter, data.StockRing.StockMainStoneSize));
                     }
                 }
             }
@@ -1323,20 +1320,20 @@ namespace ObmeVex.Application.Service.ProductManage
             //搜索
             if (!string.IsNullOrEmpty(data.SearchString))
             {
-                string searchString = EscapeSql(data.SearchString);
-                strSql.Append(" AND ( pmain1.Tags like '%" + searchString + "%' or pmain1.GoodsNo like '%" + searchString + "%' or Title like '%" + searchString + "%' or Content like '%" + searchString + "%' or ZhaiYao like '%" + searchString + "%' ) ");
+                string searchString = DbParameters.Add(parameter, "%" + data.SearchString + "%");
+                strSql.Append(" AND ( pmain1.Tags like " + searchString + " or pmain1.GoodsNo like " + searchString + " or Title like " + searchString + " or Content like " + searchString + " or ZhaiYao like " + searchString + " ) ");
             }
 
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND pmain1.FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
 
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");
 
             strSql.Append(" group by ProductId) select count(1) from tem");
-            return this.BaseRepository().FindObject(strSql.ToString()).ToInt();
+            return this.BaseRepository().FindObject(strSql.ToString(), parameter.ToArray()).ToInt();
         }
         #endregion
 
@@ -1448,12 +1445,13 @@ namespace ObmeVex.Application.Service.ProductManage
         /// <returns></returns>
         public IEnumerable<ProductAndBarcode> GetCheckBarcodes(string[] BarCodes, string FactoryId)
         {
+            List<DbParameter> parameter = new List<DbParameter>();
 
-            string barCodes = Str.GetWhereIds(BarCodes.ToList());
+            string barCodes = DbParameters.AddIn(parameter, BarCodes.ToList());
 
-            string sqlStr = "select A.GoodsNo,ProductId,COUNT(B.StockId) as Total from Product_ProductMain A left join Product_Stock B on A.GoodsNo = B.GoodsNo where ChannelId='0e77c6ca-4a31-404f-b5ad-18882a2f15d0' and A.FactoryId = '" + EscapeSql(FactoryId) + "' and A.GoodsNo in (" + barCodes + ") group by A.GoodsNo,ProductId order by Total";
+            string sqlStr = "select A.GoodsNo,ProductId,COUNT(B.StockId) as Total from Product_ProductMain A left join Product_Stock B on A.GoodsNo = B.GoodsNo and A.FactoryId = B.FactoryId and B.Status=1 where ChannelId='0e77c6ca-4a31-404f-b5ad-18882a2f15d0' and A.FactoryId = " + DbParameters.Add(parameter, FactoryId) + " and A.GoodsNo in (" + barCodes + ") group by A.GoodsNo,ProductId order by Total";
 
-            return new RepositoryFactory<ProductAndBarcode>().BaseRepository().FindList(sqlStr.ToString());
+            return new RepositoryFactory<ProductAndBarcode>().BaseRepository().FindList(sqlStr.ToString(), parameter.ToArray());
         }
 
         #region 条件查询统计数据
@@ -1472,11 +1470,11 @@ namespace ObmeVex.Application.Service.ProductManage
             ");
             //发布频道
 
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
             // 客端获取条件共享
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data, "pmain1."));
+                strSql.Append(GetBrandFactoryProductIdSql(data, parameter, "pmain1."));
 
                 strSql.Append(" and pstock1.StockType=1 and pstock1.Status=1 ");
 
@@ -1485,12 +1483,12 @@ namespace ObmeVex.Application.Service.ProductManage
             // 分类
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", Str.GetWhereIds(data.CategoryId));
+                strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", DbParameters.AddIn(parameter, data.CategoryId));
             }
             // 金形
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
             }
 
             //搜索
@@ -1504,7 +1502,7 @@ namespace ObmeVex.Application.Service.ProductManage
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND pmain1.FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
 
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");
@@ -1544,23 +1542,23 @@ namespace ObmeVex.Application.Service.ProductManage
                 where 1=1 and pmain1.DeleteMark=0
             ");
             //发布频道
-            strSql.AppendFormat(" and pmain1.ChannelId='{0}' ", EscapeSql(data.ChannelId));
+            strSql.AppendFormat(" and pmain1.ChannelId={0} ", DbParameters.Add(parameter, data.ChannelId));
             // 客端获取条件共享
             if (data.ChannelId == EnumChannel.Inlay2Id)
             {
-                strSql.Append(GetBrandFactoryProductIdSql(data, "pmain1."));
+                strSql.Append(GetBrandFactoryProductIdSql(data, parameter, "pmain1."));
 
                 strSql.Append(" and pstock1.StockType=1 and pstock1.Status=1 ");
             }
             // 分类
             if (data.CategoryId != null && data.CategoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", Str.GetWhereIds(data.CategoryId));
+                strSql.AppendFormat(" AND pmain1.CategoryId in ({0}) ", DbParameters.AddIn(parameter, data.CategoryId));
             }
             // 金形
             if (data.GoldTypeItemId != null && data.GoldTypeItemId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", Str.GetWhereIds(data.GoldTypeItemId));
+                strSql.AppendFormat(" AND pmain1.GoldTypeItemId in ({0}) ", DbParameters.AddIn(parameter, data.GoldTypeItemId));
             }
 
             //搜索条件
@@ -1573,7 +1571,7 @@ namespace ObmeVex.Application.Service.ProductManage
             // 工厂ID
             if (data.FactoryId != null && data.FactoryId.Count > 0)
             {
-                strSql.AppendFormat(" AND pmain1.FactoryId='{0}' ", EscapeSql(data.FactoryId[0]));
+                strSql.AppendFormat(" AND pmain1.FactoryId={0} ", DbParameters.Add(parameter, data.FactoryId[0]));
             }
 
             strSql = GetCommonCondition(strSql, data, true, "pmain1.");

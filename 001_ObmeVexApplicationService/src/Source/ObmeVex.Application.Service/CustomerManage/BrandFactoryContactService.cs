@@ -129,6 +129,8 @@ namespace ObmeVex.Application.Service.CustomerManage
             if (!keyValue.IsEmpty())
             {
                 var db = new RepositoryFactory().BaseRepository().BeginTrans();
+                try
+                {
                 List<BrandFactoryContactEntity> ListNew = new List<BrandFactoryContactEntity>();//新增
                 List<BrandFactoryContactEntity> ListOld = new List<BrandFactoryContactEntity>();//修改
                 List<BrandFactoryContactEntity> ListDel = new List<BrandFactoryContactEntity>();//删除 
@@ -314,8 +316,6 @@ namespace ObmeVex.Application.Service.CustomerManage
                          listPro.AddRange(productId);
                     }
                 }
-                try
-                {
                     db.Update(ListOld);
                     db.Update(ListDel);
                     db.Insert(ListNew);

@@ -63,10 +63,7 @@ namespace ObmeVex.Application.Service.LogData
         public void SaveAccessProductCount(string manageIdA, string ChannelId, ReqClientGetProductListEntity data)
         {
             var expression = LinqExtensions.True<AccessProductCountEntity>();
-            if (!string.IsNullOrEmpty(manageIdA))
-            {
-                expression = expression.And(t => t.CustomerAId == manageIdA && t.ProductId == data.ProductId);
-            }
+            expression = expression.And(t => t.CustomerAId == manageIdA && t.ProductId == data.ProductId);
             var entity = this.BaseRepository("LogDb").FindEntity(expression);
             if (entity == null)
             {

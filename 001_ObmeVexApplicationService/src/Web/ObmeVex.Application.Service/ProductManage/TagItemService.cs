@@ -47,7 +47,7 @@ namespace ObmeVex.Application.Service.ProductManage
             if (!string.IsNullOrEmpty(queryJson))
             {
                 var queryParam = Json.ToJObject(queryJson);
-                var tagId = queryParam["TagId"].ToString();
+                var tagId = queryParam["TagId"]?.ToString();
                 if (!string.IsNullOrEmpty(tagId))
                 {
                     expression = expression.And(t => t.TagId == tagId);
@@ -108,6 +108,7 @@ namespace ObmeVex.Application.Service.ProductManage
             catch (Exception)
             {
                 repository.Rollback();
+                throw;
             }
         }
 

@@ -69,14 +69,6 @@ namespace ObmeVex.Application.Service.ProductManage
                 }
                 repository.Insert<TemDiamondEntity>(stocks);
                 repository.Commit();
-            }
-            catch (Exception ex)
-            {
-                repository.Rollback();
-                throw ex;
-            }
-            finally
-            {
                 DbParameter[] parameters = new DbParameter[]
                                    {
                      DbParameters.CreateDbParameter("@FactoryId", data.manageId),
@@ -84,6 +76,11 @@ namespace ObmeVex.Application.Service.ProductManage
                        DbParameters.CreateDbParameter("@UserName", data.CreateUserName)
                                    };
                 this.BaseRepository().ExecuteByProc("Proc_Diamond_DifferenceUpdate", parameters);
+            }
+            catch (Exception ex)
+            {
+                repository.Rollback();
+                throw ex;
             }
         }
 

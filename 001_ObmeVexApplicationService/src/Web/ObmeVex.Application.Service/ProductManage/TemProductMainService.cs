@@ -60,14 +60,6 @@ namespace ObmeVex.Application.Service.ProductManage
                 var stocks = data.TemProductMainList;
                 repository.Insert<TemProductMainEntity>(stocks);
                 repository.Commit();
-            }
-            catch (Exception ex)
-            {
-                repository.Rollback();
-                throw ex;
-            }
-            finally
-            {
                 DbParameter[] parameters = new DbParameter[]
                                    {
                      DbParameters.CreateDbParameter("@FactoryId", data.manageId),
@@ -75,6 +67,11 @@ namespace ObmeVex.Application.Service.ProductManage
                        DbParameters.CreateDbParameter("@UserName", data.CreateUserName)
                                    };
                 this.BaseRepository().ExecuteByProc("Proc_Product_StockNumsUpdate", parameters);
+            }
+            catch (Exception ex)
+            {
+                repository.Rollback();
+                throw ex;
             }
         }
 

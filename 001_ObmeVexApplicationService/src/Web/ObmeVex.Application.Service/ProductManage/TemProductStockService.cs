@@ -77,14 +77,6 @@ namespace ObmeVex.Application.Service.ProductManage
                 }
                 repository.Insert<TemProductStockEntity>(stocks);
                 repository.Commit();
-            }
-            catch (Exception ex)
-            {
-                repository.Rollback();
-                throw ex;
-            }
-            finally
-            {
                 DbParameter[] parameters = new DbParameter[]
                                    {
                          DbParameters.CreateDbParameter("@StockType", data.StockType),
@@ -93,6 +85,11 @@ namespace ObmeVex.Application.Service.ProductManage
                          DbParameters.CreateDbParameter("@UserName", data.CreateUserName)
                                    };
                 this.BaseRepository().ExecuteByProc("Proc_Stock_DifferenceUpdate", parameters);
+            }
+            catch (Exception ex)
+            {
+                repository.Rollback();
+                throw ex;
             }
         }
 

@@ -102,14 +102,14 @@ namespace ObmeVex.Application.Service.CustomerManage
 
             if (!string.IsNullOrWhiteSpace(data.CustomerBId))
             {
-                strSql.Append(" AND CustomerBId = @CustomerBId ");
-                parameter.Add(DbParameters.CreateDbParameter("@CustomerBId", data.CustomerBId));
+                strSql.Append(" AND CustomerBId = @QueryCustomerBId ");
+                parameter.Add(DbParameters.CreateDbParameter("@QueryCustomerBId", data.CustomerBId));
             }
 
             if (!string.IsNullOrWhiteSpace(data.CustomerCId))
             {
-                strSql.Append(" AND CustomerCId = @CustomerCId ");
-                parameter.Add(DbParameters.CreateDbParameter("@CustomerCId", data.CustomerCId));
+                strSql.Append(" AND CustomerCId = @QueryCustomerCId ");
+                parameter.Add(DbParameters.CreateDbParameter("@QueryCustomerCId", data.CustomerCId));
             }
 
             if (!string.IsNullOrWhiteSpace(data.SearchString))
@@ -246,14 +246,14 @@ namespace ObmeVex.Application.Service.CustomerManage
             
             if (!string.IsNullOrWhiteSpace(data.CustomerBId))
             {
-                strSql.Append(" AND CustomerBId = @CustomerBId ");
-                parameter.Add(DbParameters.CreateDbParameter("@CustomerBId", data.CustomerBId));
+                strSql.Append(" AND CustomerBId = @QueryCustomerBId ");
+                parameter.Add(DbParameters.CreateDbParameter("@QueryCustomerBId", data.CustomerBId));
             }
 
             if (!string.IsNullOrWhiteSpace(data.CustomerCId))
             {
-                strSql.Append(" AND CustomerCId = @CustomerCId ");
-                parameter.Add(DbParameters.CreateDbParameter("@CustomerCId", data.CustomerCId));
+                strSql.Append(" AND CustomerCId = @QueryCustomerCId ");
+                parameter.Add(DbParameters.CreateDbParameter("@QueryCustomerCId", data.CustomerCId));
             }
 
             if (!string.IsNullOrWhiteSpace(data.SearchString))
@@ -354,7 +354,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             strSql.Append(" union ");
             strSql.Append(" 	select CAST(ModifyDate as DATE) as Date,0 as AddOrderNum,count(*) as CancelOrderNum from Client_Order ");
             strSql.Append("	where EnabledMark=0 ");
-            strSql.Append("  and @DateStart<=CreateDate and CreateDate<=@DateEnd ");
+            strSql.Append("  and @DateStart<=ModifyDate and ModifyDate<=@DateEnd ");
             if (layer == 1)
             {
                 strSql.Append("  and CustomerAId=@ManageId ");
@@ -795,7 +795,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             strSql.Append(" inner join Client_OrderEntry coe on co.OrderId=coe.OrderId ");
             strSql.Append(" inner join Factory_Manufacturers mf on coe.FactoryId=mf.FactoryId ");
             strSql.Append(" where 1=1 and co.CheckAState=2 and (co.PurchaseState=1 or co.PurchaseState=2) and coe.PurchaseState=0 ");
-            strSql.Append(" and co.DeleteMark=0 and coe.DeleteMark=0 ");
+            strSql.Append(" and co.EnabledMark=1 and co.DeleteMark=0 and coe.DeleteMark=0 ");
             strSql.Append(" and co.CustomerAId=@CustomerAId ");
             parameter.Add(DbParameters.CreateDbParameter("@CustomerAId", data.manageId));
 

@@ -309,10 +309,7 @@ namespace ObmeVex.Application.Service.ProductManage
         public StockEntity GetEntityByBarcode(string Barcode, string factoryId)
         {
             var expression = LinqExtensions.True<StockEntity>();
-            if (!string.IsNullOrEmpty(Barcode))
-            {
-                expression = expression.And(t => t.Barcode == Barcode && t.FactoryId == factoryId);
-            }
+            expression = expression.And(t => t.Barcode == Barcode && t.FactoryId == factoryId);
             return this.BaseRepository().FindEntity(expression);
         }
         /// <summary>
@@ -422,7 +419,8 @@ namespace ObmeVex.Application.Service.ProductManage
                     sqlBuilder.Append(" and StockId in (" + string.Join(",", idNames) + ") ");
                 }
 
-                repository.ExecuteBySql(sqlBuilder.ToString(), dp.ToArray());
+                if (data.DeleteMark == 1 || data.Status != 0 || !string.IsNullOrWhiteSpace(data.Remarks))
+                    repository.ExecuteBySql(sqlBuilder.ToString(), dp.ToArray());
                 repository.Commit();
             }
             catch (Exception ex)

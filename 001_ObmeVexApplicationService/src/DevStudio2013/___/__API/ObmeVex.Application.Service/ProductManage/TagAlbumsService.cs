@@ -22,7 +22,12 @@ namespace ObmeVex.Application.Service.ProductManage
         /// <returns></returns>
         public IEnumerable<TagAlbumsEntity> GetPageList(Pagination pagination, string queryJson)
         {
-            return this.BaseRepository().FindList(pagination);
+            var expression = LinqExtensions.True<TagAlbumsEntity>();
+            if (!string.IsNullOrEmpty(queryJson))
+            {
+                expression = expression.And(t => t.ProductId == queryJson);
+            }
+            return this.BaseRepository().FindList(expression, pagination);
         }
         /// <summary>
         /// 获取列表

@@ -328,6 +328,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                 strSql.AppendFormat(" StockDiscount={0}, ", data.StockDiscount);
             }
             var setSql = strSql.ToString().TrimEnd(' ', ',');
+            if (setSql.EndsWith(" set"))
+                return;
             strSql.Clear().Append(setSql);
             strSql.Append(" where 1=1 ");
             //传好的工厂id[所有工厂]
@@ -341,8 +343,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                     parameter.Add(DbParameters.CreateDbParameter(name, id));
                 }
                 strSql.Append(" and FactoryContactId in (" + string.Join(",", idNames) + ") ");
+                BaseRepository().ExecuteBySql(strSql.ToString(), parameter.ToArray());
             }
-            BaseRepository().ExecuteBySql(strSql.ToString(), parameter.ToArray());
         }
         /// <summary>
         /// 保存数据
@@ -520,9 +522,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                     db.Delete<FactoryProductGoldTypeItemEntity>(itementity);
                     db.Delete<FactoryProductTagEntity>(tagentity);
                     db.Delete<FactoryProductDiamondEntity>(diamondentity);
-                    
-                    db.Commit();
                 }
+                db.Commit();
             }
             catch (Exception ex)
             {

@@ -214,7 +214,8 @@ namespace ObmeVex.Application.Service.ProductManage
                 {
                     strSql.Append(" and DiamondId in (" + AddInParameters(data.DiamondIds, parameter) + ") ");
                 }
-                repository.ExecuteBySql(strSql.ToString(), parameter.ToArray());
+                if (data.DeleteMark == 1 || data.Status != 0 || !string.IsNullOrWhiteSpace(data.Remarks))
+                    repository.ExecuteBySql(strSql.ToString(), parameter.ToArray());
                 repository.Commit();
             }
             catch (Exception ex)
@@ -506,6 +507,7 @@ namespace ObmeVex.Application.Service.ProductManage
             else
             {
                 List<string> arrList = new List<string>();
+                //品牌与工厂的可选值取交集："[]" 为不限；两边都限定而无交集时记为 "[null]"，一个都不取
                 foreach (var productBrandDiamondBaseEntity in data.brandFactoryProductDiamondList)
                 {
                     foreach (var factoryProductDiamondEntity in data.factoryProductDiamondList)
@@ -515,7 +517,7 @@ namespace ObmeVex.Application.Service.ProductManage
                             if (productBrandDiamondBaseEntity.Spot != factoryProductDiamondEntity.Spot)
                             {
                                 arrList = productBrandDiamondBaseEntity.Spot.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Spot != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -525,13 +527,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Spot = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Spot = productBrandDiamondBaseEntity.Spot == "[]" ? factoryProductDiamondEntity.Spot : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Label != factoryProductDiamondEntity.Label)
                             {
                                 arrList = productBrandDiamondBaseEntity.Label.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Label != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -541,13 +543,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Label = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Label = productBrandDiamondBaseEntity.Label == "[]" ? factoryProductDiamondEntity.Label : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Color != factoryProductDiamondEntity.Color)
                             {
                                 arrList = productBrandDiamondBaseEntity.Color.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Color != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -557,13 +559,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Color = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Color = productBrandDiamondBaseEntity.Color == "[]" ? factoryProductDiamondEntity.Color : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Clarity != factoryProductDiamondEntity.Clarity)
                             {
                                 arrList = productBrandDiamondBaseEntity.Clarity.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Clarity != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -573,13 +575,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Clarity = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Clarity = productBrandDiamondBaseEntity.Clarity == "[]" ? factoryProductDiamondEntity.Clarity : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Cut != factoryProductDiamondEntity.Cut)
                             {
                                 arrList = productBrandDiamondBaseEntity.Cut.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Cut != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -589,13 +591,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Cut = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Cut = productBrandDiamondBaseEntity.Cut == "[]" ? factoryProductDiamondEntity.Cut : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Polish != factoryProductDiamondEntity.Polish)
                             {
                                 arrList = productBrandDiamondBaseEntity.Polish.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Polish != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -605,13 +607,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Polish = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Polish = productBrandDiamondBaseEntity.Polish == "[]" ? factoryProductDiamondEntity.Polish : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Symmetry != factoryProductDiamondEntity.Symmetry)
                             {
                                 arrList = productBrandDiamondBaseEntity.Symmetry.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Symmetry != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -621,13 +623,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Symmetry = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Symmetry = productBrandDiamondBaseEntity.Symmetry == "[]" ? factoryProductDiamondEntity.Symmetry : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Fluorescence != factoryProductDiamondEntity.Fluorescence)
                             {
                                 arrList = productBrandDiamondBaseEntity.Fluorescence.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Fluorescence != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -637,13 +639,13 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Fluorescence = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Fluorescence = productBrandDiamondBaseEntity.Fluorescence == "[]" ? factoryProductDiamondEntity.Fluorescence : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Shape != factoryProductDiamondEntity.Shape)
                             {
                                 arrList = productBrandDiamondBaseEntity.Shape.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
-                                if (arrList.Count > 0)
+                                if (factoryProductDiamondEntity.Shape != "[]")
                                 {
                                     List<string> new1 = new List<string>();
                                     foreach (var itemBrand in arrList)
@@ -653,7 +655,7 @@ namespace ObmeVex.Application.Service.ProductManage
                                             new1.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Shape = new1.ToJson();
+                                    productBrandDiamondBaseEntity.Shape = productBrandDiamondBaseEntity.Shape == "[]" ? factoryProductDiamondEntity.Shape : new1.Count > 0 ? new1.ToJson() : "[null]";
                                 }
                             }
                         }
