@@ -75,21 +75,13 @@ namespace ObmeVex.Application.Service.ActivityManage
 
         public void BatchUpdate(ReqClientActivityNewProductEntryEntity data)
         {
-            if (data.NewProductEntryIds == null || data.NewProductEntryIds.Count == 0)
-                return;
             var sb = new System.Text.StringBuilder();           
             var parameter = new List<DbParameter>();
             sb.AppendFormat(" delete from Activity_NewProductEntry where 1=1 ");           
-            if (data.NewProductEntryIds != null && data.NewProductEntryIds.Count > 0)
-            {
-                sb.Append(" and NewProductEntryId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
-            }
+            sb.Append(" and NewProductEntryId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
 
             sb.AppendFormat("; delete from Activity_Code where 1=1 ");
-            if (data.NewProductEntryIds != null && data.NewProductEntryIds.Count > 0)
-            {
-                sb.Append(" and ValueId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
-            }
+            sb.Append(" and ValueId in (" + DbParameters.AddIn(parameter, data.NewProductEntryIds) + ") ");
             this.BaseRepository().ExecuteBySql(sb.ToString(), parameter.ToArray());
         }
     }

@@ -75,8 +75,6 @@ namespace ObmeVex.Application.Service.ActivityManage
 
         public void BatchUpdate(ReqClientActivityNewProductEntity data)
         {
-            if (data.NewProductIds == null || data.NewProductIds.Count == 0)
-                return;
             if (data.EnabledMark == null)
             {
                 data.EnabledMark = 1;
@@ -84,10 +82,7 @@ namespace ObmeVex.Application.Service.ActivityManage
             var sb = new System.Text.StringBuilder();
             var parameter = new List<DbParameter>();
             sb.AppendFormat(" update Activity_NewProduct set EnabledMark={0},DeleteMark={1} where 1=1 ", data.EnabledMark, data.DeleteMark);
-            if (data.NewProductIds != null && data.NewProductIds.Count > 0)
-            {
-                sb.Append(" and NewProductId in (" + DbParameters.AddIn(parameter, data.NewProductIds) + ") ");
-            }
+            sb.Append(" and NewProductId in (" + DbParameters.AddIn(parameter, data.NewProductIds) + ") ");
 
             this.BaseRepository().ExecuteBySql(sb.ToString(), parameter.ToArray());
         }
