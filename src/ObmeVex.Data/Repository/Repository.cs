@@ -230,13 +230,12 @@ namespace ObmeVex.Data.Repository
             IQueryable<T> query = dbcontext.Set<T>().Where(condition);
             pagination.records = query.Count();
             bool first = true;
-            foreach (string part in OrderText(pagination).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (KeyValuePair<string, bool> part in OrderParts(pagination))
             {
-                string[] words = part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                PropertyInfo property = typeof(T).GetProperty(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                PropertyInfo property = typeof(T).GetProperty(part.Key, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                 if (property == null)
                     continue;
-                bool desc = words.Length > 1 && words[1].Equals("desc", StringComparison.OrdinalIgnoreCase);
+                bool desc = part.Value;
                 ParameterExpression t = Expression.Parameter(typeof(T), "t");
                 LambdaExpression keySelector = Expression.Lambda(Expression.Property(t, property), t);
                 string method = (first ? "OrderBy" : "ThenBy") + (desc ? "Descending" : "");
@@ -260,14 +259,21 @@ namespace ObmeVex.Data.Repository
             return lower.Contains(" asc ") || lower.Contains(" desc ") ? sidx : sidx + " " + (pagination.sord ?? "");
         }
         /// <summary>
+        /// 排序各项：列名与是否倒序
+        /// </summary>
+        private static IEnumerable<KeyValuePair<string, bool>> OrderParts(Pagination pagination)
+        {
+            return OrderText(pagination).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(part => part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(words => words.Length > 0)
+                .Select(words => new KeyValuePair<string, bool>(words[0], words.Length > 1 && words[1].Equals("desc", StringComparison.OrdinalIgnoreCase)));
+        }
+        /// <summary>
         /// 原生 SQL 的排序文本：每项的列名加反引号，方向只取 asc/desc
         /// </summary>
         private static string ColumnOrderText(Pagination pagination)
         {
-            return string.Join(",", OrderText(pagination).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(part => part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(words => words.Length > 0)
-                .Select(words => "`" + words[0].Replace("`", "``") + "`" + (words.Length > 1 && words[1].Equals("desc", StringComparison.OrdinalIgnoreCase) ? " desc" : "")));
+            return string.Join(",", OrderParts(pagination).Select(part => "`" + part.Key.Replace("`", "``") + "`" + (part.Value ? " desc" : "")));
         }
         private IProperty KeyOf<T>()
         {
