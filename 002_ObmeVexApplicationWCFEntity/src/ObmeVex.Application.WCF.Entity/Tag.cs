@@ -28,4 +28,30 @@ namespace ObmeVex.Application.WCF.Entity {
         /// </summary>
         public List<TagItem> TagItem { get; set; }
     }
+
+    /// <summary>
+    /// 标签类型
+    /// </summary>
+    public class tag{
+        public static tag GetEntity() {
+            return new tag();
+        }
+        /// <summary>
+        /// 标签类型号
+        /// </summary>
+        public string tagId { get; set; }
+        /// <summary>
+        /// 标签类型名
+        /// </summary>
+        public string tagName { get; set; }
+        /// <summary>
+        /// 排序
+        /// </summary>
+        public int sortCode { get; set; }
+
+        /// <summary>
+        /// 标签类型项列表
+        /// </summary>
+        public List<tagItem> tagItem { get; set; }
+    }
 }
