@@ -39,6 +39,5 @@ namespace ObmeVex.Application.WCF.Entity {
         /// 排序
         /// </summary>
         public int sortCode { get; set; }
-        static channel instance = new channel();
     }
 }

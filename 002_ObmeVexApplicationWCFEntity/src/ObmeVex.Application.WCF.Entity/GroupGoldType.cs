@@ -19,7 +19,5 @@ namespace ObmeVex.Application.WCF.Entity
         /// 出货量
         /// </summary>
         public int Nums { get; set; }
-
-        static GroupGoldType instance = new GroupGoldType();
     }
 }

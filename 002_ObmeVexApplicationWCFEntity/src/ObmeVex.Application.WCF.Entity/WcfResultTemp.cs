@@ -12,7 +12,5 @@ namespace ObmeVex.Application.WCF.Entity {
         /// </summary>
         public Code code { get; set; }
         public string msg { get; set; }
-
-        static WcfResultTemp instance = new WcfResultTemp();
     }
 }

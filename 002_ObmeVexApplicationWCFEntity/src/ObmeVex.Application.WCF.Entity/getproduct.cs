@@ -16,7 +16,5 @@ namespace ObmeVex.Application.WCF.Entity {
         public string modifyDate { get; set; }
         public string modifyUserId { get; set; }
         public string modifyUserName { get; set; }
-
-        static getproduct instance = new getproduct();
     }
 }

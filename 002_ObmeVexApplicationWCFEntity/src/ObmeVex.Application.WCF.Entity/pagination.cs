@@ -22,9 +22,5 @@ namespace ObmeVex.Application.WCF.Entity {
         /// 排序方式
         /// </summary>
         public string sord { get; set; }
-
-        static pagination instance = new pagination();
-
-
     }
 }

@@ -4,8 +4,6 @@ namespace ObmeVex.Application.WCF.Entity.FactoryBase
 {
     public class ResFactoryBaseEntity
     {
-        private static ResFactoryBaseEntity instance = new ResFactoryBaseEntity();
-
         public static ResFactoryBaseEntity GetEntity()
         {
             return new ResFactoryBaseEntity();

@@ -24,8 +24,6 @@ namespace ObmeVex.Application.WCF.Entity.FactoryBase
     //Res
     public class ResFactoryGetListStockEntity
     {
-        private static ResFactoryGetListStockEntity instance = new ResFactoryGetListStockEntity();
-
         public static ResFactoryGetListStockEntity GetEntity()
         {
             return new ResFactoryGetListStockEntity();

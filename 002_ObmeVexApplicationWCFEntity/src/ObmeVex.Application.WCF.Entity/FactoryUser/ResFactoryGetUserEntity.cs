@@ -6,7 +6,6 @@ namespace ObmeVex.Application.WCF.Entity.FactoryUser
         {
             return new ResFactoryGetUserEntity { };
         }
-        private static ResFactoryGetUserEntity instance = new ResFactoryGetUserEntity();
         public string userName { get; set; }
         public string userPassword { get; set; }
         public string contact { get; set; }

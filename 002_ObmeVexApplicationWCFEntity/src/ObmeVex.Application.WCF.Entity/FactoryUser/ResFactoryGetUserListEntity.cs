@@ -6,7 +6,6 @@ namespace ObmeVex.Application.WCF.Entity.FactoryUser
         {
             return new ResFactoryGetUserListEntity { };
         }
-        private static ResFactoryGetUserListEntity instance = new ResFactoryGetUserListEntity();
         public string userContactId { get; set; }
         public string userName { get; set; }
         public string contact { get; set; }

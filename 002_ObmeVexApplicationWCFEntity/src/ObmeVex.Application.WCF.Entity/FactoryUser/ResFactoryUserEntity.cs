@@ -9,7 +9,6 @@ namespace ObmeVex.Application.WCF.Entity.FactoryUser
         {
             return new ResFactoryUserEntity { };
         }
-        private static ResFactoryUserEntity instance = new ResFactoryUserEntity();
         public string userContactId { get; set; }
         public string factoryId { get; set; }
         public string factoryFullName { get; set; }
