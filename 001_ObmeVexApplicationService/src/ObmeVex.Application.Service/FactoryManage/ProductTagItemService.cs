@@ -15,7 +15,7 @@ namespace ObmeVex.Application.Service.FactoryManage
     /// <summary>
     /// 产品标签服务类
     /// </summary>
-    public class ProductTagItemService : RepositoryFactory<ProductTagItemEntity>, ProductTagItemIService
+    public class ProductTagItemService : RepositoryFactory<ProductTagItemEntity>, IProductTagItemService
     {
         /// <summary>
         /// 获取页面显示列表数据

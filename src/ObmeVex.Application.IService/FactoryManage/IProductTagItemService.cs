@@ -7,7 +7,7 @@ namespace ObmeVex.Application.IService.FactoryManage
     /// <summary>
     /// 工厂标签
     /// </summary>
-    public interface ProductTagItemIService
+    public interface IProductTagItemService
     {
         /// <summary>
         /// 该工厂（queryJson）的标签
