@@ -147,35 +147,35 @@ namespace ObmeVex.Application.Service.CustomerManage
                 {
                     foreach (var item in entitys.BrandFactoryBases)
                     {
-                        var filmy = new BrandFactoryContactEntity();
+                        var contact = new BrandFactoryContactEntity();
                         var entity = ListFactoryContactEntity.FirstOrDefault(p =>p.FactoryId==item.FactoryId);
                         if (entity == null)//新增
                         {
-                             filmy = new BrandFactoryContactEntity();
-                            filmy.Create();
-                            filmy.FactoryId = item.FactoryId;
-                            filmy.BrandId = keyValue;
-                            filmy.DeleteMark = 0;
-                            filmy.EditMark = 0;
-                            filmy.FullName = item.FullName;
-                            filmy.HideMark = 0;
-                            filmy.SortCode = item.SortCode;
-                            ListNew.Add(filmy);
+                             contact = new BrandFactoryContactEntity();
+                            contact.Create();
+                            contact.FactoryId = item.FactoryId;
+                            contact.BrandId = keyValue;
+                            contact.DeleteMark = 0;
+                            contact.EditMark = 0;
+                            contact.FullName = item.FullName;
+                            contact.HideMark = 0;
+                            contact.SortCode = item.SortCode;
+                            ListNew.Add(contact);
                         }
                         else//修改
                         {
-                            filmy = entity;
-                            filmy.DeleteMark = 0;
-                            filmy.ModifyDate = DateTime.Now;
+                            contact = entity;
+                            contact.DeleteMark = 0;
+                            contact.ModifyDate = DateTime.Now;
                             if (item.SortCode != null)
                             {
-                                filmy.SortCode = item.SortCode;
+                                contact.SortCode = item.SortCode;
                             }
                             if (item.FullName != null)
                             {
-                                filmy.FullName = item.FullName;
+                                contact.FullName = item.FullName;
                             }
-                            ListOld.Add(filmy);
+                            ListOld.Add(contact);
                            
                         }
 
@@ -234,31 +234,31 @@ namespace ObmeVex.Application.Service.CustomerManage
                         var FactoryProductDiamondEntity = item.FactoryProductDiamondEntity;
                         if (FactoryProductDiamondEntity != null)
                         {
-                            var productdi = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductDiamondEntity>(p => p.FactoryId == item.FactoryId && p.BrandId==keyValue).FirstOrDefault();
-                            if (productdi != null)
+                            var productDiamond = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductDiamondEntity>(p => p.FactoryId == item.FactoryId && p.BrandId==keyValue).FirstOrDefault();
+                            if (productDiamond != null)
                             {
-                                productdi.CaratStart = FactoryProductDiamondEntity.CaratStart;
-                                productdi.CaratEnd = FactoryProductDiamondEntity.CaratEnd;
-                                productdi.Label = FactoryProductDiamondEntity.Label;
-                                productdi.Color = FactoryProductDiamondEntity.Color;
-                                productdi.Cut = FactoryProductDiamondEntity.Cut;
-                                productdi.Clarity = FactoryProductDiamondEntity.Clarity;
-                                productdi.Spot = FactoryProductDiamondEntity.Spot;
-                                productdi.Polish = FactoryProductDiamondEntity.Polish;
-                                productdi.Shape = FactoryProductDiamondEntity.Shape;
-                                productdi.Symmetry = FactoryProductDiamondEntity.Symmetry;
-                                productdi.Fluorescence = FactoryProductDiamondEntity.Fluorescence;
-                                productdi.ModifyDate = DateTime.Now;
-                                db.Update(productdi);
+                                productDiamond.CaratStart = FactoryProductDiamondEntity.CaratStart;
+                                productDiamond.CaratEnd = FactoryProductDiamondEntity.CaratEnd;
+                                productDiamond.Label = FactoryProductDiamondEntity.Label;
+                                productDiamond.Color = FactoryProductDiamondEntity.Color;
+                                productDiamond.Cut = FactoryProductDiamondEntity.Cut;
+                                productDiamond.Clarity = FactoryProductDiamondEntity.Clarity;
+                                productDiamond.Spot = FactoryProductDiamondEntity.Spot;
+                                productDiamond.Polish = FactoryProductDiamondEntity.Polish;
+                                productDiamond.Shape = FactoryProductDiamondEntity.Shape;
+                                productDiamond.Symmetry = FactoryProductDiamondEntity.Symmetry;
+                                productDiamond.Fluorescence = FactoryProductDiamondEntity.Fluorescence;
+                                productDiamond.ModifyDate = DateTime.Now;
+                                db.Update(productDiamond);
                             }
                             else
                             {
-                                 productdi = new BrandFactoryProductDiamondEntity();
-                                 productdi = FactoryProductDiamondEntity;
-                                 productdi.FactoryId = item.FactoryId;
-                                 productdi.BrandId = keyValue;
-                                 productdi.Create();
-                                db.Insert(productdi);
+                                 productDiamond = new BrandFactoryProductDiamondEntity();
+                                 productDiamond = FactoryProductDiamondEntity;
+                                 productDiamond.FactoryId = item.FactoryId;
+                                 productDiamond.BrandId = keyValue;
+                                 productDiamond.Create();
+                                db.Insert(productDiamond);
                             }
                         }
 
@@ -301,16 +301,16 @@ namespace ObmeVex.Application.Service.CustomerManage
                     if (issave==false)
                     {
 
-                        var filmy= new BrandFactoryContactEntity();
-                         filmy = item;
-                         filmy.DeleteMark = 1;
-                         filmy.ModifyDate = DateTime.Now;
-                         ListDel.Add(filmy);
-                         var productCha = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductChannelEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();//删除渠道
+                        var contact= new BrandFactoryContactEntity();
+                         contact = item;
+                         contact.DeleteMark = 1;
+                         contact.ModifyDate = DateTime.Now;
+                         ListDel.Add(contact);
+                         var productChannels = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductChannelEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();//删除渠道
                          var gold = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductGoldTypeItemEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();//删除类型
                          var diamond = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductDiamondEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();//删除钻石信息
                          var productId = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductIdEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();//删除货号
-                         DelListChannel.AddRange(productCha);
+                         DelListChannel.AddRange(productChannels);
                          delListGold.AddRange(gold);
                          DelListDiamond.AddRange(diamond);
                          listPro.AddRange(productId);

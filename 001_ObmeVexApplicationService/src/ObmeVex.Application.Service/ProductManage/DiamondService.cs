@@ -411,80 +411,80 @@ namespace ObmeVex.Application.Service.ProductManage
         /// <returns>返回列表</returns>
         public IEnumerable<FlyDiamondEntity> GetPageList(Pagination pagination, ReqClientGetListDiamondEntity data)
         {
-            CustomerRateEntity CustomerRate = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[0]);
-            CustomerRateEntity CustomerTelnovelRate = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[1]);
-            CustomerRateEntity CustomerEvtetraRate = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[2]);
+            CustomerRateEntity CustomerRateA = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[0]);
+            CustomerRateEntity CustomerRateB = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[1]);
+            CustomerRateEntity CustomerRateC = data.customerRateList.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[2]);
             var strSql = new StringBuilder();
             var parameter = new List<DbParameter>();
             strSql.Append(" with tempProductDiamond as ( ");
             strSql.Append(" select Case ");
-            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRate));
-            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRate));
-            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRate));
-            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRate));
-            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRate));
-            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRate));
-            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRate));
-            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRate));
-            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRate));
-            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRate));
-            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRate));
-            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRate));
-            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRate));
-            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRate));
-            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRate));
-            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRate));
-            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRate));
-            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRate));
-            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRate));
-            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRate));
-            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRate));
+            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRateA));
+            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRateA));
+            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRateA));
+            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRateA));
+            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRateA));
+            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRateA));
+            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRateA));
+            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRateA));
+            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRateA));
+            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRateA));
+            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRateA));
+            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRateA));
+            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRateA));
+            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRateA));
+            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRateA));
+            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRateA));
+            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRateA));
+            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRateA));
+            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRateA));
+            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRateA));
+            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRateA));
             strSql.Append(" else price end as PriceA ");
             strSql.Append(" ,Case ");
-            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRate) + "*" + GetDiamondRate(0.1M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRate) + "*" + GetDiamondRate(0.2M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRate) + "*" + GetDiamondRate(0.3M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRate) + "*" + GetDiamondRate(0.4M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRate) + "*" + GetDiamondRate(0.5M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRate) + "*" + GetDiamondRate(0.6M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRate) + "*" + GetDiamondRate(0.7M, CustomerTelnovelRate));
-            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRate) + "*" + GetDiamondRate(0.8M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRate) + "*" + GetDiamondRate(0.9M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRate) + "*" + GetDiamondRate(1.0M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRate) + "*" + GetDiamondRate(1.1M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRate) + "*" + GetDiamondRate(1.2M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRate) + "*" + GetDiamondRate(1.3M, CustomerTelnovelRate));
-            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRate) + "*" + GetDiamondRate(1.4M, CustomerTelnovelRate));
-            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRate) + "*" + GetDiamondRate(1.5M, CustomerTelnovelRate));
-            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRate) + "*" + GetDiamondRate(2.0M, CustomerTelnovelRate));
-            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRate) + "*" + GetDiamondRate(2.5M, CustomerTelnovelRate));
-            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRate) + "*" + GetDiamondRate(3.0M, CustomerTelnovelRate));
-            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRate) + "*" + GetDiamondRate(4.0M, CustomerTelnovelRate));
-            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRate) + "*" + GetDiamondRate(5.0M, CustomerTelnovelRate));
-            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRate) + "*" + GetDiamondRate(10.0M, CustomerTelnovelRate));
+            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRateA) + "*" + GetDiamondRate(0.1M, CustomerRateB));
+            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRateA) + "*" + GetDiamondRate(0.2M, CustomerRateB));
+            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRateA) + "*" + GetDiamondRate(0.3M, CustomerRateB));
+            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRateA) + "*" + GetDiamondRate(0.4M, CustomerRateB));
+            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRateA) + "*" + GetDiamondRate(0.5M, CustomerRateB));
+            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRateA) + "*" + GetDiamondRate(0.6M, CustomerRateB));
+            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRateA) + "*" + GetDiamondRate(0.7M, CustomerRateB));
+            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRateA) + "*" + GetDiamondRate(0.8M, CustomerRateB));
+            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRateA) + "*" + GetDiamondRate(0.9M, CustomerRateB));
+            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRateA) + "*" + GetDiamondRate(1.0M, CustomerRateB));
+            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRateA) + "*" + GetDiamondRate(1.1M, CustomerRateB));
+            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRateA) + "*" + GetDiamondRate(1.2M, CustomerRateB));
+            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRateA) + "*" + GetDiamondRate(1.3M, CustomerRateB));
+            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRateA) + "*" + GetDiamondRate(1.4M, CustomerRateB));
+            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRateA) + "*" + GetDiamondRate(1.5M, CustomerRateB));
+            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRateA) + "*" + GetDiamondRate(2.0M, CustomerRateB));
+            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRateA) + "*" + GetDiamondRate(2.5M, CustomerRateB));
+            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRateA) + "*" + GetDiamondRate(3.0M, CustomerRateB));
+            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRateA) + "*" + GetDiamondRate(4.0M, CustomerRateB));
+            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRateA) + "*" + GetDiamondRate(5.0M, CustomerRateB));
+            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRateA) + "*" + GetDiamondRate(10.0M, CustomerRateB));
             strSql.Append(" else price end as PriceB ");
             strSql.Append(" ,Case ");
-            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRate) + "*" + GetDiamondRate(0.1M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.1M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRate) + "*" + GetDiamondRate(0.2M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.2M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRate) + "*" + GetDiamondRate(0.3M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.3M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRate) + "*" + GetDiamondRate(0.4M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.4M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRate) + "*" + GetDiamondRate(0.5M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.5M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRate) + "*" + GetDiamondRate(0.6M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.6M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRate) + "*" + GetDiamondRate(0.7M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.7M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRate) + "*" + GetDiamondRate(0.8M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.8M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRate) + "*" + GetDiamondRate(0.9M, CustomerTelnovelRate) + "*" + GetDiamondRate(0.9M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRate) + "*" + GetDiamondRate(1.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.0M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRate) + "*" + GetDiamondRate(1.1M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.1M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRate) + "*" + GetDiamondRate(1.2M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.2M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRate) + "*" + GetDiamondRate(1.3M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.3M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRate) + "*" + GetDiamondRate(1.4M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.4M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRate) + "*" + GetDiamondRate(1.5M, CustomerTelnovelRate) + "*" + GetDiamondRate(1.5M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRate) + "*" + GetDiamondRate(2.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(2.0M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRate) + "*" + GetDiamondRate(2.5M, CustomerTelnovelRate) + "*" + GetDiamondRate(2.5M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRate) + "*" + GetDiamondRate(3.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(3.0M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRate) + "*" + GetDiamondRate(4.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(4.0M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRate) + "*" + GetDiamondRate(5.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(5.0M, CustomerEvtetraRate) + " ");
-            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRate) + "*" + GetDiamondRate(10.0M, CustomerTelnovelRate) + "*" + GetDiamondRate(10.0M, CustomerEvtetraRate) + " ");
+            strSql.Append(" when carat<0.2 then price*" + GetDiamondRate(0.1M, CustomerRateA) + "*" + GetDiamondRate(0.1M, CustomerRateB) + "*" + GetDiamondRate(0.1M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.3 then price*" + GetDiamondRate(0.2M, CustomerRateA) + "*" + GetDiamondRate(0.2M, CustomerRateB) + "*" + GetDiamondRate(0.2M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.4 then price*" + GetDiamondRate(0.3M, CustomerRateA) + "*" + GetDiamondRate(0.3M, CustomerRateB) + "*" + GetDiamondRate(0.3M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.5 then price*" + GetDiamondRate(0.4M, CustomerRateA) + "*" + GetDiamondRate(0.4M, CustomerRateB) + "*" + GetDiamondRate(0.4M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.6 then price*" + GetDiamondRate(0.5M, CustomerRateA) + "*" + GetDiamondRate(0.5M, CustomerRateB) + "*" + GetDiamondRate(0.5M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.7 then price*" + GetDiamondRate(0.6M, CustomerRateA) + "*" + GetDiamondRate(0.6M, CustomerRateB) + "*" + GetDiamondRate(0.6M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.8 then price*" + GetDiamondRate(0.7M, CustomerRateA) + "*" + GetDiamondRate(0.7M, CustomerRateB) + "*" + GetDiamondRate(0.7M, CustomerRateC) + " ");
+            strSql.Append(" when carat<0.9 then price*" + GetDiamondRate(0.8M, CustomerRateA) + "*" + GetDiamondRate(0.8M, CustomerRateB) + "*" + GetDiamondRate(0.8M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.0 then price*" + GetDiamondRate(0.9M, CustomerRateA) + "*" + GetDiamondRate(0.9M, CustomerRateB) + "*" + GetDiamondRate(0.9M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.1 then price*" + GetDiamondRate(1.0M, CustomerRateA) + "*" + GetDiamondRate(1.0M, CustomerRateB) + "*" + GetDiamondRate(1.0M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.2 then price*" + GetDiamondRate(1.1M, CustomerRateA) + "*" + GetDiamondRate(1.1M, CustomerRateB) + "*" + GetDiamondRate(1.1M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.3 then price*" + GetDiamondRate(1.2M, CustomerRateA) + "*" + GetDiamondRate(1.2M, CustomerRateB) + "*" + GetDiamondRate(1.2M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.4 then price*" + GetDiamondRate(1.3M, CustomerRateA) + "*" + GetDiamondRate(1.3M, CustomerRateB) + "*" + GetDiamondRate(1.3M, CustomerRateC) + " ");
+            strSql.Append(" when carat<1.5 then price*" + GetDiamondRate(1.4M, CustomerRateA) + "*" + GetDiamondRate(1.4M, CustomerRateB) + "*" + GetDiamondRate(1.4M, CustomerRateC) + " ");
+            strSql.Append(" when carat<2.0 then price*" + GetDiamondRate(1.5M, CustomerRateA) + "*" + GetDiamondRate(1.5M, CustomerRateB) + "*" + GetDiamondRate(1.5M, CustomerRateC) + " ");
+            strSql.Append(" when carat<2.5 then price*" + GetDiamondRate(2.0M, CustomerRateA) + "*" + GetDiamondRate(2.0M, CustomerRateB) + "*" + GetDiamondRate(2.0M, CustomerRateC) + " ");
+            strSql.Append(" when carat<3.0 then price*" + GetDiamondRate(2.5M, CustomerRateA) + "*" + GetDiamondRate(2.5M, CustomerRateB) + "*" + GetDiamondRate(2.5M, CustomerRateC) + " ");
+            strSql.Append(" when carat<4.0 then price*" + GetDiamondRate(3.0M, CustomerRateA) + "*" + GetDiamondRate(3.0M, CustomerRateB) + "*" + GetDiamondRate(3.0M, CustomerRateC) + " ");
+            strSql.Append(" when carat<5.0 then price*" + GetDiamondRate(4.0M, CustomerRateA) + "*" + GetDiamondRate(4.0M, CustomerRateB) + "*" + GetDiamondRate(4.0M, CustomerRateC) + " ");
+            strSql.Append(" when carat<10.0 then price*" + GetDiamondRate(5.0M, CustomerRateA) + "*" + GetDiamondRate(5.0M, CustomerRateB) + "*" + GetDiamondRate(5.0M, CustomerRateC) + " ");
+            strSql.Append(" when carat<100.0 then price*" + GetDiamondRate(10.0M, CustomerRateA) + "*" + GetDiamondRate(10.0M, CustomerRateB) + "*" + GetDiamondRate(10.0M, CustomerRateC) + " ");
             strSql.Append(" else price end as PriceC ");
             strSql.Append(" ,Product_Diamond.* ");
             strSql.Append(" from Product_Diamond) ");
@@ -519,15 +519,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Spot.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Spot != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Spot.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Spot = productBrandDiamondBaseEntity.Spot == "[]" ? factoryProductDiamondEntity.Spot : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Spot = productBrandDiamondBaseEntity.Spot == "[]" ? factoryProductDiamondEntity.Spot : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Label != factoryProductDiamondEntity.Label)
@@ -535,15 +535,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Label.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Label != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Label.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Label = productBrandDiamondBaseEntity.Label == "[]" ? factoryProductDiamondEntity.Label : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Label = productBrandDiamondBaseEntity.Label == "[]" ? factoryProductDiamondEntity.Label : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Color != factoryProductDiamondEntity.Color)
@@ -551,15 +551,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Color.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Color != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Color.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Color = productBrandDiamondBaseEntity.Color == "[]" ? factoryProductDiamondEntity.Color : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Color = productBrandDiamondBaseEntity.Color == "[]" ? factoryProductDiamondEntity.Color : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Clarity != factoryProductDiamondEntity.Clarity)
@@ -567,15 +567,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Clarity.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Clarity != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Clarity.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Clarity = productBrandDiamondBaseEntity.Clarity == "[]" ? factoryProductDiamondEntity.Clarity : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Clarity = productBrandDiamondBaseEntity.Clarity == "[]" ? factoryProductDiamondEntity.Clarity : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Cut != factoryProductDiamondEntity.Cut)
@@ -583,15 +583,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Cut.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Cut != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Cut.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Cut = productBrandDiamondBaseEntity.Cut == "[]" ? factoryProductDiamondEntity.Cut : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Cut = productBrandDiamondBaseEntity.Cut == "[]" ? factoryProductDiamondEntity.Cut : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Polish != factoryProductDiamondEntity.Polish)
@@ -599,15 +599,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Polish.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Polish != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Polish.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Polish = productBrandDiamondBaseEntity.Polish == "[]" ? factoryProductDiamondEntity.Polish : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Polish = productBrandDiamondBaseEntity.Polish == "[]" ? factoryProductDiamondEntity.Polish : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Symmetry != factoryProductDiamondEntity.Symmetry)
@@ -615,15 +615,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Symmetry.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Symmetry != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Symmetry.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Symmetry = productBrandDiamondBaseEntity.Symmetry == "[]" ? factoryProductDiamondEntity.Symmetry : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Symmetry = productBrandDiamondBaseEntity.Symmetry == "[]" ? factoryProductDiamondEntity.Symmetry : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Fluorescence != factoryProductDiamondEntity.Fluorescence)
@@ -631,15 +631,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Fluorescence.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Fluorescence != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Fluorescence.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Fluorescence = productBrandDiamondBaseEntity.Fluorescence == "[]" ? factoryProductDiamondEntity.Fluorescence : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Fluorescence = productBrandDiamondBaseEntity.Fluorescence == "[]" ? factoryProductDiamondEntity.Fluorescence : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                             if (productBrandDiamondBaseEntity.Shape != factoryProductDiamondEntity.Shape)
@@ -647,15 +647,15 @@ namespace ObmeVex.Application.Service.ProductManage
                                 arrList = productBrandDiamondBaseEntity.Shape.Replace("[", "").Replace("]", "").Replace("\"", "").Split(',').ToList();
                                 if (factoryProductDiamondEntity.Shape != "[]")
                                 {
-                                    List<string> new1 = new List<string>();
+                                    List<string> commonValues = new List<string>();
                                     foreach (var itemBrand in arrList)
                                     {
                                         if (factoryProductDiamondEntity.Shape.Replace("[", ",").Replace("]", ",").Replace("\"", "").Contains("," + itemBrand + ","))
                                         {
-                                            new1.Add(itemBrand);
+                                            commonValues.Add(itemBrand);
                                         }
                                     }
-                                    productBrandDiamondBaseEntity.Shape = productBrandDiamondBaseEntity.Shape == "[]" ? factoryProductDiamondEntity.Shape : new1.Count > 0 ? new1.ToJson() : "[null]";
+                                    productBrandDiamondBaseEntity.Shape = productBrandDiamondBaseEntity.Shape == "[]" ? factoryProductDiamondEntity.Shape : commonValues.Count > 0 ? commonValues.ToJson() : "[null]";
                                 }
                             }
                         }

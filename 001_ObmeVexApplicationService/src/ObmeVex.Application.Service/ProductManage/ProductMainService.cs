@@ -392,7 +392,7 @@ namespace ObmeVex.Application.Service.ProductManage
             StringBuilder strSql = new StringBuilder();
             string findSql = "select FactoryId from Client_BrandFactoryProductChannel where BrandId=" + DbParameters.Add(parameter, data.BrandId) + " group by FactoryId";
             System.Data.DataTable bpiTable = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().FindTable(findSql.ToString(), parameter.ToArray());
-            var temp = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().IQueryable(p => p.BrandId == data.BrandId);
+            var brandProductIds = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().IQueryable(p => p.BrandId == data.BrandId);
             StringBuilder sbWhere = new StringBuilder();
             if (bpiTable.Rows.Count > 0)
             {
@@ -400,7 +400,7 @@ namespace ObmeVex.Application.Service.ProductManage
                 for (int j = 0; j < bpiTable.Rows.Count; j++)
                 {
                     string factoryId = bpiTable.Rows[j][0].ToString();
-                    int count = temp.Where(p => p.FactoryId == factoryId).Count();
+                    int count = brandProductIds.Where(p => p.FactoryId == factoryId).Count();
                     if (count > 0)
                     {
                         if (i == 0)
@@ -435,39 +435,39 @@ namespace ObmeVex.Application.Service.ProductManage
             if (isStock)
             {
                 DataTable common = GetCommonSonSelectStock(data);
-                string str4 = "";
+                string ids = "";
                 if ((common != null) && (common.Rows.Count > 0))
                 {
                     for (int j = 0; j < common.Rows.Count; j++)
                     {
-                        str4 = str4 + "'" + common.Rows[j][0]?.ToString() + "',";
+                        ids = ids + "'" + common.Rows[j][0]?.ToString() + "',";
                     }
-                    str4 = str4.Substring(0, str4.Length - 1);
+                    ids = ids.Substring(0, ids.Length - 1);
                 }
                 else
                 {
-                    str4 = "''";
+                    ids = "''";
                 }
-                sbSql.AppendFormat(" and "+ tableAsName + "FactoryId in({0}) ", str4);
+                sbSql.AppendFormat(" and "+ tableAsName + "FactoryId in({0}) ", ids);
             }
             else
             {
                 DataTable common = GetCommonSonSelect(data); 
-                string str4 = "";
+                string ids = "";
                 if ((common != null) && (common.Rows.Count > 0))
                 {
                     for (int j = 0; j < common.Rows.Count; j++)
                     {
-                        str4 = str4 + "'" + common.Rows[j][0]?.ToString() + "',";
+                        ids = ids + "'" + common.Rows[j][0]?.ToString() + "',";
                     }
-                    str4 = str4.Substring(0, str4.Length - 1);
+                    ids = ids.Substring(0, ids.Length - 1);
                 }
                 else
                 {
-                    str4 = "''";
+                    ids = "''";
                 }
 
-                sbSql.AppendFormat(" and CONCAT(FactoryId,'|',GoldTypeItemId) in ({0}) ", str4);
+                sbSql.AppendFormat(" and CONCAT(FactoryId,'|',GoldTypeItemId) in ({0}) ", ids);
             }
             
 

@@ -107,8 +107,8 @@ namespace ObmeVex.Application.Service.ProductManage
             }
             decimal stockDiscount = 1M;
             //供应商联系工厂折扣
-            var fcserivce = new FactoryContactService();
-            var fclist = fcserivce.GetList(data.stringCustomerIds[0], data.FactoryId);
+            var fcService = new FactoryContactService();
+            var fclist = fcService.GetList(data.stringCustomerIds[0], data.FactoryId);
             if (fclist != null && fclist.Count() > 0)
             {
                 var fc = fclist.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[0]);
@@ -178,8 +178,8 @@ namespace ObmeVex.Application.Service.ProductManage
             }
             decimal stockDiscount = 1M;
             //供应商联系工厂折扣
-            var fcserivce = new FactoryContactService();
-            var fclist = fcserivce.GetList(data.stringCustomerIds[0], data.FactoryId);
+            var fcService = new FactoryContactService();
+            var fclist = fcService.GetList(data.stringCustomerIds[0], data.FactoryId);
             if (fclist != null && fclist.Count() > 0)
             {
                 var fc = fclist.FirstOrDefault(p => p.CustomerId == data.stringCustomerIds[0]);

@@ -91,8 +91,8 @@ namespace ObmeVex.Application.Service.ProductManage
 
         public void RemoveForm(string keyValue)
         {
-            var sbBase = new RepositoryFactory().BaseRepository();
-            var repository = sbBase.BeginTrans();
+            var baseRepository = new RepositoryFactory().BaseRepository();
+            var repository = baseRepository.BeginTrans();
             try
             {
                 var tagItemEntity = new TagItemEntity()

@@ -29,10 +29,10 @@ namespace ObmeVex.Application.Service.ProductManage
                 if (!queryParam["condition"].IsEmpty() && !queryParam["keyword"].IsEmpty())
                 {
                     string name = queryParam["condition"].ToString();
-                    string keyord = queryParam["keyword"].ToString();
+                    string keyword = queryParam["keyword"].ToString();
                     if (name == "TagName")
                     {
-                        expression = expression.And(t => t.TagName.Contains(keyord));
+                        expression = expression.And(t => t.TagName.Contains(keyword));
                     }
                 }
             }
@@ -84,8 +84,8 @@ namespace ObmeVex.Application.Service.ProductManage
 
         public void RemoveForm(string keyValue)
         {
-            var sbBase = new RepositoryFactory().BaseRepository();
-            var repository = sbBase.BeginTrans();
+            var baseRepository = new RepositoryFactory().BaseRepository();
+            var repository = baseRepository.BeginTrans();
             try
             {
                 var tagEntity = new TagEntity()

@@ -49,8 +49,8 @@ namespace ObmeVex.Application.Service.ProductManage
 
         public void Save(ReqFactoryEditProductStockEntity data)
         {
-            var bse = new RepositoryFactory().BaseRepository();
-            var repository = bse.BeginTrans();
+            var baseRepository = new RepositoryFactory().BaseRepository();
+            var repository = baseRepository.BeginTrans();
             try
             {
                 StringBuilder strSql = new StringBuilder();

@@ -63,8 +63,8 @@ namespace ObmeVex.Application.Service.ProductManage
         }
         public void Save(ReqFactoryStockEntity data)
         {
-            var bse = new RepositoryFactory().BaseRepository();
-            var repository = bse.BeginTrans();
+            var baseRepository = new RepositoryFactory().BaseRepository();
+            var repository = baseRepository.BeginTrans();
             try
             {
                 var stocks = data.Stock;
