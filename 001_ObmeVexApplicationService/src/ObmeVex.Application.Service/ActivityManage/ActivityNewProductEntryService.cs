@@ -27,17 +27,17 @@ namespace ObmeVex.Application.Service.ActivityManage
         }
         public IEnumerable<ActivityNewProductEntryEntity> GetList(ReqClientGetListActivityNewProductEntryEntity data)
         {
-            var queryParam = LinqExtensions.True<ActivityNewProductEntryEntity>();
-            queryParam = queryParam.And(t => t.DeleteMark != 1);           
+            var expression = LinqExtensions.True<ActivityNewProductEntryEntity>();
+            expression = expression.And(t => t.DeleteMark != 1);           
             if (!string.IsNullOrWhiteSpace(data.SearchString))
             {
-                queryParam = queryParam.And(t => t.CodeNo.Contains(data.SearchString) || t.Title.Contains(data.SearchString));
+                expression = expression.And(t => t.CodeNo.Contains(data.SearchString) || t.Title.Contains(data.SearchString));
             }
             if (!string.IsNullOrWhiteSpace(data.NewProductId))
             {
-                queryParam = queryParam.And(t => t.NewProductId == data.NewProductId);
+                expression = expression.And(t => t.NewProductId == data.NewProductId);
             }
-            return this.BaseRepository().IQueryable(queryParam).OrderBy(t => t.SortCode).ThenBy(t => t.Title).ToList();
+            return this.BaseRepository().IQueryable(expression).OrderBy(t => t.SortCode).ThenBy(t => t.Title).ToList();
         }
         public ActivityNewProductEntryEntity GetEntity(string keyValue)
         {

@@ -22,29 +22,29 @@ namespace ObmeVex.Application.Service.ActivityManage
         }
         public IEnumerable<ActivityNewProductEntity> GetPageList(Pagination pagination, ReqClientGetListActivityNewProductEntity data, bool isWx = false)
         {
-            var queryParam = LinqExtensions.True<ActivityNewProductEntity>();
-            queryParam = queryParam.And(t => t.DeleteMark == 0);
+            var expression = LinqExtensions.True<ActivityNewProductEntity>();
+            expression = expression.And(t => t.DeleteMark == 0);
 
             if (isWx)
             {
-                queryParam = queryParam.And(t => t.OpenDate.Value<=DateTime.Now);
+                expression = expression.And(t => t.OpenDate.Value<=DateTime.Now);
             }
 
             if (!string.IsNullOrWhiteSpace(data.SearchString))
             {
-                queryParam = queryParam.And(t => t.Title.Contains(data.SearchString) || t.SubTitle.Contains(data.SearchString));
+                expression = expression.And(t => t.Title.Contains(data.SearchString) || t.SubTitle.Contains(data.SearchString));
             }
 
             if (!string.IsNullOrWhiteSpace(data.CustomerEnCode))
             {
-                queryParam = queryParam.And(t => t.CustomerId == data.CustomerEnCode);
+                expression = expression.And(t => t.CustomerId == data.CustomerEnCode);
             }
             else if (!string.IsNullOrWhiteSpace(data.manageId))
             {
-                queryParam = queryParam.And(t => t.CustomerId == data.manageId);
+                expression = expression.And(t => t.CustomerId == data.manageId);
             }
 
-            return this.BaseRepository().FindList(queryParam, pagination);
+            return this.BaseRepository().FindList(expression, pagination);
 
         }
 

@@ -186,14 +186,14 @@ namespace ObmeVex.Application.Service.CustomerManage
 
                             foreach (var citem in item.FactoryProductChannel)
                             {
-                                BrandFactoryProductChannelEntity BrandFactoryProductChannelEntity = new BrandFactoryProductChannelEntity();
-                                BrandFactoryProductChannelEntity.Create();
-                                BrandFactoryProductChannelEntity.BrandId = keyValue;
-                                BrandFactoryProductChannelEntity.ChannelId = citem.ChannelId;
-                                BrandFactoryProductChannelEntity.ChannelName = citem.ChannelName;
-                                BrandFactoryProductChannelEntity.SortCode = citem.SortCode;
-                                BrandFactoryProductChannelEntity.FactoryId = item.FactoryId;
-                                listProducte.Add(BrandFactoryProductChannelEntity);
+                                BrandFactoryProductChannelEntity channelEntity = new BrandFactoryProductChannelEntity();
+                                channelEntity.Create();
+                                channelEntity.BrandId = keyValue;
+                                channelEntity.ChannelId = citem.ChannelId;
+                                channelEntity.ChannelName = citem.ChannelName;
+                                channelEntity.SortCode = citem.SortCode;
+                                channelEntity.FactoryId = item.FactoryId;
+                                listProducte.Add(channelEntity);
                             }
                         }
                         else
@@ -211,16 +211,16 @@ namespace ObmeVex.Application.Service.CustomerManage
 
                             foreach (var gitem in item.FactoryProductGoldTypeItem)
                             {
-                                BrandFactoryProductGoldTypeItemEntity BrandFactoryProductGoldTypeItemEntity = new BrandFactoryProductGoldTypeItemEntity();
-                                BrandFactoryProductGoldTypeItemEntity.Create();
-                                BrandFactoryProductGoldTypeItemEntity.BrandId = keyValue;
-                                BrandFactoryProductGoldTypeItemEntity.FactoryId = item.FactoryId;
-                                BrandFactoryProductGoldTypeItemEntity.GoldTypeId = gitem.GoldTypeId;
-                                BrandFactoryProductGoldTypeItemEntity.GoldTypeItemId = gitem.GoldTypeItemId;
-                                BrandFactoryProductGoldTypeItemEntity.GoldTypeItemName = gitem.GoldTypeItemName;
-                                BrandFactoryProductGoldTypeItemEntity.GoldTypeName = gitem.GoldTypeName;
-                                BrandFactoryProductGoldTypeItemEntity.SortCode = gitem.SortCode;
-                                listGold.Add(BrandFactoryProductGoldTypeItemEntity);
+                                BrandFactoryProductGoldTypeItemEntity goldTypeItemEntity = new BrandFactoryProductGoldTypeItemEntity();
+                                goldTypeItemEntity.Create();
+                                goldTypeItemEntity.BrandId = keyValue;
+                                goldTypeItemEntity.FactoryId = item.FactoryId;
+                                goldTypeItemEntity.GoldTypeId = gitem.GoldTypeId;
+                                goldTypeItemEntity.GoldTypeItemId = gitem.GoldTypeItemId;
+                                goldTypeItemEntity.GoldTypeItemName = gitem.GoldTypeItemName;
+                                goldTypeItemEntity.GoldTypeName = gitem.GoldTypeName;
+                                goldTypeItemEntity.SortCode = gitem.SortCode;
+                                listGold.Add(goldTypeItemEntity);
                             }
                         }
                         else
@@ -231,30 +231,30 @@ namespace ObmeVex.Application.Service.CustomerManage
                                 delListGold.AddRange(DelGold);
                             }
                         }
-                        var FactoryProductDiamondEntity = item.FactoryProductDiamondEntity;
-                        if (FactoryProductDiamondEntity != null)
+                        var diamondEntity = item.FactoryProductDiamondEntity;
+                        if (diamondEntity != null)
                         {
                             var productDiamond = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductDiamondEntity>(p => p.FactoryId == item.FactoryId && p.BrandId==keyValue).FirstOrDefault();
                             if (productDiamond != null)
                             {
-                                productDiamond.CaratStart = FactoryProductDiamondEntity.CaratStart;
-                                productDiamond.CaratEnd = FactoryProductDiamondEntity.CaratEnd;
-                                productDiamond.Label = FactoryProductDiamondEntity.Label;
-                                productDiamond.Color = FactoryProductDiamondEntity.Color;
-                                productDiamond.Cut = FactoryProductDiamondEntity.Cut;
-                                productDiamond.Clarity = FactoryProductDiamondEntity.Clarity;
-                                productDiamond.Spot = FactoryProductDiamondEntity.Spot;
-                                productDiamond.Polish = FactoryProductDiamondEntity.Polish;
-                                productDiamond.Shape = FactoryProductDiamondEntity.Shape;
-                                productDiamond.Symmetry = FactoryProductDiamondEntity.Symmetry;
-                                productDiamond.Fluorescence = FactoryProductDiamondEntity.Fluorescence;
+                                productDiamond.CaratStart = diamondEntity.CaratStart;
+                                productDiamond.CaratEnd = diamondEntity.CaratEnd;
+                                productDiamond.Label = diamondEntity.Label;
+                                productDiamond.Color = diamondEntity.Color;
+                                productDiamond.Cut = diamondEntity.Cut;
+                                productDiamond.Clarity = diamondEntity.Clarity;
+                                productDiamond.Spot = diamondEntity.Spot;
+                                productDiamond.Polish = diamondEntity.Polish;
+                                productDiamond.Shape = diamondEntity.Shape;
+                                productDiamond.Symmetry = diamondEntity.Symmetry;
+                                productDiamond.Fluorescence = diamondEntity.Fluorescence;
                                 productDiamond.ModifyDate = DateTime.Now;
                                 db.Update(productDiamond);
                             }
                             else
                             {
                                  productDiamond = new BrandFactoryProductDiamondEntity();
-                                 productDiamond = FactoryProductDiamondEntity;
+                                 productDiamond = diamondEntity;
                                  productDiamond.FactoryId = item.FactoryId;
                                  productDiamond.BrandId = keyValue;
                                  productDiamond.Create();
@@ -266,8 +266,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                         List< BrandFactoryProductIdEntity > DelProIdList = new List<BrandFactoryProductIdEntity>();
                          if (FactoryProductIdList != null && FactoryProductIdList.Count>0)
                          {
-                             var ProductId = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductIdEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();
-                             DelProIdList.AddRange(ProductId);
+                             var productIds = new RepositoryFactory().BaseRepository().IQueryable<BrandFactoryProductIdEntity>(p => p.BrandId == keyValue && p.FactoryId == item.FactoryId).ToList();
+                             DelProIdList.AddRange(productIds);
                              db.Delete(DelProIdList);
 
 

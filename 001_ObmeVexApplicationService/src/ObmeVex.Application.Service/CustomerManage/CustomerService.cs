@@ -239,19 +239,19 @@ namespace ObmeVex.Application.Service.CustomerManage
                 db.Update(entity);
                 
                 //删除相关联系人
-                List<CustomerContactEntity> CustomerContactEntitys = db.IQueryable<CustomerContactEntity>(p => p.CustomerId == keyValue).ToList();
-                if (CustomerContactEntitys.Count > 0)
+                List<CustomerContactEntity> customerContactEntitys = db.IQueryable<CustomerContactEntity>(p => p.CustomerId == keyValue).ToList();
+                if (customerContactEntitys.Count > 0)
                 {
-                    List<CustomerContactEntity> customerContactEntitys = new List<CustomerContactEntity>();
+                    List<CustomerContactEntity> updateContactList = new List<CustomerContactEntity>();
 
-                    foreach (CustomerContactEntity item in CustomerContactEntitys)
+                    foreach (CustomerContactEntity item in customerContactEntitys)
                     {
                         item.DeleteMark = 1;
                         item.EnabledMark = 0;
                         item.Modify(item.CustomerContactId);
-                        customerContactEntitys.Add(item);
+                        updateContactList.Add(item);
                     }
-                    db.Update(customerContactEntitys);
+                    db.Update(updateContactList);
                 }
                 
 
@@ -261,28 +261,28 @@ namespace ObmeVex.Application.Service.CustomerManage
                 List<CustomerGroupEntity> customerGroupEntitys = db.IQueryable<CustomerGroupEntity>(p =>p.CustomerId==keyValue).ToList();
                 if (customerGroupEntitys.Count > 0)
                 {
-                    List<CustomerGroupEntity> CustomerGroupEntitys = new List<CustomerGroupEntity>();
+                    List<CustomerGroupEntity> updateGroupList = new List<CustomerGroupEntity>();
 
                     foreach (CustomerGroupEntity item in customerGroupEntitys)
                     {
                         item.DeleteMark = 1;
                         item.Modify(item.GroupId);
-                        CustomerGroupEntitys.Add(item);
+                        updateGroupList.Add(item);
                     }
-                    db.Update(CustomerGroupEntitys);
+                    db.Update(updateGroupList);
                 }
                 List<TrailRecordEntity> trailRecordEntitys = db.IQueryable<TrailRecordEntity>(p => p.ObjectId == keyValue).ToList();
                 if (trailRecordEntitys.Count > 0)
                 {
-                    List<TrailRecordEntity> TrailRecordEntitys = new List<TrailRecordEntity>();
+                    List<TrailRecordEntity> updateTrailList = new List<TrailRecordEntity>();
 
                     foreach (var item in trailRecordEntitys)
                     {
                         item.DeleteMark = 1;
                         item.Modify(item.TrailId);
-                        TrailRecordEntitys.Add(item);
+                        updateTrailList.Add(item);
                     }
-                    db.Update(TrailRecordEntitys);
+                    db.Update(updateTrailList);
                 }
                 db.Commit();
             }
@@ -320,7 +320,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 if (entity.Layer == 1)
                 {
                     IEnumerable<CustomerEntity> customerEntities = db.FindList<CustomerEntity>(p => p.ClassList.Contains(keyValue) && p.Layer == 3);
-                    List<CustomerEntity> CustomerEntities = new List<CustomerEntity>();
+                    List<CustomerEntity> updateCustomerList = new List<CustomerEntity>();
                     foreach (var item in customerEntities)
                     {
                         item.MatchMark = entity.MatchMark;
@@ -328,9 +328,9 @@ namespace ObmeVex.Application.Service.CustomerManage
                         item.CertificateMark = entity.CertificateMark;
                         item.LetteringMark = entity.LetteringMark;
                         item.ModifyDate = System.DateTime.Now;
-                        CustomerEntities.Add(item);
+                        updateCustomerList.Add(item);
                     }
-                    db.Update(CustomerEntities);
+                    db.Update(updateCustomerList);
                 }
                 db.Commit();
                 if (!string.IsNullOrEmpty(brands))
@@ -357,11 +357,11 @@ namespace ObmeVex.Application.Service.CustomerManage
                 }
                 else
                 {
-                    CustomerEntity CustomerEntitys = db.FindEntity<CustomerEntity>(p => p.Layer == 1 && entity.ClassList.Contains(p.CustomerId));
-                    if (CustomerEntitys!=null)
+                    CustomerEntity topCustomer = db.FindEntity<CustomerEntity>(p => p.Layer == 1 && entity.ClassList.Contains(p.CustomerId));
+                    if (topCustomer!=null)
                     {
-                        entity.BrandId = CustomerEntitys.BrandId;
-                        entity.MatchMark = CustomerEntitys.MatchMark;
+                        entity.BrandId = topCustomer.BrandId;
+                        entity.MatchMark = topCustomer.MatchMark;
                     }
                 }
                 db.Insert(entity);
@@ -373,8 +373,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                     {
                         customerGroupEntitys = GetListGroup(entity);
                         db.Insert(customerGroupEntitys);
-                        CustomerRateEntity CustomerRateEntitys = CreateRate(entity.CustomerId);
-                        db.Insert(CustomerRateEntitys);
+                        CustomerRateEntity customerRateEntity = CreateRate(entity.CustomerId);
+                        db.Insert(customerRateEntity);
                         if (!string.IsNullOrEmpty(brands))
                         {
                             CustomerBrandsEntitys =brands.ToList<CustomerBrandsEntity>();
@@ -418,7 +418,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                             IRepository _db = new RepositoryFactory().BaseRepository().BeginTrans();
                             _db.Delete(customerBrandsEntities);
                             _db.Delete(customerGroupEntitys);
-                            _db.Delete(CustomerRateEntitys);
+                            _db.Delete(customerRateEntity);
                             _db.Delete(entity);
                             _db.Commit();
                             db.Rollback();
@@ -428,8 +428,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                     }
                     else
                     {
-                        CustomerRateEntity CustomerRateEntitys = CreateRate(entity.CustomerId);
-                        db.Insert(CustomerRateEntitys);
+                        CustomerRateEntity customerRateEntity = CreateRate(entity.CustomerId);
+                        db.Insert(customerRateEntity);
                         string GroupId = db.FindEntity<CustomerGroupEntity>(p => entity.ClassList.Contains(p.CustomerId) && p.Layer == entity.Layer && p.GroupName.Contains("管理组")).GroupId;
                         CustomerContactEntity customerContactEntity = CreateUser(entity, GroupId, UserName, UserPassword);
                         db.Insert(customerContactEntity);
@@ -488,80 +488,80 @@ namespace ObmeVex.Application.Service.CustomerManage
             itemId = dataItemService.GetEntityByCode("Client_EnterpriseGroup").ItemId;
             foreach (DataItemDetailEntity item in dataItemDetailService.GetList(itemId).ToList())
             {
-                CustomerGroupEntity CustomerGroupEntitys = new CustomerGroupEntity();
-                CustomerGroupEntitys.Create();
-                CustomerGroupEntitys.GroupName = item.ItemName;
-                CustomerGroupEntitys.SysGroupId = item.ItemValue;
-                CustomerGroupEntitys.IsSys = 1;
-                CustomerGroupEntitys.Layer = 1;
-                CustomerGroupEntitys.CreateUserId = entity.CreateUserId;
-                CustomerGroupEntitys.CreateUserName = entity.CreateUserName;
-                CustomerGroupEntitys.CustomerId = entity.CustomerId;
-                CustomerGroupEntitys.DeleteMark = 0;
-                customerGroupEntities.Add(CustomerGroupEntitys);
+                CustomerGroupEntity customerGroupEntity = new CustomerGroupEntity();
+                customerGroupEntity.Create();
+                customerGroupEntity.GroupName = item.ItemName;
+                customerGroupEntity.SysGroupId = item.ItemValue;
+                customerGroupEntity.IsSys = 1;
+                customerGroupEntity.Layer = 1;
+                customerGroupEntity.CreateUserId = entity.CreateUserId;
+                customerGroupEntity.CreateUserName = entity.CreateUserName;
+                customerGroupEntity.CustomerId = entity.CustomerId;
+                customerGroupEntity.DeleteMark = 0;
+                customerGroupEntities.Add(customerGroupEntity);
             }
             itemId = dataItemService.GetEntityByCode("Client_AgentGroup").ItemId;
             foreach (DataItemDetailEntity item in dataItemDetailService.GetList(itemId).ToList())
             {
-                CustomerGroupEntity CustomerGroupEntitys = new CustomerGroupEntity();
-                CustomerGroupEntitys.Create();
-                CustomerGroupEntitys.GroupName = item.ItemName;
-                CustomerGroupEntitys.SysGroupId = item.ItemValue;
-                CustomerGroupEntitys.IsSys = 1;
-                CustomerGroupEntitys.Layer = 2;
-                CustomerGroupEntitys.CreateUserId = entity.CreateUserId;
-                CustomerGroupEntitys.CreateUserName = entity.CreateUserName;
-                CustomerGroupEntitys.CustomerId = entity.CustomerId;
-                CustomerGroupEntitys.DeleteMark = 0;
-                customerGroupEntities.Add(CustomerGroupEntitys);
+                CustomerGroupEntity customerGroupEntity = new CustomerGroupEntity();
+                customerGroupEntity.Create();
+                customerGroupEntity.GroupName = item.ItemName;
+                customerGroupEntity.SysGroupId = item.ItemValue;
+                customerGroupEntity.IsSys = 1;
+                customerGroupEntity.Layer = 2;
+                customerGroupEntity.CreateUserId = entity.CreateUserId;
+                customerGroupEntity.CreateUserName = entity.CreateUserName;
+                customerGroupEntity.CustomerId = entity.CustomerId;
+                customerGroupEntity.DeleteMark = 0;
+                customerGroupEntities.Add(customerGroupEntity);
             }
             itemId = dataItemService.GetEntityByCode("Client_StoreGroup").ItemId;
             foreach (DataItemDetailEntity item in dataItemDetailService.GetList(itemId).ToList())
             {
-                CustomerGroupEntity CustomerGroupEntitys = new CustomerGroupEntity();
-                CustomerGroupEntitys.Create();
-                CustomerGroupEntitys.GroupName = item.ItemName;
-                CustomerGroupEntitys.SysGroupId = item.ItemValue;
-                CustomerGroupEntitys.IsSys = 1;
-                CustomerGroupEntitys.Layer = 3;
-                CustomerGroupEntitys.CreateUserId = entity.CreateUserId;
-                CustomerGroupEntitys.CreateUserName = entity.CreateUserName;
-                CustomerGroupEntitys.CustomerId = entity.CustomerId;
-                CustomerGroupEntitys.DeleteMark = 0;
-                customerGroupEntities.Add(CustomerGroupEntitys);
+                CustomerGroupEntity customerGroupEntity = new CustomerGroupEntity();
+                customerGroupEntity.Create();
+                customerGroupEntity.GroupName = item.ItemName;
+                customerGroupEntity.SysGroupId = item.ItemValue;
+                customerGroupEntity.IsSys = 1;
+                customerGroupEntity.Layer = 3;
+                customerGroupEntity.CreateUserId = entity.CreateUserId;
+                customerGroupEntity.CreateUserName = entity.CreateUserName;
+                customerGroupEntity.CustomerId = entity.CustomerId;
+                customerGroupEntity.DeleteMark = 0;
+                customerGroupEntities.Add(customerGroupEntity);
             }
             return customerGroupEntities;
         }
         public CustomerRateEntity CreateRate(string customerId)
         {
             int value = 1;
-            CustomerRateEntity CustomerRateEntitys = new CustomerRateEntity();
-            CustomerRateEntitys.Create();
-            CustomerRateEntitys.CustomerId = customerId;
-            CustomerRateEntitys.Dia1000Fen = value;
-            CustomerRateEntitys.Dia100Fen = value;
-            CustomerRateEntitys.Dia10Fen = value;
-            CustomerRateEntitys.Dia110Fen = value;
-            CustomerRateEntitys.Dia120Fen = value;
-            CustomerRateEntitys.Dia130Fen = value;
-            CustomerRateEntitys.Dia140Fen = value;
-            CustomerRateEntitys.Dia150Fen = value;
-            CustomerRateEntitys.Dia200Fen = value;
-            CustomerRateEntitys.Dia20Fen = value;
-            CustomerRateEntitys.Dia250Fen = value;
-            CustomerRateEntitys.Dia300Fen = value;
-            CustomerRateEntitys.Dia30Fen = value;
-            CustomerRateEntitys.Dia400Fen = value;
-            CustomerRateEntitys.Dia40Fen = value;
-            CustomerRateEntitys.Dia500Fen = value;
-            CustomerRateEntitys.Dia50Fen = value;
-            CustomerRateEntitys.Dia60Fen = value;
-            CustomerRateEntitys.Dia70Fen = value;
-            CustomerRateEntitys.Dia80Fen = value;
-            CustomerRateEntitys.Dia90Fen = value;
-            CustomerRateEntitys.Ring = value;
-            CustomerRateEntitys.Stock = value;
-            return CustomerRateEntitys;
+            CustomerRateEntity customerRateEntity = new CustomerRateEntity();
+            customerRateEntity.Create();
+            customerRateEntity.CustomerId = customerId;
+            customerRateEntity.Dia1000Fen = value;
+            customerRateEntity.Dia100Fen = value;
+            customerRateEntity.Dia10Fen = value;
+            customerRateEntity.Dia110Fen = value;
+            customerRateEntity.Dia120Fen = value;
+            customerRateEntity.Dia130Fen = value;
+            customerRateEntity.Dia140Fen = value;
+            customerRateEntity.Dia150Fen = value;
+            customerRateEntity.Dia200Fen = value;
+            customerRateEntity.Dia20Fen = value;
+            customerRateEntity.Dia250Fen = value;
+            customerRateEntity.Dia300Fen = value;
+            customerRateEntity.Dia30Fen = value;
+            customerRateEntity.Dia400Fen = value;
+            customerRateEntity.Dia40Fen = value;
+            customerRateEntity.Dia500Fen = value;
+            customerRateEntity.Dia50Fen = value;
+            customerRateEntity.Dia60Fen = value;
+            customerRateEntity.Dia70Fen = value;
+            customerRateEntity.Dia80Fen = value;
+            customerRateEntity.Dia90Fen = value;
+            customerRateEntity.Ring = value;
+            customerRateEntity.Stock = value;
+            return customerRateEntity;
         }
         public void UpdateState(string keyValue, int State)
         {

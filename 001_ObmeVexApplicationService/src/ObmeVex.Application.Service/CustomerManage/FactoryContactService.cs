@@ -238,10 +238,10 @@ namespace ObmeVex.Application.Service.CustomerManage
                 strSql.Append(" AND (A.FullName like @keyword OR B.FullName like @keyword)");
                 parameter.Add(DbParameters.CreateDbParameter("@keyword", '%' + keyword + '%'));
             }
-            var UnitGoldInfo = new RepositoryFactory<FactoryContactChannel>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray(), pagination);
+            var factoryContacts = new RepositoryFactory<FactoryContactChannel>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray(), pagination);
             var List = new List<FactoryContactChannel>();
             var ChannelList = new RepositoryFactory<FactoryProductChannelEntity>().BaseRepository().IQueryable().ToList();
-            foreach (var item in UnitGoldInfo)
+            foreach (var item in factoryContacts)
             {
                 var entity = new FactoryContactChannel();
                 entity = item;

@@ -97,8 +97,8 @@ namespace ObmeVex.Application.Service.CustomerManage
                 {
                     entryIds.Add(item.OrderEntryId);
                 }
-                string wherePurchaseIds = GetWhereParams(entryIds, "OrderEntryId", parameter);
-                strSql.Append(@" where OrderEntryId in (" + wherePurchaseIds + ") ");
+                string whereEntryIds = GetWhereParams(entryIds, "OrderEntryId", parameter);
+                strSql.Append(@" where OrderEntryId in (" + whereEntryIds + ") ");
               
                 repos.ExecuteBySql(strSql.ToString(), parameter.ToArray());
 

@@ -787,13 +787,13 @@ namespace ObmeVex.Application.Service.ProductManage
             }).ToList();
             if (listCategoryId != null && listCategoryId.Count > 0)
             {
-                string goldTypeItemIds = null;
+                string categoryIds = null;
                 foreach (var categoryId in listCategoryId)
                 {
-                    goldTypeItemIds = goldTypeItemIds + "'" + categoryId.CategoryId + "',";
+                    categoryIds = categoryIds + "'" + categoryId.CategoryId + "',";
                 }
-                goldTypeItemIds = goldTypeItemIds.Substring(0, goldTypeItemIds.Length - 1);
-                strSql.Append(" and CategoryId in (" + goldTypeItemIds + ") ");
+                categoryIds = categoryIds.Substring(0, categoryIds.Length - 1);
+                strSql.Append(" and CategoryId in (" + categoryIds + ") ");
             }
             else
             {
