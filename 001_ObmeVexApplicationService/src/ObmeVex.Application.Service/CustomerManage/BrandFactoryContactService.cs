@@ -64,7 +64,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             strSql.Append(cmdText.ToString()+"select * from BrandAndFactory");
             var List= new RepositoryFactory<BrandAndFactory>().BaseRepository().FindList(strSql.ToString(), parameter.ToArray()).OrderBy(p=>p.SortCode).ToList();
             pagination.records = List.Count();
-            List = List.AsQueryable().Skip(pagination.rows * (pagination.page - 1)).Take(pagination.rows).ToList();
+            List = List.Skip(pagination.rows * (pagination.page - 1)).Take(pagination.rows).ToList();
             return List;
         }
         /// <summary>
@@ -151,7 +151,6 @@ namespace ObmeVex.Application.Service.CustomerManage
                         var entity = ListFactoryContactEntity.FirstOrDefault(p =>p.FactoryId==item.FactoryId);
                         if (entity == null)//新增
                         {
-                             contact = new BrandFactoryContactEntity();
                             contact.Create();
                             contact.FactoryId = item.FactoryId;
                             contact.BrandId = keyValue;
@@ -253,7 +252,6 @@ namespace ObmeVex.Application.Service.CustomerManage
                             }
                             else
                             {
-                                 productDiamond = new BrandFactoryProductDiamondEntity();
                                  productDiamond = diamondEntity;
                                  productDiamond.FactoryId = item.FactoryId;
                                  productDiamond.BrandId = keyValue;
@@ -279,8 +277,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                                  {
                                      if (ListFin.Count(p => p.GoodsNo == ditem.GoodsNo) == 0)
                                      {
-                                         var FactoryProduct = new BrandFactoryProductIdEntity();
-                                         FactoryProduct = ditem;
+                                         var FactoryProduct = ditem;
                                          FactoryProduct.Create();
                                          ListFin.Add(FactoryProduct);
                                      }
@@ -295,14 +292,13 @@ namespace ObmeVex.Application.Service.CustomerManage
                     var issave=false;
                     if (entitys.BrandFactoryBases != null && entitys.BrandFactoryBases.Count>0)
                     {
-                        issave= entitys.BrandFactoryBases.Where(p=>p.FactoryId==item.FactoryId).Count() > 0 ? true: false;
+                        issave= entitys.BrandFactoryBases.Where(p=>p.FactoryId==item.FactoryId).Count() > 0;
                     }
                        
                     if (issave==false)
                     {
 
-                        var contact= new BrandFactoryContactEntity();
-                         contact = item;
+                        var contact = item;
                          contact.DeleteMark = 1;
                          contact.ModifyDate = DateTime.Now;
                          ListDel.Add(contact);

@@ -44,7 +44,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             {
                 strSql.Append(" AND CONCAT(',',ShopWebSite,',') like CONCAT('%,',@Domain,',%') ");
             }
-            parameter.Add(DbParameters.CreateDbParameter("@Domain", (object)data.Domain ?? ""));
+            parameter.Add(DbParameters.CreateDbParameter("@Domain", data.Domain ?? ""));
             return this.BaseRepository().FindList(strSql.ToString(), parameter.ToArray());
         }
         /// <summary>
@@ -187,7 +187,7 @@ namespace ObmeVex.Application.Service.CustomerManage
         {
             string strSql = "select * from Client_Customer where (select ClassList from  Client_Customer where CustomerId = @CustomerId) like CONCAT('%',CustomerId,'%') and Layer = 1";
             DbParameter[] parameter = new DbParameter[] { DbParameters.CreateDbParameter("@CustomerId", keyValue ?? "") };
-            return this.BaseRepository().FindList(strSql.ToString(), parameter).FirstOrDefault();
+            return this.BaseRepository().FindList(strSql, parameter).FirstOrDefault();
         }
         public IEnumerable<CustomerEntity> GetTopCustomerList()
         {
@@ -201,7 +201,7 @@ namespace ObmeVex.Application.Service.CustomerManage
         {
             string strSql = "select * from Client_Customer WHERE LOCATE(CustomerId,@ClassList)>0 and CheckMark =1 order by Layer desc";
             DbParameter[] parameter = new DbParameter[] { DbParameters.CreateDbParameter("@ClassList", classList ?? "") };
-            return this.BaseRepository().FindList(strSql.ToString(), parameter);
+            return this.BaseRepository().FindList(strSql, parameter);
         }
 
 
@@ -335,8 +335,7 @@ namespace ObmeVex.Application.Service.CustomerManage
                 db.Commit();
                 if (!string.IsNullOrEmpty(brands))
                 {
-                    List<CustomerBrandsEntity> list = new List<CustomerBrandsEntity>();
-                    list = brands.ToList<CustomerBrandsEntity>();
+                    List<CustomerBrandsEntity> list = brands.ToList<CustomerBrandsEntity>();
 
                     _customerBrandService.SaveBrandsForm(list, entity.CustomerId);
                 }
@@ -484,8 +483,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             DataItemService dataItemService = new DataItemService();
             List<CustomerGroupEntity> customerGroupEntities = new List<CustomerGroupEntity>();
 
-            string itemId = string.Empty;
-            itemId = dataItemService.GetEntityByCode("Client_EnterpriseGroup").ItemId;
+            string itemId = dataItemService.GetEntityByCode("Client_EnterpriseGroup").ItemId;
             foreach (DataItemDetailEntity item in dataItemDetailService.GetList(itemId).ToList())
             {
                 CustomerGroupEntity customerGroupEntity = new CustomerGroupEntity();
@@ -597,16 +595,16 @@ namespace ObmeVex.Application.Service.CustomerManage
             if (data.DateType != 0)
             {
                 strSql.Append(" and (CreateDate>=@DateStart and CreateDate<=@DateEnd) ");
-                parameter.Add(DbParameters.CreateDbParameter("@DateStart", (object)data.DateStart ?? ""));
-                parameter.Add(DbParameters.CreateDbParameter("@DateEnd", (object)data.DateEnd ?? ""));
+                parameter.Add(DbParameters.CreateDbParameter("@DateStart", data.DateStart ?? ""));
+                parameter.Add(DbParameters.CreateDbParameter("@DateEnd", data.DateEnd ?? ""));
             }
             else
             {
                 if (!string.IsNullOrWhiteSpace(data.DateStart))
                 {
                     strSql.Append(" and (CreateDate>=@DateStart and CreateDate<=@DateEnd) ");
-                    parameter.Add(DbParameters.CreateDbParameter("@DateStart", (object)data.DateStart ?? ""));
-                    parameter.Add(DbParameters.CreateDbParameter("@DateEnd", (object)data.DateEnd ?? ""));
+                    parameter.Add(DbParameters.CreateDbParameter("@DateStart", data.DateStart ?? ""));
+                    parameter.Add(DbParameters.CreateDbParameter("@DateEnd", data.DateEnd ?? ""));
                 }
             }
             return this.BaseRepository().FindList(strSql.ToString(), parameter.ToArray());

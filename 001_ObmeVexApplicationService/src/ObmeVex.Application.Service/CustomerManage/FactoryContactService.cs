@@ -243,8 +243,7 @@ namespace ObmeVex.Application.Service.CustomerManage
             var ChannelList = new RepositoryFactory<FactoryProductChannelEntity>().BaseRepository().IQueryable().ToList();
             foreach (var item in factoryContacts)
             {
-                var entity = new FactoryContactChannel();
-                entity = item;
+                var entity = item;
                 var ChannelNames = string.Join(",", ChannelList.Where(p => p.FactoryId == item.FactoryId && p.CustomerId == item.CustomerId).Select(t => t.ChannelName).ToArray());
                 entity.ChannelNames = ChannelNames;
                 List.Add(entity);

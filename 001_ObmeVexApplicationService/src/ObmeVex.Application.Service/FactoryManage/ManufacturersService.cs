@@ -334,7 +334,7 @@ namespace ObmeVex.Application.Service.FactoryManage
 
                 pagination.records = TempResult.Count();
                 // 对需要跳过的项目进行跳过
-                TempResult = TempResult.Skip<StaGoods>(pagination.rows * (pagination.page - 1)).Take<StaGoods>(pagination.rows).AsQueryable().ToList();
+                TempResult = TempResult.Skip<StaGoods>(pagination.rows * (pagination.page - 1)).Take<StaGoods>(pagination.rows).ToList();
             }
             else
             {
@@ -448,8 +448,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             List<ExamineGoods> TempList = new List<ExamineGoods>();
             foreach (var item in TempResult)
             {
-                ExamineGoods TempItem = new ExamineGoods();
-                TempItem = item;
+                ExamineGoods TempItem = item;
 
                 TempItem.Tags = new RepositoryFactory<TagAlbumsEntity>().BaseRepository().IQueryable(p => p.ProductId == item.ProductId).ToList()
                      .Select(p => p.TagItemName).ToArray();

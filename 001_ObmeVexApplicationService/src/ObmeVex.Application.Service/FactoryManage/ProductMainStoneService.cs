@@ -39,8 +39,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             {
                 expression = expression.And(t => t.FactoryId == queryJson);
             }
-            IEnumerable<ProductMainStoneEntity> list = this.BaseRepository().IQueryable(expression).OrderBy(p=>p.SortCode).ToList();
-            return list;
+            return this.BaseRepository().IQueryable(expression).OrderBy(p=>p.SortCode).ToList();
         }
         /// <summary>
         /// 获取实体数据

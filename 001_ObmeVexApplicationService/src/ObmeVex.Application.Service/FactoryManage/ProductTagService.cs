@@ -73,9 +73,9 @@ namespace ObmeVex.Application.Service.FactoryManage
                 List<ProductTagItemEntity> editListT = new List<ProductTagItemEntity> { };
                 List<ProductTagItemEntity> removeListT = new List<ProductTagItemEntity> { };
                 //新增数据
-                if ((lParam.addData as List<object>).Count > 0)
+                if (lParam.addData.Count > 0)
                 {
-                    foreach (ProductTagItemEntity itemT in (lParam.addData as List<object>).ToJson().ToList<ProductTagItemEntity>())
+                    foreach (ProductTagItemEntity itemT in lParam.addData.ToJson().ToList<ProductTagItemEntity>())
                     {
                         itemT.Create();
                         itemT.SortCode = 0;
@@ -84,10 +84,10 @@ namespace ObmeVex.Application.Service.FactoryManage
                     db.Insert<ProductTagItemEntity>(addListT);
                 }
                 //删除数据
-                if ((lParam.removeData as List<object>).Count > 0)
+                if (lParam.removeData.Count > 0)
                 {
                     //删除数据
-                    foreach (ProductTagItemEntity itemR in (lParam.removeData as List<object>).ToJson().ToList<ProductTagItemEntity>())
+                    foreach (ProductTagItemEntity itemR in lParam.removeData.ToJson().ToList<ProductTagItemEntity>())
                     {
                         removeListT.Add(itemR);
                     }
@@ -95,10 +95,10 @@ namespace ObmeVex.Application.Service.FactoryManage
                 }
 
                 //修改数据
-                if ((lParam.editData as List<object>).Count > 0)
+                if (lParam.editData.Count > 0)
                 {
                     //修改数据
-                    foreach (ProductTagItemEntity itemE in (lParam.editData as List<object>).ToJson().ToList<ProductTagItemEntity>())
+                    foreach (ProductTagItemEntity itemE in lParam.editData.ToJson().ToList<ProductTagItemEntity>())
                     {
                         itemE.Modify(itemE.ProductTagItemId);
                         editListT.Add(itemE);

@@ -44,8 +44,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             IList<UserContactEntity> list = new List<UserContactEntity>();
             foreach (var item in resultBase)
             {
-                UserContactEntity entity = new UserContactEntity();
-                entity = item;
+                UserContactEntity entity = item;
                 entity.UserPassword = null;
                 list.Add(entity);
 
@@ -93,8 +92,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             }
 
             sb.Append(" AND b.UserContactId in (" + (userIds.Length > 0 ? userIds.ToString() : "NULL") + ")");
-            IEnumerable<NewUserContact> resultBase = new RepositoryFactory<NewUserContact>().BaseRepository().FindList(sb.ToString(), parameter.ToArray());
-            return resultBase;
+            return new RepositoryFactory<NewUserContact>().BaseRepository().FindList(sb.ToString(), parameter.ToArray());
         }
 
         public UserContactEntity GetEntity(string keyValue)
@@ -115,7 +113,7 @@ namespace ObmeVex.Application.Service.FactoryManage
                 var decryStr = DESEncrypt.Decrypt(t.UserPassword, t.Secretkey);
                 if (decryStr == entity.UserPassword)
                 {
-                    t.UserPassword = Md5Helper.MD5(decryStr, 32).ToLower();;
+                    t.UserPassword = Md5Helper.MD5(decryStr, 32).ToLower();
                 }
                 else
                 {
@@ -161,7 +159,7 @@ namespace ObmeVex.Application.Service.FactoryManage
                     if (!string.IsNullOrEmpty(entity.UserPassword))
                     {
                         entity.Secretkey = CommonHelper.CreateNo();
-                        entity.UserPassword = DESEncrypt.Encrypt(entity.UserPassword, entity.Secretkey); ;
+                        entity.UserPassword = DESEncrypt.Encrypt(entity.UserPassword, entity.Secretkey);
                     }
                     else
                     {

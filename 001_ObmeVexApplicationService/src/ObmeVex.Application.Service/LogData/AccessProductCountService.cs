@@ -89,7 +89,7 @@ namespace ObmeVex.Application.Service.LogData
             if (data.manageId != "0")
             {
                 strSql.Append(@" and CustomerAId=@CustomerAId ");
-                parameters.Add(DbParameters.CreateDbParameter("@CustomerAId", (object)data.manageId ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter("@CustomerAId", data.manageId ?? ""));
             }
             if (!string.IsNullOrWhiteSpace(data.ChannelId))
             {
@@ -99,13 +99,13 @@ namespace ObmeVex.Application.Service.LogData
             if (data.DateType != 0)
             {
                 strSql.Append(@" and (CreateDate>=@DateStart and CreateDate<=@DateEnd) ");
-                parameters.Add(DbParameters.CreateDbParameter("@DateStart", (object)data.DateStart ?? ""));
-                parameters.Add(DbParameters.CreateDbParameter("@DateEnd", (object)data.DateEnd ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter("@DateStart", data.DateStart ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter("@DateEnd", data.DateEnd ?? ""));
             }
             else if (!string.IsNullOrWhiteSpace(data.DateStart)) {
                 strSql.Append(@" and (CreateDate>=@DateStart and CreateDate<=@DateEnd) ");
-                parameters.Add(DbParameters.CreateDbParameter("@DateStart", (object)data.DateStart ?? ""));
-                parameters.Add(DbParameters.CreateDbParameter("@DateEnd", (object)data.DateEnd ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter("@DateStart", data.DateStart ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter("@DateEnd", data.DateEnd ?? ""));
             }
             strSql.AppendFormat(" order by Num desc limit {0} ", data.Top);
             return new RepositoryFactory().BaseRepository("LogDb").FindList<AccessProductCountEntity>(strSql.ToString(), parameters.ToArray());

@@ -391,7 +391,7 @@ namespace ObmeVex.Application.Service.ProductManage
         {
             StringBuilder strSql = new StringBuilder();
             string findSql = "select FactoryId from Client_BrandFactoryProductChannel where BrandId=" + DbParameters.Add(parameter, data.BrandId) + " group by FactoryId";
-            System.Data.DataTable bpiTable = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().FindTable(findSql.ToString(), parameter.ToArray());
+            System.Data.DataTable bpiTable = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().FindTable(findSql, parameter.ToArray());
             var brandProductIds = new RepositoryFactory<BrandFactoryProductIdEntity>().BaseRepository().IQueryable(p => p.BrandId == data.BrandId);
             StringBuilder sbWhere = new StringBuilder();
             if (bpiTable.Rows.Count > 0)
@@ -1451,7 +1451,7 @@ namespace ObmeVex.Application.Service.ProductManage
 
             string sqlStr = "select A.GoodsNo,ProductId,COUNT(B.StockId) as Total from Product_ProductMain A left join Product_Stock B on A.GoodsNo = B.GoodsNo and A.FactoryId = B.FactoryId and B.Status=1 where ChannelId='0e77c6ca-4a31-404f-b5ad-18882a2f15d0' and A.FactoryId = " + DbParameters.Add(parameter, FactoryId) + " and A.GoodsNo in (" + barCodes + ") group by A.GoodsNo,ProductId order by Total";
 
-            return new RepositoryFactory<ProductAndBarcode>().BaseRepository().FindList(sqlStr.ToString(), parameter.ToArray());
+            return new RepositoryFactory<ProductAndBarcode>().BaseRepository().FindList(sqlStr, parameter.ToArray());
         }
 
         #region 条件查询统计数据
@@ -1516,13 +1516,13 @@ namespace ObmeVex.Application.Service.ProductManage
                 x.CategoryItemName,
                 x.ParentId,
                 x.SortCode
-            }).Select(P => new
+            }).Select(P => new CategoryItem
             {
                 CategoryItemId = P.Key.CategoryItemId,
                 CategoryItemName = P.Key.CategoryItemName,
                 ParentId = P.Key.ParentId,
                 SortCode = P.Key.SortCode
-            }).ToList().ToJson().ToList<CategoryItem>();
+            }).ToList();
 
 
 
@@ -1582,12 +1582,12 @@ namespace ObmeVex.Application.Service.ProductManage
                 x.ClassificationId,
                 x.ClassificationName,
                 x.Sortcode
-            }).Select(P => new
+            }).Select(P => new Classification
             {
                 ClassificationId = P.Key.ClassificationId,
                 ClassificationName = P.Key.ClassificationName,
                 Sortcode = P.Key.Sortcode
-            }).ToList().ToJson().ToList<Classification>();
+            }).ToList();
         }
         #endregion
     }

@@ -78,7 +78,7 @@ namespace ObmeVex.Application.Service.ProductManage
             {
                 string name = "@Id" + i;
                 names.Add(name);
-                parameters.Add(DbParameters.CreateDbParameter(name, (object)ids[i] ?? ""));
+                parameters.Add(DbParameters.CreateDbParameter(name, ids[i] ?? ""));
             }
             return string.Join(",", names);
         }
