@@ -13,6 +13,7 @@ using Newtonsoft.Json.Linq;
 using ObmeVex.Application.Entity.ProductManage;
 using ObmeVex.Application.IService.SystemManage;
 using ObmeVex.Application.Service.SystemManage;
+using ObmeVex.Application.WCF.Entity;
 using System.Linq;
 using System.Data;
 using System.Globalization;
@@ -371,7 +372,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" Left JOIN Product_Category h on  a.CategoryId = h.CategoryId ");
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
-            strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
+            strSql.Append(" a.ChannelId= '" + EnumChannel.GoldId + "' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
             strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
@@ -482,7 +483,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" Left JOIN Product_Category h on  a.CategoryId = h.CategoryId ");
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
-            strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
+            strSql.Append(" a.ChannelId= '" + EnumChannel.GoldId + "' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
             strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
@@ -515,7 +516,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" Left JOIN Product_Category h on  a.CategoryId = h.CategoryId ");
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
-            strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
+            strSql.Append(" a.ChannelId= '" + EnumChannel.GoldId + "' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
             strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");
@@ -549,7 +550,7 @@ namespace ObmeVex.Application.Service.FactoryManage
             strSql.Append(" Left JOIN Product_Category h on  a.CategoryId = h.CategoryId ");
             strSql.Append(" left join  Factory_UserContact u on a.CreateUserId = u.UserContactId ");
             strSql.Append("Where ");
-            strSql.Append(" a.ChannelId= '53ebef4e-1038-407b-88e8-09d230e2dd52' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
+            strSql.Append(" a.ChannelId= '" + EnumChannel.GoldId + "' and (a.DeleteMark IS NULL OR a.DeleteMark = 0)");
             strSql.Append(" AND a.FactoryId IN (select mf.FactoryId ");
             strSql.Append(" from Factory_UserContact uc inner join Factory_Manufacturers mf on uc.FactoryId=mf.FactoryId ");
             strSql.Append(" inner join Factory_UserFastLogin ufl on uc.UserContactId=ufl.UserContactId  WHERE ufl.UserName != '测试员工' GROUP BY mf.FactoryId )");

@@ -1449,7 +1449,7 @@ namespace ObmeVex.Application.Service.ProductManage
 
             string barCodes = DbParameters.AddIn(parameter, BarCodes.ToList());
 
-            string sqlStr = "select A.GoodsNo,ProductId,COUNT(B.StockId) as Total from Product_ProductMain A left join Product_Stock B on A.GoodsNo = B.GoodsNo and A.FactoryId = B.FactoryId and B.Status=1 where ChannelId='0e77c6ca-4a31-404f-b5ad-18882a2f15d0' and A.FactoryId = " + DbParameters.Add(parameter, FactoryId) + " and A.GoodsNo in (" + barCodes + ") group by A.GoodsNo,ProductId order by Total";
+            string sqlStr = "select A.GoodsNo,ProductId,COUNT(B.StockId) as Total from Product_ProductMain A left join Product_Stock B on A.GoodsNo = B.GoodsNo and A.FactoryId = B.FactoryId and B.Status=1 where ChannelId='" + EnumChannel.Inlay2Id + "' and A.FactoryId = " + DbParameters.Add(parameter, FactoryId) + " and A.GoodsNo in (" + barCodes + ") group by A.GoodsNo,ProductId order by Total";
 
             return new RepositoryFactory<ProductAndBarcode>().BaseRepository().FindList(sqlStr, parameter.ToArray());
         }
