@@ -662,7 +662,7 @@ namespace ObmeVex.Application.Service.ProductManage
             ");
             return sbSql;
         }
-        #region SqlPractice
+        #region 公共数据
         /// <summary>
         /// 客端获取公共数据
         /// </summary>
